@@ -1,0 +1,11 @@
+using UnityEngine;
+using jalriNor.Fsm;
+
+public enum CarState
+{
+	Idle,
+	WalkTo,
+	RunTo,
+	Dead,
+	SendEvent,
+}

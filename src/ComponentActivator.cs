@@ -1,0 +1,22 @@
+/*
+ * Holds one inspector-assigned component and checks it together with SysInfoManager.IsSysLevelHigh
+ * on Awake.
+ */
+using UnityEngine;
+using jalriNor.Unity;
+using jalriNor.Unity.Components;
+using jalriNor.Unity.GameObjects;
+using jalriNor.Publics;
+using jalriNor.Core;
+
+public class ComponentActivator : MonoBehaviour
+{
+    public Component comp;
+
+    void Awake()
+    {
+        if (comp != null && SysInfoManager.IsSysLevelHigh)
+        {
+        }
+    }
+}

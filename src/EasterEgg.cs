@@ -1,0 +1,20 @@
+using UnityEngine;
+using jalriNor.Cs;
+using jalriNor.Excel.ResInfo;
+using jalriNor.Legion;
+using jalriNor.Legion.Messages;
+using jalriNor.Sniper.Messages;
+using jalriNor.Sniper.Core;
+using jalriNor.Unity;
+using jalriNor.Excel.SpawnInfo;
+
+public class EasterEgg:AbsSpawnItem {
+
+    /// <summary>
+    /// Adds nothing beyond the base wake-up.
+    /// </summary>
+    public override void WakeUp ()
+    {
+        base.WakeUp();
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using jalriNor.Cs;
+using jalriNor.Excel.ResInfo;
+using jalriNor.Legion;
+using jalriNor.Legion.Messages;
+using jalriNor.Sniper.Messages;
+using jalriNor.Sniper.Core;
+using jalriNor.Unity;
+using jalriNor.Excel.SpawnInfo;
+
+public class KeepRotationItem:AbsSpawnItem {
+    public override void Awake()
+    {
+        base.Awake();
+    }
+
+    public void FixedUpdate()
+    {
+        // Calls the base Update from the fixed step and then clears any roll, keeping the object
+        // level around its z axis.
+        base.Update();
+        Vector3 euler = _transform.eulerAngles;
+        euler.z = 0;
+        _transform.eulerAngles = euler;
+    }
+}

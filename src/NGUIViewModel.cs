@@ -1,0 +1,10 @@
+using UnityEngine;
+using jalriNor.MVVM;
+
+/// <summary>
+/// NGU iview model.
+/// </summary>
+public class NGUIViewModel : AbsViewModel
+{
+	
+}

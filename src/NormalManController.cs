@@ -1,0 +1,16 @@
+using UnityEngine;
+using jalriNor.Cs;
+using jalriNor.Excel.ResInfo;
+using jalriNor.Legion;
+using jalriNor.Legion.Messages;
+using jalriNor.Sniper.Messages;
+using jalriNor.Sniper.Core;
+using jalriNor.Unity;
+
+/// <summary>
+/// 非拆弹者
+/// </summary>
+public class NormalManController : AbsManController
+{
+    
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum PlayerState
+{
+	None,
+	Idle,
+	Aim,
+	Fire,
+	Reload,
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no behaviour of its own.
+/// </summary>
+public class SceneMap : MonoBehaviour {
+
+  void Start() {
+  }
+
+  void Update() {
+  }
+}

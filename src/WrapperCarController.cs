@@ -1,0 +1,25 @@
+using jalriNor.Sniper.Core;
+using jalriNor.Sniper.Messages;
+
+/// <summary>
+/// Passes every message on to targetItem, or returns null when there is none.
+/// </summary>
+public class WrapperCarController : AbsCarController {
+
+	public AbsCarController targetItem;
+
+	private void OnEnable() {
+
+		// Turns the collider back on each time this is enabled.
+		GetComponent<Collider>().enabled = true;
+	}
+
+	public override T Handle<T> (IMessageHandler source, MessageType messageType, params object[] messages)
+	{
+		if( targetItem != null){
+			return targetItem.Handle<T>( source, messageType, messages);
+		}else{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using jalriNor.Sniper.Core;
+
+namespace jalriNor.Sniper.Messages
+{
+    /// <summary>
+    /// Event with no payload.
+    /// </summary>
+    public class SoccerOutEvent : AbsSniperEvent
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+namespace org.critterai
+{
+	public interface IPriorityItem
+	{
+		int Priority { get; }
+	}
+	
+}

@@ -1,0 +1,11 @@
+namespace org.critterai
+{
+	public interface IState
+	{
+		bool Enter();
+		
+		bool Update();
+		
+		void Exit();
+	}
+}
