@@ -5,17 +5,11 @@ using System.Collections.Generic;
 using jalriNor.Excel;
 using jalriNor.Unity;
 using jalriNor.Cs;
-using jalriNor.Sniper.Utils;
-using jalriNor.Sniper.Items;
 using jalriNor.Async;
 using jalriNor.Sniper.Messages;
-using jalriNor.Excel.Faceting;
 using org.critterai.nav;
 using org.critterai.nav.u3d;
-using u3dxt.npc;
 using jalriNor.Excel.SpawnInfo;
-using jalriNor.Unity.Sound;
-using jalriNor.GameData;
 
 /// <summary>
 /// Scripted vehicle driven by AI triggers, moving between named map points and exploding on a

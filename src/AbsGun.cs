@@ -11,7 +11,6 @@ using jalriNor.Legion;
 using jalriNor.Legion.Routers;
 using jalriNor.Legion.Routers.Common;
 using jalriNor.Sniper.Core;
-using jalriNor.Sniper.Components;
 using jalriNor.Sniper.Messages;
 using jalriNor.Unity;
 

@@ -1,4 +1,3 @@
-using jalriNor.Statemachine;
 
 /// <summary>
 /// Player controller driven by a state machine over PlayerState.

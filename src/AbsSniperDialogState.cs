@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using jalriNor.Cs;
-using jalriNor.Hash;
 using jalriNor.Legion;
 using jalriNor.Legion.UI;
-using jalriNor.Tween;
 using jalriNor.UI;
 using jalriNor.Unity;
 #endregion

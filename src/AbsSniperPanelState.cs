@@ -9,6 +9,7 @@ using jalriNor.UI;
 using jalriNor.Legion;
 using jalriNor.Legion.UI;
 using jalriNor.Async;
+using Cs = jalriNor.Cs;
 
 /// <summary>
 /// Base for menu panels. Entering fades in, resets, shows ads and hides the previous panel. Leaving
@@ -201,7 +202,7 @@ public abstract class AbsSniperPanelState : AbsNGUIPanelState
                                 GameData.Instance.TriggerGuideInfo(info);
 
                                 NGUIManager.Instance.IsLocked = false;
-                                Cs.Singleton<DorsaLor>.Instance.UINext<GuideState>(info);
+                                Cs.Singleton<DoodleLegion>.Instance.UINext<GuideState>(info);
                                 if (newPackInfo != null)
                                 {
                                     newPackInfo.Init();
@@ -215,7 +216,7 @@ public abstract class AbsSniperPanelState : AbsNGUIPanelState
                                 GameData.Instance.TriggerGuideInfo(info);
 
                                 NGUIManager.Instance.IsLocked = false;
-                                Cs.Singleton<DorsaLor>.Instance.UINext<GuideState>(info);
+                                Cs.Singleton<DoodleLegion>.Instance.UINext<GuideState>(info);
                                 if (newPackInfo != null)
                                 {
                                     newPackInfo.Init();
@@ -238,7 +239,7 @@ public abstract class AbsSniperPanelState : AbsNGUIPanelState
                                         newPackInfo.Init();
                                         newPackInfo.Offering(true);
                                         NGUIManager.Instance.IsLocked = false;
-                                        Cs.Singleton<DorsaLor>.Instance.UINext<RecommendWeaponState>(recomend, newPackInfo);
+                                        Cs.Singleton<DoodleLegion>.Instance.UINext<RecommendWeaponState>(recomend, newPackInfo);
                                     }
                                 }
                             }
@@ -250,7 +251,7 @@ public abstract class AbsSniperPanelState : AbsNGUIPanelState
                             if (recomend2 != null && GameData.Instance.GetItemInfo(recomend2.ID).count == 0)
                             {
                                 NGUIManager.Instance.IsLocked = false;
-                                Cs.Singleton<DorsaLor>.Instance.UINext<OneTimeOfferState>(info, recomend2);
+                                Cs.Singleton<DoodleLegion>.Instance.UINext<OneTimeOfferState>(info, recomend2);
                             }
                             break;
                     }

@@ -6,10 +6,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using jalriNor.Unity.Components;
 using jalriNor.Unity.GameObjects;
-using jalriNor.Publics;
-using jalriNor.Core;
 using jalriNor.Devs;
 
 public class AssetBundleTest : MonoBehaviour {

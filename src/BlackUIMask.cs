@@ -10,6 +10,7 @@ using jalriNor.Unity.GameObjects;
 using jalriNor.Cs;
 using jalriNor;
 using jalriNor.Async;
+using jalriNor.Legion;
 
 public class BlackUIMask : SingletonScript<BlackUIMask> {
 

@@ -3,10 +3,7 @@
  * blue, to show its orientation.
  */
 using UnityEngine;
-using jalriNor.Unity.Components;
 using jalriNor.Unity.GameObjects;
-using jalriNor.Publics;
-using jalriNor.Core; 
 
 public class CameraDebug : MonoBehaviour {
 

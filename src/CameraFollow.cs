@@ -3,10 +3,7 @@
  * frame casts a forward ray and draws it for debugging.
  */
 using UnityEngine;
-using jalriNor.Unity.Components;
 using jalriNor.Unity.GameObjects;
-using jalriNor.Publics;
-using jalriNor.Core; 
 
 public class CameraFollow : MonoBehaviour {
 

@@ -6,10 +6,7 @@
  */
 using System;
 using UnityEngine;
-using jalriNor.Unity.Components;
 using jalriNor.Unity.GameObjects;
-using jalriNor.Publics;
-using jalriNor.Core;
 
 public class CameraShake : MonoBehaviour
 {

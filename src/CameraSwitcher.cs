@@ -5,10 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using jalriNor.Unity.Components;
 using jalriNor.Unity.GameObjects;
-using jalriNor.Publics;
-using jalriNor.Core; 
 
 public class CameraSwitcher : MonoBehaviour 
 {

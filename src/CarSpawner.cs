@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using jalriNor.Excel.ResInfo;
 using jalriNor.Excel.SpawnInfo;
 using jalriNor.Sniper.Messages;
 using jalriNor.Sniper.Core;

@@ -4,10 +4,7 @@
  */
 using UnityEngine;
 using jalriNor.Unity;
-using jalriNor.Unity.Components;
 using jalriNor.Unity.GameObjects;
-using jalriNor.Publics;
-using jalriNor.Core;
 
 public class ComponentActivator : MonoBehaviour
 {

@@ -5,7 +5,7 @@ using jalriNor.Excel;
 using System;
 using jalriNor.UI;
 using jalriNor.Unity;
-using NGUI_Test;
+using Cs = jalriNor.Cs;
 
 /// <summary>
 /// Binds one daily challenge per row: progress label and bar, reward icon and count, and one of

@@ -5,6 +5,7 @@ using jalriNor.Excel;
 using System;
 using jalriNor.UI;
 using jalriNor.Unity;
+using Cs = jalriNor.Cs;
 
 public class DailyRewardAdapter : AbsListAdapter<DailyRewardInfo>
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityEngine.SceneManagement;
 using jalriNor.Devs;
 using Logger = jalriNor.Devs.Logger;
 

@@ -1,7 +1,5 @@
 using System;
-using jalriNor.Constants;
 using jalriNor.Cs;
-using jalriNor.Excel.Spring;
 using jalriNor.Legion;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;

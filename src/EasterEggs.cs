@@ -1,9 +1,7 @@
 using UnityEngine;
 using jalriNor.Cs;
-using jalriNor.Excel.ResInfo;
 using jalriNor.Excel.SpawnInfo;
 using jalriNor.Legion;
-using jalriNor.Legion.Messages;
 using jalriNor.Sniper.Messages;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;

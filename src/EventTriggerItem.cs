@@ -1,8 +1,6 @@
 using UnityEngine;
 using jalriNor.Cs;
-using jalriNor.Excel.ResInfo;
 using jalriNor.Legion;
-using jalriNor.Legion.Messages;
 using jalriNor.Sniper.Messages;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;

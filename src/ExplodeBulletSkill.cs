@@ -1,6 +1,4 @@
-using jalriNor.Constants;
 using jalriNor.Cs;
-using jalriNor.Excel.Spring;
 using jalriNor.Legion;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;

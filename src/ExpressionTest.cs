@@ -1,6 +1,4 @@
 using UnityEngine;
-using Xft;
-using common;
 using jalriNor.Cs;
 
 public class ExpressionTest : MonoBehaviour {

@@ -8,7 +8,6 @@ using jalriNor.Legion.UI;
 using jalriNor.Unity;
 using Random = UnityEngine.Random;
 using System.Linq;
-using DG.Tweening;
 
 public class FestivalState : AbsSniperPanelState
 {

@@ -4,10 +4,7 @@
  * target's position. Start registers this camera on the target.
  */
 using UnityEngine;
-using jalriNor.Unity.Components;
 using jalriNor.Unity.GameObjects;
-using jalriNor.Publics;
-using jalriNor.Core;
 
 public class FollowerCamera : MonoBehaviour {
 

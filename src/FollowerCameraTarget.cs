@@ -3,10 +3,7 @@
  * InitTarget.
  */
 using UnityEngine;
-using jalriNor.Unity.Components;
 using jalriNor.Unity.GameObjects;
-using jalriNor.Publics;
-using jalriNor.Core; 
 
 public class FollowerCameraTarget : MonoBehaviour {
 

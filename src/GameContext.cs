@@ -3,12 +3,10 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using jalriNor.Assets;
 using jalriNor.Cs;
 using jalriNor.Excel;
 using jalriNor.Legion;
 using System.Reflection;
-using jalriNor.Algorithm;
 
 //快捷 键值对区域到游戏
 public class GameContext : Singleton<GameContext>

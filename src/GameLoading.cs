@@ -7,7 +7,6 @@ using jalriNor.Legion;
 using jalriNor.Legion.Routers.Common;
 using jalriNor.Unity;
 using jalriNor.Unity.Scenes;
-using jalriNor.Unity.Sound;
 
 public class GameLoading : AbsSceneLoading
 {

@@ -16,7 +16,6 @@ using jalriNor.Unity;
 using jalriNor.Excel;
 using jalriNor.Legion;
 using jalriNor.Legion.Routers.Common;
-using jalriNor.Sniper.Common;
 using jalriNor.Sniper.Messages;
 
 public class GameManager : AbsFSMController<GameManager.GameState>

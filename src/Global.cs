@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using jalriNor.Async;
-using jalriNor.GameData;
 using jalriNor.Legion.Routers;
 using jalriNor.Legion.Routers.Common;
 using jalriNor.Unity.Scenes;

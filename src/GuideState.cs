@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 using System;
 
@@ -9,23 +8,9 @@ using jalriNor.Cs;
 using jalriNor.Unity;
 using jalriNor.Excel;
 using jalriNor.Legion;
-using jalriNor.Legion.Static;
-using jalriNor.Legion.Build;
-using jalriNor.Legion.Scene;
-using jalriNor.Legion.Quest;
-using jalriNor.Legion.Achievement;
-using jalriNor.Legion.Equipment;
-using jalriNor.Legion.Item;
-using jalriNor.Legion.Skill;
-using jalriNor.Legion.Building;
-using jalriNor.Legion.Model;
-using jalriNor.Legion.Resource;
 
-using Sniper.Tutorials;
 
-using jalriNor.Legion.Tutorials;
 using jalriNor.Legion.UI;
-using jalriNor.Tutorial;
 
 /// <summary>
 /// Help pop-up; Reset expects a GuideInfo as messages[0].

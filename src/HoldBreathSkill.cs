@@ -1,5 +1,3 @@
-using jalriNor.Constants;
-using jalriNor.Excel.Spring;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;
 using UnityEngine;

@@ -1,13 +1,11 @@
 /*
  * Declares keyed import fields, one keyed export field and two unkeyed imported service
- * properties, next to inspector-visible sample values; Start only builds a data asset instance.
+ * fields, next to inspector-visible sample values; Start only builds a data asset instance.
  */
 using UnityEngine;
 using System;
 using jalriNor.Devs;
-using jalriNor.Ioc.Core;
 using jalriNor.Ioc.Injectors.Imports;
-using jalriNor.Ioc.Providers;
 using Object = UnityEngine.Object;
 using jalriNor.Ioc.Injectors.Exports;
 
@@ -31,10 +29,10 @@ public class InjectorTest : MonoBehaviour {
     public Transform transformTestImport;
 
     [Import]
-    public MyService MyService1 { get; set; }
+    public MyService MyService1;
 
     [Import]
-    public MyService MyService2 { get; set; }
+    public MyService MyService2;
 
     public string testStr = "123";
     public int testInt = 1;

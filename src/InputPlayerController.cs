@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using jalriNor.Sniper.Core;
-using jalriNor.Sniper.Events;
 using jalriNor.FSM;
 using jalriNor.Unity;
 using jalriNor.Cs;
@@ -12,7 +11,6 @@ using jalriNor.Sniper.Messages;
 using jalriNor.Excel;
 using jalriNor.Legion;
 using System.Linq;
-using jalriNor.Extension;
 
 public class InputPlayerController : AbsPlayerController
 {

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.IO;
 using UnityEngine;
-using jalriNor.Legion.Framework;
-using jalriNor.Legion.Savingcenter;
 using jalriNor.Legion.UI;
 using jalriNor.Net;
 using jalriNor.UI;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using jalriNor.Fsm;
 
 public enum ManState
 {

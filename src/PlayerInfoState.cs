@@ -6,7 +6,6 @@ using jalriNor.Excel;
 using jalriNor.Legion;
 using jalriNor.Legion.UI;
 using jalriNor.Unity;
-using jalriNor.Unity.Audios;
 using jalriNor.Unity.GameObjects;
 
 /// <summary>

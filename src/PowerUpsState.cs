@@ -9,7 +9,6 @@ using jalriNor.Unity.GameObjects;
 using jalriNor.Excel;
 using jalriNor.Legion.UI;
 using jalriNor.Legion.Routers.Common;
-using jalriNor.Legion.Routers.Common.Data;
 
 public class PowerUpsState : AbsSniperPanelState
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using jalriNor.Unity;
-using SimpleJSON;
 using org.critterai.nav;
 using jalriNor.Excel;
 using jalriNor.Cs;

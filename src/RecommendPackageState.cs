@@ -6,16 +6,6 @@ using jalriNor.Unity;
 using jalriNor.Excel;
 using jalriNor.Legion.UI;
 using jalriNor.Legion;
-using jalriNor.Legion.Build;
-using jalriNor.Legion.Scene;
-using jalriNor.Legion.Quest;
-using jalriNor.Legion.Achievement;
-using jalriNor.Legion.Equipment;
-using jalriNor.Legion.Item;
-using jalriNor.Legion.Skill;
-using jalriNor.Legion.Building;
-using jalriNor.Legion.Model;
-using jalriNor.Legion.Resource;
 
 /// <summary>
 /// Pop-up for one limited-time offer pack. Reset expects an LtoInfo as messages[0] and fills the

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using jalriNor.Unity.Screens;
-using jalriNor.Unity.Cameras;
 
 public class RendererResizer : MonoBehaviour {
 

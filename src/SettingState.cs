@@ -4,7 +4,6 @@ using jalriNor.UI;
 using jalriNor.Legion.UI;
 using jalriNor.Cs;
 using jalriNor.Unity;
-using jalriNor.Utility;
 using jalriNor.Legion;
 
 /// <summary>

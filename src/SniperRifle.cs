@@ -1,7 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using com.braritor.fsm;
-using Xft;
 
 public class SniperRifle : AbsGunPlayer {
     private bool first = true;

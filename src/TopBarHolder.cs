@@ -4,10 +4,7 @@ using jalriNor.Legion;
 using jalriNor.Cs;
 using jalriNor.Excel;
 using jalriNor.Legion.UI;
-using jalriNor.Log;
 using jalriNor.Unity;
-using jalriNor.Hash;
-using jalriNor.System;
 using System;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using jalriNor.Unity;
-using jalriNor.Unity.Cameras;
 using jalriNor.Unity.Screens;
 
 public class UITextureCamera : MonoBehaviour {

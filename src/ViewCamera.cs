@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using jalriNor.Unity;
-using jalriNor.Unity.Cameras;
 using jalriNor.Unity.Screens;
 
 /// <summary>

@@ -8,7 +8,6 @@ using jalriNor.Unity;
 using jalriNor.Excel;
 using jalriNor.Unity.GameObjects;
 using jalriNor.Legion.Routers.Common;
-using jalriNor.Legion.Routers.Common.Data;
 
 //武器升级界面状态机
 public class WeaponUpgradeState : AbsSniperPanelState

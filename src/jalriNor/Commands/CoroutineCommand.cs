@@ -1,6 +1,5 @@
 using System.Collections;
 using jalriNor.Commands;
-using jalriNor.CoreComponents;
 
 namespace jalriNor.Commands {
     public class CoroutineCommand : AbsCommand {

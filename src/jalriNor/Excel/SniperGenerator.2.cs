@@ -1,7 +1,5 @@
-using jalriNor.Datas.Excels;
 using jalriNor.Datas.Sqlites.Orm;
 using jalriNor.Datas.Sqlites.YxSqlite;
-using jalriNor.Management;
 
 namespace jalriNor.Excel
 { 

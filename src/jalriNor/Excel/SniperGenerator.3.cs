@@ -8,7 +8,6 @@
  * of values appear in both paths, and they must be kept in step by hand.
  */
 using UnityEngine;
-using CodeStage.AntiCheat.Storage;
 
 using jalriNor.Excel;
 using jalriNor.Datas;

@@ -1,8 +1,4 @@
 using jalriNor.Datas.Sqlites.Orm;
-using LitJson;
-using jalriNor.Datas.ConfigDatas;
-using jalriNor.Datas.ConfigDatas.XmlHelpers;
-using jalriNor.Datas.ConfigDatas.ExcelHelpers;
 namespace jalriNor.Excel
 {
 	public partial class SniperGenerator : Generator

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using jalriNor.Datas.Sqlites.Orm;
 using System.Linq.Expressions;
 using jalriNor.Datas.Sqlites.YxSqlite;
-using Excel;
 
 namespace jalriNor.Excel
 {

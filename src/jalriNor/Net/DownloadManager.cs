@@ -266,7 +266,7 @@ namespace jalriNor.Net
         /// <param name="uri">URI.</param>
         public WebRequest Create (Uri uri)
         {
-            return new HttpWebRequest(uri);
+            return WebRequest.Create(uri);
         }
     }
 

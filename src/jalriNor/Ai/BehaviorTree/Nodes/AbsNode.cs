@@ -14,6 +14,11 @@ namespace jalriNor.Ai.BehaviorTree.Nodes
     /// </summary>
     public abstract class AbsNode<TInput>
     {
+        /// <summary>
+        /// Child index meaning "no child": nothing selected or running.
+        /// </summary>
+        public const int INVALID_INDEX = -1;
+
         protected AbsNode<TInput> parent;					//  节点的父节点。
         protected AbsEvaluater<TInput> evaluater;           //  条件检查器。
         protected AbsTicker<TInput> ticker;                 //  行为执行器

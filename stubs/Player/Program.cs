@@ -1,0 +1,245 @@
+// The host's part (stand-in for the Unity player, no Unity code): starts the game in the
+// stand-in engine, runs frames and reads commands from a script file or standard input.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+namespace Player
+{
+    /// <summary>
+    /// dotnet run --project stubs/Player -- [--data DIR] [SCRIPT]
+    /// Commands, one a line: tap NAME, press NAME, release NAME, drag NAME DX DY, slide NAME VALUE,
+    /// key KEYCODE, wait SECONDS, show, add TYPE, quit. Lines starting with # are skipped.
+    /// </summary>
+    public static class Program
+    {
+        /// <summary>The root prefabs (under Resources/) that each scene holds, in build order.</summary>
+        public static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
+        {
+            { "Loading", new string[0] },
+            { "Main", new string[0] },
+            { "Playing", new string[0] },
+            { "PlayingPvp", new string[0] },
+        };
+
+        public static int Main(string[] args)
+        {
+            string script = null;
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--data" && i + 1 < args.Length)
+                    Application.persistentDataPath = args[++i];
+                else
+                    script = args[i];
+            }
+            TextReader input = script == null ? Console.In : new StreamReader(script, Encoding.UTF8);
+            Start();
+            string line;
+            while (!Application.quitRequested && (line = input.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0 || line.StartsWith("#"))
+                    continue;
+                Console.WriteLine("> " + line);
+                if (!Run(line))
+                    break;
+            }
+            return 0;
+        }
+
+        /// <summary>Loads the game's assembly and builds the first scene, then runs one frame.</summary>
+        public static void Start()
+        {
+            Assembly.Load("Game");
+            Engine.SceneNames.Clear();
+            Engine.SceneNames.AddRange(Scenes.Keys);
+            Engine.SceneBuilder = BuildScene;
+            Engine.SetLoadedLevel("Loading");
+            BuildScene("Loading");
+            Engine.Frame();
+        }
+
+        /// <summary>Makes the scene's root objects from their prefabs, named as in the scene.</summary>
+        public static void BuildScene(string scene)
+        {
+            string[] roots;
+            if (!Scenes.TryGetValue(scene, out roots))
+                return;
+            foreach (string path in roots)
+            {
+                GameObject prefab = Resources.Load<GameObject>(path);
+                if (prefab == null)
+                    throw new FileNotFoundException("no prefab Resources/" + path + ".prefab for scene " + scene);
+                GameObject go = (GameObject)UnityEngine.Object.Instantiate(prefab);
+                go.name = prefab.name;
+            }
+        }
+
+        /// <summary>Runs one command; false for quit.</summary>
+        public static bool Run(string line)
+        {
+            string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            string command = words[0];
+            string arg = words.Length > 1 ? words[1] : null;
+            try
+            {
+                switch (command)
+                {
+                    case "quit":
+                        return false;
+                    case "wait":
+                        Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture));
+                        return true;
+                    case "show":
+                        Show();
+                        return true;
+                    case "add":
+                        Type type = Engine.FindType(arg, typeof(Component));
+                        if (type == null)
+                            Console.WriteLine("no component class " + arg);
+                        else
+                            new GameObject(arg).AddComponent(type);
+                        break;
+                    case "key":
+                        Input.SimulateKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+                        break;
+                    case "tap":
+                    case "press":
+                    case "release":
+                    case "drag":
+                    case "slide":
+                        GameObject go = FindActive(arg);
+                        if (go == null)
+                        {
+                            Console.WriteLine("no active object " + arg);
+                            break;
+                        }
+                        if (command == "tap")
+                        {
+                            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+                            go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                        }
+                        else if (command == "press" || command == "release")
+                            go.SendMessage("OnPress", command == "press", SendMessageOptions.DontRequireReceiver);
+                        else if (command == "drag")
+                        {
+                            Vector2 delta = new Vector2(Number(words[2]), Number(words[3]));
+                            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                            go.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
+                            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+                        }
+                        else
+                            Slide(go, Number(words[2]));
+                        break;
+                    default:
+                        Console.WriteLine("unknown command " + command);
+                        return true;
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("error: " + e.Message);
+            }
+            Engine.Frame();
+            return true;
+        }
+
+        static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
+
+        /// <summary>Sets the value of the object's slider (a component with a float `value`).</summary>
+        static void Slide(GameObject go, float value)
+        {
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                PropertyInfo p = c.GetType().GetProperty("value", BindingFlags.Instance | BindingFlags.Public);
+                if (p != null && p.PropertyType == typeof(float) && p.CanWrite)
+                {
+                    p.SetValue(c, value, null);
+                    return;
+                }
+            }
+            Console.WriteLine("no slider on " + go.name);
+        }
+
+        /// <summary>
+        /// The active object of that name, or whose path ends with that path; objects with a
+        /// collider come first.
+        /// </summary>
+        public static GameObject FindActive(string name)
+        {
+            GameObject found = null;
+            foreach (GameObject root in Engine.Roots())
+                foreach (GameObject go in Engine.Subtree(root))
+                {
+                    if (!go.activeInHierarchy || !Matches(go, name))
+                        continue;
+                    if (go.GetComponent<Collider>() != null)
+                        return go;
+                    if (found == null)
+                        found = go;
+                }
+            return found;
+        }
+
+        static bool Matches(GameObject go, string name)
+        {
+            string[] parts = name.Split('/');
+            Transform t = go.transform;
+            for (int i = parts.Length - 1; i >= 0; i--, t = t.parent)
+                if (t == null || t.name != parts[i])
+                    return false;
+            return true;
+        }
+
+        /// <summary>Prints the active UI: each active object with a collider, label text or sprite.</summary>
+        public static void Show()
+        {
+            foreach (GameObject root in Engine.Roots())
+                foreach (GameObject go in Engine.Subtree(root))
+                {
+                    if (!go.activeInHierarchy)
+                        continue;
+                    StringBuilder sb = new StringBuilder();
+                    Collider collider = go.GetComponent<Collider>();
+                    if (collider != null && collider.enabled)
+                        sb.Append(" [button]");
+                    foreach (Component c in go.GetComponents<Component>())
+                    {
+                        Behaviour b = c as Behaviour;
+                        if (b != null && !b.enabled)
+                            continue;
+                        string text = Member(c, "text");
+                        if (text != null && text.Length > 0)
+                            sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
+                        string sprite = Member(c, "spriteName");
+                        if (sprite != null && sprite.Length > 0)
+                            sb.Append(" <").Append(sprite).Append('>');
+                    }
+                    if (sb.Length > 0)
+                        Console.WriteLine(Path(go) + sb);
+                }
+        }
+
+        static string Member(Component c, string name)
+        {
+            PropertyInfo p = c.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public);
+            if (p != null && p.PropertyType == typeof(string))
+                return (string)p.GetValue(c, null);
+            FieldInfo f = c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public);
+            return f != null && f.FieldType == typeof(string) ? (string)f.GetValue(c) : null;
+        }
+
+        static string Path(GameObject go)
+        {
+            string path = go.name;
+            for (Transform t = go.transform.parent; t != null; t = t.parent)
+                path = t.name + "/" + path;
+            return path;
+        }
+    }
+}
