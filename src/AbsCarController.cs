@@ -9,7 +9,7 @@ using jalriNor.Async;
 using jalriNor.Sniper.Messages;
 using org.critterai.nav;
 using org.critterai.nav.u3d;
-using jalriNor.Excel.SpawnInfo;
+using AbsAITrigger = SpawnInfo.AbsAITrigger;
 
 /// <summary>
 /// Scripted vehicle driven by AI triggers, moving between named map points and exploding on a

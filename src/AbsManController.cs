@@ -8,7 +8,7 @@ using jalriNor;
 using jalriNor.Cs;
 using jalriNor.Devs;
 using jalriNor.Excel;
-using jalriNor.Excel.SpawnInfo;
+using AbsAITrigger = SpawnInfo.AbsAITrigger;
 using jalriNor.Legion;
 using jalriNor.Legion.Routers.Common;
 using jalriNor.Sniper.Messages;

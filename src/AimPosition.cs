@@ -1,4 +1,4 @@
-using jalriNor.Excel.SpawnInfo;
+using MoreAttribute = SpawnInfo.MoreAttribute;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 using jalriNor.Cs;
-using jalriNor.Excel.SpawnInfo;
+using MoreAttribute = SpawnInfo.MoreAttribute;
 using jalriNor.Legion;
 using jalriNor.Sniper.Core;
 using jalriNor.Sniper.Messages;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using jalriNor.Excel.SpawnInfo;
+using MoreAttribute = SpawnInfo.MoreAttribute;
 using jalriNor.Sniper.Messages;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;

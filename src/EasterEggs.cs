@@ -1,6 +1,5 @@
 using UnityEngine;
 using jalriNor.Cs;
-using jalriNor.Excel.SpawnInfo;
 using jalriNor.Legion;
 using jalriNor.Sniper.Messages;
 using jalriNor.Sniper.Core;

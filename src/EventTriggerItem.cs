@@ -4,7 +4,7 @@ using jalriNor.Legion;
 using jalriNor.Sniper.Messages;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;
-using jalriNor.Excel.SpawnInfo;
+using MoreAttribute = SpawnInfo.MoreAttribute;
 
 public class EventTriggerItem : AbsSpawnItem {
     [More]

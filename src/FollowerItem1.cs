@@ -4,7 +4,6 @@ using jalriNor.Legion;
 using jalriNor.Sniper.Messages;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;
-using jalriNor.Excel.SpawnInfo;
 
 public class FollowerItem1 : AbsSpawnItem {
 

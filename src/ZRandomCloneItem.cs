@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using jalriNor.Excel.SpawnInfo;
+using MoreAttribute = SpawnInfo.MoreAttribute;
 using jalriNor.Unity;
 using UnityEngine;
 

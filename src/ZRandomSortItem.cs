@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using jalriNor.Excel.SpawnInfo;
+using MoreAttribute = SpawnInfo.MoreAttribute;
 using jalriNor.Unity;
 using UnityEngine;
 

@@ -23,6 +23,7 @@ namespace UnityEngine
             if (go == null && comp == null)
             {
                 Object copy = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
+                copy.NewInstanceId();
                 copy.name = original.name + "(Clone)";
                 return copy;
             }

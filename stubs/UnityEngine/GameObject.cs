@@ -225,12 +225,13 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
-        /// <summary>Calls the method of that name on every component of this object.</summary>
+        /// <summary>Calls the method of that name on every script of this object.</summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
             foreach (Component c in mComponents.ToArray())
-                received |= Engine.Message(c, methodName, value);
+                if (c is MonoBehaviour)
+                    received |= Engine.Message(c, methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
         }
@@ -240,7 +241,8 @@ namespace UnityEngine
             bool received = false;
             for (Transform t = mTransform; t != null; t = t.parent)
                 foreach (Component c in t.gameObject.mComponents.ToArray())
-                    received |= Engine.Message(c, methodName, value);
+                    if (c is MonoBehaviour)
+                        received |= Engine.Message(c, methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessageUpwards " + methodName + " has no receiver on " + name);
         }
@@ -249,11 +251,11 @@ namespace UnityEngine
 
         public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
 
-        /// <summary>Calls the method on every component of this object and of its active descendants.</summary>
+        /// <summary>Calls the method on every script of this object and of its active descendants.</summary>
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
             bool received = false;
-            foreach (Component c in GetComponentsInChildren(typeof(Component), false))
+            foreach (Component c in GetComponentsInChildren(typeof(MonoBehaviour), false))
                 received |= Engine.Message(c, methodName, parameter);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("BroadcastMessage " + methodName + " has no receiver on " + name);

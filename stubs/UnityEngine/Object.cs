@@ -11,7 +11,7 @@ namespace UnityEngine
     public class Object
     {
         static int sNextId;
-        readonly int mInstanceId = Interlocked.Increment(ref sNextId);
+        int mInstanceId = Interlocked.Increment(ref sNextId);
         string mName = "";
         internal bool mDestroyed;
 
@@ -27,6 +27,8 @@ namespace UnityEngine
         public HideFlags hideFlags { get; set; }
 
         public int GetInstanceID() { return mInstanceId; }
+
+        internal void NewInstanceId() { mInstanceId = Interlocked.Increment(ref sNextId); }
 
         static bool IsNull(Object o)
         {

@@ -35,7 +35,7 @@ namespace jalriNor.Excel{
 				helper.ExecuteNonQuery("end");
 			} else {
 				if(!sqliteHelper.IsTableExist<jalriNor.Excel.DbInfo>()
-				   || int.Parse(sqliteHelper.SelectAll<jalriNor.Excel.DbInfo>()[0].value) < jalriNor.Excel.SniperGenerator.GetVersion()){
+				   || int.Parse(sqliteHelper.SelectAll<jalriNor.Excel.DbInfo>()[0].value) < GetVersion()){
 					YxSqliteHelper helper = ((YxSqliteOrmHelper)sqliteHelper).sqliteHelper;
 					 // The columns are added before the transaction starts, so they are still
 					 // there if a later statement fails. Each check makes a repeat run skip the
@@ -144,7 +144,7 @@ namespace jalriNor.Excel{
 				// The version check is repeated in each Generate method, so each table upgrades on
 				// its own, based on the same DbInfo row.
 				if(!sqliteHelper.IsTableExist<jalriNor.Excel.DbInfo>()
-				   || int.Parse(sqliteHelper.SelectAll<jalriNor.Excel.DbInfo>()[0].value) < jalriNor.Excel.SniperGenerator.GetVersion()){
+				   || int.Parse(sqliteHelper.SelectAll<jalriNor.Excel.DbInfo>()[0].value) < GetVersion()){
 					YxSqliteHelper helper = ((YxSqliteOrmHelper)sqliteHelper).sqliteHelper;
 					helper.ExecuteNonQuery("begin");
 										if ((long)helper.ExecuteQuery("SELECT EXISTS(SELECT * FROM Golds WHERE id='Golds_01')").Rows[0][0] == 0)
@@ -227,7 +227,7 @@ namespace jalriNor.Excel{
 			}else{
 				
 				if(!sqliteHelper.IsTableExist<jalriNor.Excel.DbInfo>()
-				   || int.Parse(sqliteHelper.SelectAll<jalriNor.Excel.DbInfo>()[0].value) < jalriNor.Excel.SniperGenerator.GetVersion()){
+				   || int.Parse(sqliteHelper.SelectAll<jalriNor.Excel.DbInfo>()[0].value) < GetVersion()){
 					YxSqliteHelper helper = ((YxSqliteOrmHelper)sqliteHelper).sqliteHelper;
 					helper.ExecuteNonQuery("begin");
 										if ((long)helper.ExecuteQuery("SELECT EXISTS(SELECT * FROM Bucks WHERE id='Bucks_01')").Rows[0][0] == 0)

@@ -1,6 +1,7 @@
 using UnityEngine;
 using jalriNor.Datas.Sqlites;
 using jalriNor.Datas.Sqlites.Orm;
+using YxSqlite = jalriNor.Datas.Sqlites.YxSqlite;
 
 namespace jalriNor.Excel{
 	public partial class SniperGenerator : Generator {

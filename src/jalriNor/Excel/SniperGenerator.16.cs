@@ -7,7 +7,7 @@ namespace jalriNor.Excel
     /// Builds every config table, then stamps the version row last, so a run that stops partway
     /// leaves the previous version recorded.
     /// </summary>
-    public class SniperGenerator : Generator
+    public partial class SniperGenerator : Generator
     {
         public override void Generate(IOrm sqliteHelper, List<GenerateInfo> generateInfos)
         {

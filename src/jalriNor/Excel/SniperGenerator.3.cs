@@ -21,7 +21,7 @@ namespace jalriNor.Excel
     /// is called unqualified here, so it must come from the Generator base, since this class
     /// declares no such member.
     /// </summary>
-    public class SniperGenerator : Generator
+    public partial class SniperGenerator : Generator
     {
         /// <summary>
         /// Runs one of three outcomes from a single call. The first is create-and-seed when

@@ -18,7 +18,7 @@ namespace jalriNor.Excel
     /// the IOrm passed in. Besides the database, the only other input it reads is
     /// this.GetVersion(), the target data version used by the upgrade check.
     /// </summary>
-    public class SniperGenerator : Generator
+    public partial class SniperGenerator : Generator
     {
         /// <summary>
         /// 狙击关卡人物  Excels/狙击人物信息表.csv

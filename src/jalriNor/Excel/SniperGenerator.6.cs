@@ -4,7 +4,7 @@ using jalriNor.Datas.Sqlites.YxSqlite;
 
 namespace jalriNor.Excel
 {
-    public class SniperGenerator : Generator
+    public partial class SniperGenerator : Generator
     {
         public void GenerateMissionGroup(IOrm sqliteHelper)
         {

@@ -6,7 +6,7 @@ using jalriNor.Datas.Sqlites.YxSqlite;
 
 namespace jalriNor.Excel
 {
-    public class SniperGenerator : Generator
+    public partial class SniperGenerator : Generator
     {
         /// <summary>
         /// Creates and seeds VipInfo when it is missing; otherwise refreshes the six tier rows when

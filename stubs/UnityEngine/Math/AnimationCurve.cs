@@ -8,7 +8,8 @@ namespace UnityEngine
     [Serializable]
     public class AnimationCurve
     {
-        private readonly List<Keyframe> m_Keys = new List<Keyframe>();
+        [SerializeField]
+        private List<Keyframe> m_Keys = new List<Keyframe>();
 
         public AnimationCurve()
         {

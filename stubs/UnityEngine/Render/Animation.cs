@@ -6,12 +6,10 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// The legacy clip player, by clip name. It poses nothing: playing is bookkeeping in game time
-    /// (Time.time), so a clip that plays once stops being played when its length (over its speed)
-    /// has passed, and queued clips start when the ones before them end. A name it does not know
-    /// gets a clip of 1 s made on demand.
-    /// </summary>
+    // It poses nothing: playing is bookkeeping in game time (Time.time), so a clip that plays once
+    // stops being played when its length (over its speed) has passed, and queued clips start when
+    // the ones before them end. A name it does not know gets a clip of 1 s made on demand.
+    /// <summary>The legacy clip player by clip name; playing is bookkeeping in game time, nothing is posed.</summary>
     public sealed class Animation : Behaviour, IEnumerable
     {
         /// <summary>The default clip, played by Play() and, with playAutomatically, when enabled.</summary>
@@ -28,6 +26,7 @@ namespace UnityEngine
         bool mBuilt;
         bool mTicking;
 
+        /// <summary>A state waiting in PlayQueued's queue.</summary>
         sealed class Queued
         {
             public AnimationState State;

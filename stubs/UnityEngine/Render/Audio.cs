@@ -3,11 +3,10 @@ using System;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Plays nothing; playing is bookkeeping: a source plays from Play until its clip's length
-    /// (over |pitch|) has passed, unless it loops. Audio ignores Time.timeScale in Unity, so this
-    /// clock is the unscaled one (Time.unscaledTime, the same simulated frame clock).
-    /// </summary>
+    // A source plays from Play until its clip's length (over |pitch|) has passed, unless it loops.
+    // Audio ignores Time.timeScale in Unity, so this clock is the unscaled one (Time.unscaledTime,
+    // the same simulated frame clock).
+    /// <summary>Plays nothing; playing is bookkeeping on the unscaled clock, by the clip's length.</summary>
     public class AudioSource : Behaviour
     {
         [SerializeField] AudioClip m_Clip;

@@ -3,11 +3,9 @@ using System;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Shows no particles; keeps its settings and playing state in game time (Time.time): a
-    /// system that does not loop stops playing once its delay, duration and particle lifetime
-    /// have passed. particleCount counts only what Emit added (until Clear).
-    /// </summary>
+    // A system that does not loop stops playing once its delay, duration and particle lifetime have
+    // passed. particleCount counts only what Emit added (until Clear).
+    /// <summary>Shows no particles; keeps its settings and playing state in game time (Time.time).</summary>
     public class ParticleSystem : Component
     {
         [SerializeField] float m_Duration = 5f;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's component shortcut properties (camera, renderer, animation, audio, light, particleSystem, particleEmitter): plain C# replacement, not Unity's code.
+// Stand-in for UnityEngine.Component/GameObject shortcuts (camera, renderer, animation, audio, light, particleSystem, particleEmitter): plain C# replacement, not Unity's code.
 namespace UnityEngine
 {
     /// <summary>Unity 4's shortcut properties on a component: each is GetComponent of that type.</summary>
