@@ -1,10 +1,8 @@
-using System;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using MoreAttribute = SpawnInfo.MoreAttribute;
-using jalriNor.Sniper.Messages;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;
 
@@ -80,7 +78,7 @@ public class CarSpawner : AbsSpawnItem {
             if (goRecycleItem != null)
             {
                 goRecycleItem.go.SetActiveRecursively(true);
-                goRecycleItem.go.transform.SetLayer(gameObject.layer);
+                UnityHelper.SetLayer(goRecycleItem.go.transform, gameObject.layer);
                 goRecycleItem.go.transform.position = transform.position;
                 goRecycleItem.go.transform.rotation = transform.rotation;
                 Move(goRecycleItem.go);

@@ -1,5 +1,4 @@
 using System;
-using jalriNor.Cs;
 using jalriNor.Legion;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;
@@ -25,7 +24,7 @@ public class EagleEyeSkill : AbsSkill
         // On low-level systems the skill returns before reading stock, and it never opens the buy
         // screen.
         if (!SysInfoManager.IsSysLevelHighOrMid) return;
-        ItemTypeInfo l_iti = GameData.Instance.GetItemInfo("item06");
+        jalriNor.Excel.ItemInfo l_iti = GameData.Instance.GetItemInfo("item06");
 
         if (l_iti.count > 0) {
             isUsed = true;

@@ -1,4 +1,3 @@
-using jalriNor.Cs;
 using jalriNor.Legion;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;
@@ -14,7 +13,7 @@ public class ExplodeBulletSkill : AbsSkill
         if (ipc.gun.isExplode) {
             return;
         }
-        ItemTypeInfo l_iti = GameData.Instance.GetItemInfo("item04");
+        jalriNor.Excel.ItemInfo l_iti = GameData.Instance.GetItemInfo("item04");
 
 
         // With none in stock, the buy screen opens only on high-level systems.

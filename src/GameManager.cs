@@ -8,12 +8,10 @@
  */
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 
 using jalriNor.Cs;
 using jalriNor.Unity;
-using jalriNor.Excel;
 using jalriNor.Legion;
 using jalriNor.Legion.Routers.Common;
 using jalriNor.Sniper.Messages;
@@ -252,7 +250,7 @@ public class GameManager : AbsFSMController<GameManager.GameState>
                     // shown.
                     Handler.Instance.HandleDelay(delegate()
                     {
-                        man.transform.SetLayer(LayerMask.NameToLayer("Wanted"));
+                        UnityHelper.SetLayer(man.transform, LayerMask.NameToLayer("Wanted"));
                         wanted.Show();
                     }, 1.2f);
                 }

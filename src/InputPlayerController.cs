@@ -3,14 +3,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using jalriNor.Sniper.Core;
-using jalriNor.FSM;
+using FSM = jalriNor.FSM;
 using jalriNor.Unity;
 using jalriNor.Cs;
-using jalriNor;
 using jalriNor.Sniper.Messages;
 using jalriNor.Excel;
 using jalriNor.Legion;
-using System.Linq;
 
 public class InputPlayerController : AbsPlayerController
 {
@@ -149,7 +147,7 @@ public class InputPlayerController : AbsPlayerController
 			gun.transform.localEulerAngles = Vector3.zero;
 
 			gun.Init(string.Empty);
-			gun.transform.SetLayer(LayerMask.NameToLayer("Player1"));
+			UnityHelper.SetLayer(gun.transform, LayerMask.NameToLayer("Player1"));
 
 			// Maps the weapon zoom stat to the near-camera field of view: a stat of 100 gives 2, a
 			// stat of 40 gives 10, and a stat of 70 gives Lerp(2,10,0.5) = 6. The Range call keeps

@@ -1,9 +1,7 @@
 using UnityEngine;
-using jalriNor.Cs;
 using jalriNor.Excel;
 using jalriNor.Legion;
 using jalriNor.Unity;
-using GameContext = jalriNor.Cs.GameContext;
 
 /// <summary>
 /// Guides the first press of play and starts the first mission.

@@ -1,8 +1,6 @@
 using UnityEngine;
-using jalriNor.Cs;
 using jalriNor.Legion;
 using jalriNor.Unity;
-using GameContext = jalriNor.Cs.GameContext;
 
 /// <summary>
 /// Guides the press of the mission start button.

@@ -753,7 +753,7 @@ public class MissionState : AbsSniperPanelState
         missionpanel.GetComponent<UISprite>("mission_sniperpanel/mission_progress").fillAmount = GameData.Instance.GetMissionInfoProgress(missionGroupIndex + 1, MissionInfo.TYPE_SNIPER);
         missionpanel.GetComponent<UISprite>("mission_assaultpanel/mission_progress").fillAmount = GameData.Instance.GetMissionInfoProgress(missionGroupIndex + 1, MissionInfo.TYPE_ASSAULT);
         missionpanel.GetComponent<UISprite>("mission_pistolpanel/mission_progress").fillAmount = GameData.Instance.GetMissionInfoProgress(missionGroupIndex + 1, MissionInfo.TYPE_PISTOL);
-        missionpanel.GetComponent<UISprite>("mission_main_mission/mission_progress").fillAmount = GameData.Instance.GetMissionInfoProgress(missionGroupIndex + 1, MissionInfo.TYPE_FIFTH);
+        missionpanel.GetComponent<UISprite>("mission_main_mission/mission_progress").fillAmount = GameData.Instance.GetMissionInfoProgress(missionGroupIndex + 1, MissionInfo.TYPE_BLACKOPS);
         missionpanel.GetComponent<UISprite>("extrapanel/mission_dailypanel/mission_progress").fillAmount = GameData.Instance.GetMissionInfoProgress(missionGroupIndex + 1, MissionInfo.TYPE_DAILY);
         ItemInfo rewardItemInfo = GameData.Instance.GetItemInfo(missionInfo.reward_type);
         if (rewardItemInfo != null)
@@ -771,7 +771,7 @@ public class MissionState : AbsSniperPanelState
         missionpanel.GetComponent<UILabel>("mission_sniperpanel/mission_snipercount").text = GameData.Instance.GetMissionInfoProgressStr(missionGroupIndex + 1, MissionInfo.TYPE_SNIPER);
         missionpanel.GetComponent<UILabel>("mission_assaultpanel/mission_assaultcount").text = GameData.Instance.GetMissionInfoProgressStr(missionGroupIndex + 1, MissionInfo.TYPE_ASSAULT);
         missionpanel.GetComponent<UILabel>("mission_pistolpanel/mission_pistolcount").text = GameData.Instance.GetMissionInfoProgressStr(missionGroupIndex + 1, MissionInfo.TYPE_PISTOL);
-        missionpanel.GetComponent<UILabel>("mission_main_mission/mission_blackopspanel/mission_blackopscount").text = GameData.Instance.GetMissionInfoProgressStr(missionGroupIndex + 1, MissionInfo.TYPE_FIFTH);
+        missionpanel.GetComponent<UILabel>("mission_main_mission/mission_blackopspanel/mission_blackopscount").text = GameData.Instance.GetMissionInfoProgressStr(missionGroupIndex + 1, MissionInfo.TYPE_BLACKOPS);
         missionpanel.GetComponent<UILabel>("extrapanel/mission_dailypanel/mission_dailycount").text = GameData.Instance.GetMissionInfoProgressStr(missionGroupIndex + 1, MissionInfo.TYPE_DAILY);
         // A mission already done pays 33% of its reward, truncated: 100 shows as 33, 10 as 3.
         missionpanel.GetComponent<UILabel>("mission_detail/mission_panelmission/mission_money01").text = (!missionInfo.is_done) ? missionInfo.reward_num.ToString() : ((int)((float)missionInfo.reward_num * 0.33f)).ToString();
@@ -917,7 +917,7 @@ public class MissionState : AbsSniperPanelState
                 missionpanel.GetComponent<UILabel>("mission_main_mission/mission_blackopspanel/mission_blackopslabel").color = Color.gray;
                 missionpanel.GetComponent<UILabel>("extrapanel/mission_dailypanel/mission_dailycount").text = (currentMissionIndex + 1) + "/" + GameData.Instance.GetMissionCount(missionGroupIndex + 1, MissionInfo.TYPE_DAILY);
                 break;
-            case MissionInfo.TYPE_FIFTH:
+            case MissionInfo.TYPE_BLACKOPS:
                 missionpanel.GetComponent<UISprite>("mission_sniperpanel/mission_sniperbutton").spriteName = noSelectBg;
                 missionpanel.GetComponent<UISprite>("mission_assaultpanel/mission_assaultbutton").spriteName = noSelectBg;
                 missionpanel.GetComponent<UISprite>("mission_pistolpanel/mission_pistolbutton").spriteName = noSelectBg;
@@ -943,7 +943,7 @@ public class MissionState : AbsSniperPanelState
                 missionpanel.GetComponent<UILabel>("extrapanel/mission_dailypanel/mission_dailylabel").color = Color.gray;
                 missionpanel.GetComponent<UILabel>("mission_main_mission/mission_blackopspanel/mission_blackopscount").color = Color.white;
                 missionpanel.GetComponent<UILabel>("mission_main_mission/mission_blackopspanel/mission_blackopslabel").color = Color.white;
-                missionpanel.GetComponent<UILabel>("mission_main_mission/mission_blackopspanel/mission_blackopscount").text = (currentMissionIndex + 1) + "/" + GameData.Instance.GetMissionCount(missionGroupIndex + 1, MissionInfo.TYPE_FIFTH);
+                missionpanel.GetComponent<UILabel>("mission_main_mission/mission_blackopspanel/mission_blackopscount").text = (currentMissionIndex + 1) + "/" + GameData.Instance.GetMissionCount(missionGroupIndex + 1, MissionInfo.TYPE_BLACKOPS);
                 break;
         }
 

@@ -216,7 +216,7 @@ public class RecommendState : AbsSniperDialogState
                     DoodleLegion.Instance.UILast();
                     if (recommendWeaponInfo != null)
                     {
-                        SingletonScript<Handler>.Instance.HandleDelay(() => { DoodleLegion.Instance.UINext<WeaponSelectState>(recommendWeaponInfo); });
+                        SingletonScript<Handler>.Instance.HandleDelay(() => { DoodleLegion.Instance.UINext<WeaponSelectState>(recommendWeaponInfo); }, 0.3f);
                     }
                 }
                 else
@@ -237,7 +237,7 @@ public class RecommendState : AbsSniperDialogState
                         {
                             SingletonScript<NGUIManager>.Instance.GetState<FestivalState>().MissionStart(SingletonScript<NGUIManager>.Instance.GetState<FestivalState>().lastMissionInfo, false);
                         }
-                    });
+                    }, 0.3f);
                 }
                 break;
 
@@ -247,7 +247,7 @@ public class RecommendState : AbsSniperDialogState
                 // just closes.
                 if (powerUpInfo != null)
                 {
-                    SingletonScript<Handler>.Instance.HandleDelay(() => { DoodleLegion.Instance.UINext<PowerUpsBuyState>(powerUpInfo.ID); });
+                    SingletonScript<Handler>.Instance.HandleDelay(() => { DoodleLegion.Instance.UINext<PowerUpsBuyState>(powerUpInfo.ID); }, 0.3f);
                 }
                 break;
         }
@@ -264,7 +264,7 @@ public class RecommendState : AbsSniperDialogState
             SingletonScript<Handler>.Instance.HandleDelay(() =>
             {
                 DoodleLegion.Instance.UINext<WeaponUpgradeState>(currentWeaponInfo, recommendPart);
-            });
+            }, 0.3f);
         }
     }
 }

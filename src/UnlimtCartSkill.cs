@@ -1,8 +1,6 @@
-using jalriNor.Cs;
 using jalriNor.Legion;
 using jalriNor.Sniper.Core;
 using jalriNor.Unity;
-using UnityEngine;
 
 //无限子弹技能
 public class UnlimtCartSkill : AbsSkill
@@ -16,7 +14,7 @@ public class UnlimtCartSkill : AbsSkill
         if (ipc.gun.isUnlimit) {
             return;
         }
-        ItemTypeInfo l_iti = GameData.Instance.GetItemInfo("item05");
+        jalriNor.Excel.ItemInfo l_iti = GameData.Instance.GetItemInfo("item05");
 
         // With none in stock, the buy screen opens only on high-level systems.
         if (l_iti.count > 0) {

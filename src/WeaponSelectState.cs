@@ -150,7 +150,7 @@ public class WeaponSelectState : AbsSniperPanelState
                 // counts as owned when the view is rebuilt.
                 if (GameData.Instance.BuyLtoInfo(ltoInfo))
                 {
-                    GameData.Instance.UpdateItemInfo(weaponInfo.ID, itemCount:1, isLto:true);
+                    GameData.Instance.UpdateItemInfo(weaponInfo.ID, 1, true);
                     GameData.Instance.SetEquipedWeaponInfo(weaponInfo);
                     this.Reset();
                 }

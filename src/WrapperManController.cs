@@ -1,4 +1,4 @@
-using jalriNor.Sniper.Core;
+using UnityEngine;
 using jalriNor.Sniper.Messages;
 
 /// <summary>

@@ -139,33 +139,33 @@ namespace jalriNor.Excel
 
             return new object[]
             {
-                id,                                         // ID
-                index + 1,                                  // mission_order
-                locked,                                     // is_locked
-                group,                                      // mission_group
-                group + "-" + number.ToString("00"),        // mission_code
-                row[3],                                     // name
-                row[4],                                     // description
-                "Time is up. The target got away.",         // description_fail
-                energyCost,                                 // energy_cost
-                (float)MISSION_TIME,                        // time
-                weaponType,                                 // weapon_type
-                0,                                          // damage_lmt
-                0,                                          // reload_lmt
-                0,                                          // zoom_lmt
-                0,                                          // stability_lmt
-                0,                                          // cart_lmt
-                string.Empty,                               // powerup_lmt
-                "item01",                                   // reward_type (bucks)
-                200 + 50 * index,                           // reward_num
-                50 + 10 * index,                            // exp
-                "og_kill_target_count>=1",                  // win_trigger
-                "og_time_used>=" + MISSION_TIME,            // lose_trigger
-                string.Empty,                               // tasks
-                type,                                       // type
-                string.Empty,                               // mission_blocks
-                string.Empty,                               // mission_lightmap
-                false,                                      // is_done
+                id,                                   // ID
+                index + 1,                            // mission_order
+                locked,                               // is_locked
+                group,                                // mission_group
+                group + "-" + number.ToString("00"),  // mission_code
+                row[3],                               // name
+                row[4],                               // description
+                "Time is up. The target got away.",   // description_fail
+                energyCost,                           // energy_cost
+                (float)MISSION_TIME,                  // time
+                weaponType,                           // weapon_type
+                0,                                    // damage_lmt
+                0,                                    // reload_lmt
+                0,                                    // zoom_lmt
+                0,                                    // stability_lmt
+                0,                                    // cart_lmt
+                string.Empty,                         // powerup_lmt
+                "item01",                             // reward_type (bucks)
+                200 + 50 * index,                     // reward_num
+                50 + 10 * index,                      // exp
+                "og_kill_target_count>=1",            // win_trigger
+                "og_time_used>=" + MISSION_TIME,      // lose_trigger
+                string.Empty,                         // tasks
+                type,                                 // type
+                string.Empty,                         // mission_blocks
+                string.Empty,                         // mission_lightmap
+                false,                                // is_done
             };
         }
     }

@@ -88,23 +88,23 @@ namespace jalriNor.Excel
                         int cdPrice = minutes <= 2 ? 0 : (int)(-0.0027f * minutes * minutes + 0.4315f * minutes - 0.0397f);
                         rows.Add(new object[]
                         {
-                            "WeaponUpgrade_" + weaponNumber + "_" + part + "_" + level.ToString("00"), // ID
-                            "WeaponInfo_" + weaponNumber,                                            // weapon_id
-                            part,                                                                     // type
-                            p + 1,                                                                    // part
-                            "item01",                                                                 // price_type (bucks)
-                            prices[level],                                                            // price
-                            times[level],                                                             // time
-                            upgrade && part == WeaponInfo.PART_MUZZLE ? 3 : 0,                     // damage
-                            upgrade && part == WeaponInfo.PART_BODY ? 3 : 0,                       // reload
-                            upgrade && part == WeaponInfo.PART_SCOPE ? 5 : 0,                      // zoom
-                            upgrade && part == WeaponInfo.PART_BODY ? 3 : 0,                       // stability
-                            upgrade && part == WeaponInfo.PART_MAGAZINE ? 1 : 0,                   // cart
-                            upgrade ? 3 : 0,                                                          // rating
-                            string.Empty,                                                             // accessory
-                            times[level],                                                             // cd
-                            "item02",                                                                 // cd_price_type (gold)
-                            cdPrice,                                                                  // cd_price
+                            "WeaponUpgrade_" + weaponNumber + "_" + part + "_" + level.ToString("00"),  // ID
+                            "WeaponInfo_" + weaponNumber,                                               // weapon_id
+                            part,                                                                       // type
+                            p + 1,                                                                      // part
+                            "item01",                                                                   // price_type (bucks)
+                            prices[level],                                                              // price
+                            times[level],                                                               // time
+                            upgrade && part == WeaponInfo.PART_MUZZLE ? 3 : 0,                          // damage
+                            upgrade && part == WeaponInfo.PART_BODY ? 3 : 0,                            // reload
+                            upgrade && part == WeaponInfo.PART_SCOPE ? 5 : 0,                           // zoom
+                            upgrade && part == WeaponInfo.PART_BODY ? 3 : 0,                            // stability
+                            upgrade && part == WeaponInfo.PART_MAGAZINE ? 1 : 0,                        // cart
+                            upgrade ? 3 : 0,                                                            // rating
+                            string.Empty,                                                               // accessory
+                            times[level],                                                               // cd
+                            "item02",                                                                   // cd_price_type (gold)
+                            cdPrice,                                                                    // cd_price
                         });
                     }
                 }

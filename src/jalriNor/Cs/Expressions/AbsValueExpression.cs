@@ -147,13 +147,17 @@ namespace jalriNor.Cs.Expressions {
             if (!string.IsNullOrEmpty(str)) {
                 using (StringReader reader = new StringReader(str)) {
                     int next;
+                    // After an operand or ')' a '-' is the subtraction operator, not a sign.
+                    bool afterOperand = false;
                     while ((next = reader.Peek()) > -1) {
                         char current = (char)next;
 
-                        if (IsOperand(current)) {
+                        if (IsOperand(current) && !(current == '-' && afterOperand)) {
                             expressionStack.Push(ReadOperand(reader));
+                            afterOperand = true;
                             continue;
                         }
+                        afterOperand = current == ')' || (current == ' ' && afterOperand);
 
                         string operation;
                         if (Operation.IsInDefined(current)) {

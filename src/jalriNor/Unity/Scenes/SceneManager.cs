@@ -85,6 +85,8 @@ namespace jalriNor.Unity.Scenes
 				}
 				yield return 0;
 			}
+			// Cleared before onFinish, which may start the next load through a loading scene.
+			isLoading=false;
 			try{
 				if(onFinish!=null){
 					onFinish ();
@@ -92,7 +94,6 @@ namespace jalriNor.Unity.Scenes
 			}catch(Exception e){
 				Logger.E(e);
 			}
-			isLoading=false;
 		}
 	}
 }

@@ -24,10 +24,5 @@ namespace jalriNor.Datas.Sqlites.Orm
         /// Writes the row, replacing any row with the same key.
         /// </summary>
         void InsertOrUpdate<T>(T t);
-
-        /// <summary>
-        /// Writes every column of the row whose key matches t's.
-        /// </summary>
-        void Update<T>(T t);
     }
 }

@@ -19,9 +19,9 @@ namespace jalriNor.Datas.Sqlites.Orm
         /// </summary>
         public static string sConnectionString;
 
-        protected YxSqliteHelper sqliteHelper;
+        private YxSqliteHelper sqliteHelper;
 
-        protected YxSqliteOrmHelper ormHelper;
+        private YxSqliteOrmHelper ormHelper;
 
         private readonly Dictionary<Type, object> rowCache = new Dictionary<Type, object>();
 

@@ -41,14 +41,14 @@ namespace jalriNor.Datas.Sqlites.Orm
             string[] types = ClassParser.GetColumnTypes<T>();
             string[] conditions = ClassParser.GetColumnConditions<T>();
             StringBuilder sql = new StringBuilder();
-            sql.Append("CREATE TABLE IF NOT EXISTS ").Append(ClassParser.GetTableName<T>()).Append(" (");
+            sql.Append("CREATE TABLE IF NOT EXISTS ").Append(Quote(ClassParser.GetTableName<T>())).Append(" (");
             for (int i = 0; i < names.Length; i++)
             {
                 if (i > 0)
                 {
                     sql.Append(", ");
                 }
-                sql.Append(names[i]).Append(' ').Append(types[i]);
+                sql.Append(Quote(names[i])).Append(' ').Append(types[i]);
                 if (!string.IsNullOrEmpty(conditions[i]))
                 {
                     sql.Append(' ').Append(conditions[i]);
@@ -62,7 +62,7 @@ namespace jalriNor.Datas.Sqlites.Orm
         {
             List<T> result = new List<T>();
             List<string> columnNames = new List<string>();
-            List<object[]> rows = sqliteHelper.ExecuteRows("SELECT * FROM " + ClassParser.GetTableName<T>() + " ORDER BY rowid", columnNames);
+            List<object[]> rows = sqliteHelper.ExecuteRows("SELECT * FROM " + Quote(ClassParser.GetTableName<T>()) + " ORDER BY rowid", columnNames);
             TableColumn[] columns = GetColumns(typeof(T));
             // A column the table does not have (yet) keeps the member's default.
             bool[] present = new bool[columns.Length];
@@ -99,13 +99,16 @@ namespace jalriNor.Datas.Sqlites.Orm
                     names.Append(", ");
                     places.Append(", ");
                 }
-                names.Append(columns[i].name);
+                names.Append(Quote(columns[i].name));
                 places.Append("@p").Append(i);
                 values[i] = columns[i].GetParam(t);
             }
-            sqliteHelper.ExecuteNonQuery("REPLACE INTO " + ClassParser.GetTableName<T>(t) + " (" + names + ") VALUES (" + places + ")", values);
+            sqliteHelper.ExecuteNonQuery("REPLACE INTO " + Quote(ClassParser.GetTableName<T>(t)) + " (" + names + ") VALUES (" + places + ")", values);
         }
 
+        /// <summary>
+        /// Writes every column of the row whose key matches t's.
+        /// </summary>
         public void Update<T>(T t)
         {
             TableColumn[] columns = GetColumns(t.GetType());
@@ -126,7 +129,7 @@ namespace jalriNor.Datas.Sqlites.Orm
                 {
                     sets.Append(", ");
                 }
-                sets.Append(columns[i].name).Append("=@p").Append(values.Count);
+                sets.Append(Quote(columns[i].name)).Append("=@p").Append(values.Count);
                 values.Add(columns[i].GetParam(t));
             }
             if (key == null)
@@ -134,9 +137,18 @@ namespace jalriNor.Datas.Sqlites.Orm
                 Logger.E("Update: " + t.GetType().Name + " has no primary key");
                 return;
             }
-            string where = " WHERE " + key.name + "=@p" + values.Count;
+            string where = " WHERE " + Quote(key.name) + "=@p" + values.Count;
             values.Add(key.GetParam(t));
-            sqliteHelper.ExecuteNonQuery("UPDATE " + ClassParser.GetTableName<T>(t) + " SET " + sets + where, values.ToArray());
+            sqliteHelper.ExecuteNonQuery("UPDATE " + Quote(ClassParser.GetTableName<T>(t)) + " SET " + sets + where, values.ToArray());
+        }
+
+        /// <summary>
+        /// A table or column name as an SQL identifier, e.g. [order]: names that are SQL keywords
+        /// stay usable.
+        /// </summary>
+        private static string Quote(string name)
+        {
+            return "[" + name.Replace("]", "]]") + "]";
         }
 
         /// <summary>

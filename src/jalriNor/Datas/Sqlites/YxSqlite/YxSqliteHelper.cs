@@ -24,8 +24,7 @@ namespace jalriNor.Datas.Sqlites.YxSqlite
         private const int SQLITE_DBCONFIG_DQS_DML = 1013;
 
         /// <summary>
-        /// The folder of the database files, read once from Application.persistentDataPath, which
-        /// Unity answers on the main thread only.
+        /// The folder of the database files, as Application.persistentDataPath last answered.
         /// </summary>
         private static string sDataPath;
 
@@ -44,15 +43,22 @@ namespace jalriNor.Datas.Sqlites.YxSqlite
         }
 
         /// <summary>
-        /// "Data Source=&lt;persistentDataPath&gt;/&lt;dbName&gt;". The folder is read on the first
-        /// call and kept, so call this once on the main thread (an empty name will do) before a
-        /// worker thread needs it.
+        /// "Data Source=&lt;persistentDataPath&gt;/&lt;dbName&gt;". Unity answers the folder on the
+        /// main thread only, so the last folder read is kept for calls from other threads: call
+        /// this once on the main thread (an empty name will do) before a worker thread needs it.
         /// </summary>
         public static string GetConnectionString(string dbName)
         {
-            if (sDataPath == null)
+            try
             {
                 sDataPath = Application.persistentDataPath;
+            }
+            catch (Exception)
+            {
+                if (sDataPath == null)
+                {
+                    throw;
+                }
             }
             SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
             builder.DataSource = Path.Combine(sDataPath, dbName ?? string.Empty);
