@@ -138,8 +138,8 @@ public class SpawnManager : jalriNor.Unity.SingletonScript<SpawnManager> {
 		}
 			}
 
-				item.transform.position = spawnInfo.spawn_position.StrToVector3();
-				item.transform.eulerAngles = spawnInfo.spawn_rotaion.StrToVector3();
+				item.transform.position = UnityHelper.StrToVector3(spawnInfo.spawn_position);
+				item.transform.eulerAngles = UnityHelper.StrToVector3(spawnInfo.spawn_rotaion);
 						// The item stays hidden unless it runs in the mission builder. A trigger
 						// wakes it later.
 						item.gameObject.SetActiveRecursively( runInMissionBuilder);
