@@ -39,6 +39,21 @@ namespace Tests
         }
 
         [Fact]
+        public void InjectorTestGetsWhatTheSceneExports()
+        {
+            using (GameRun run = new GameRun())
+            {
+                GameObject test = new GameObject("Test");
+                InjectorTest script = new GameObject("t").AddComponent<InjectorTest>();
+                new GameObject("injector").AddComponent<jalriNor.Ioc.Injectors.Injector>();
+                Engine.Run(0.1f);
+                Assert.Same(test, script.test);
+                Assert.NotNull(script.MyService1);
+                Assert.Same(script.MyService1, script.MyService2);
+            }
+        }
+
+        [Fact]
         public void ThreadTestHopsToAWorkerAndBack()
         {
             using (GameRun run = new GameRun())

@@ -9,7 +9,8 @@
  * [Import] from the container, by the member's type and the attribute's key; ImportGo takes the
  * GameObject exported under GoName and ImportComp its compType component. Before a class is first
  * injected, its ExportPre attributes are loaded. An unkeyed import of a plain class that nobody
- * exported is registered as a new instance, so all such importers share one service.
+ * exported is registered as a new instance, so all such importers share one service. Put into a
+ * scene, an Injector does both for every object there when it starts.
  */
 using System;
 using System.Collections.Generic;
@@ -21,7 +22,7 @@ using jalriNor.Ioc.Injectors.Imports;
 
 namespace jalriNor.Ioc.Injectors
 {
-    public static class Injector
+    public class Injector : MonoBehaviour
     {
         private const BindingFlags MEMBER_FLAGS = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
@@ -35,6 +36,24 @@ namespace jalriNor.Ioc.Injectors
         /// Classes whose ExportPre attributes have already been loaded.
         /// </summary>
         private static readonly HashSet<Type> sPreloadedTypes = new HashSet<Type>();
+
+        /// <summary>
+        /// Exports every object of the scene, then fills the imports of their scripts.
+        /// </summary>
+        private void Start()
+        {
+            List<GameObject> roots = new List<GameObject>();
+            foreach (UnityEngine.Object obj in FindObjectsOfType(typeof(GameObject)))
+            {
+                GameObject go = (GameObject)obj;
+                if (go.transform.parent == null)
+                {
+                    roots.Add(go);
+                }
+            }
+            roots.ForEach(AddExporter);
+            roots.ForEach(Inject);
+        }
 
         /// <summary>
         /// Exports the object and what it carries; an object exported again under the same type
