@@ -182,9 +182,11 @@ public class Global: SingletonScript<Global>
 					{
 						((WeaponUpgradeState)NGUIManager.Instance.CurrentState).Reset();
 					}
-					if (NGUIManager.Instance.CurrentState is MissionState || NGUIManager.Instance.CurrentState is RecommendState)
+					// Over the recommend dialog, the mission screen is the state under it.
+					IUIState shown = NGUIManager.Instance.CurrentState is RecommendState ? NGUIManager.Instance.CurrentState.LastState : NGUIManager.Instance.CurrentState;
+					if (shown is MissionState)
 					{
-						((MissionState)NGUIManager.Instance.CurrentState).Reset();
+						((MissionState)shown).Reset();
 					}
 					DoodlePlatform.ShowToast("Weapon upgrade complete.");
 				}
