@@ -2,10 +2,12 @@
 // stand-in engine, runs frames and reads commands from a script file or standard input.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using UnityEngine;
 
 namespace Player
@@ -92,7 +94,7 @@ namespace Player
                     case "quit":
                         return false;
                     case "wait":
-                        Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture));
+                        Wait(Number(arg));
                         return true;
                     case "show":
                         Show();
@@ -150,6 +152,23 @@ namespace Player
         }
 
         static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
+
+        /// <summary>
+        /// Runs the frames of that many seconds, no faster than the wall clock, so that work on
+        /// other threads gets its real time, as on a device.
+        /// </summary>
+        static void Wait(float seconds)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            int frames = Math.Max(1, (int)Math.Round(seconds / Engine.FrameStep));
+            for (int i = 1; i <= frames && !Application.quitRequested; i++)
+            {
+                Engine.Frame();
+                long ahead = (long)(i * Engine.FrameStep * 1000) - clock.ElapsedMilliseconds;
+                if (ahead > 0)
+                    Thread.Sleep((int)ahead);
+            }
+        }
 
         /// <summary>Sets the value of the object's slider (a component with a float `value`).</summary>
         static void Slide(GameObject go, float value)
