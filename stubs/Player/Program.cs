@@ -22,8 +22,8 @@ namespace Player
         /// <summary>The root prefabs (under Resources/) that each scene holds, in build order.</summary>
         public static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
         {
-            { "Loading", new string[0] },
-            { "Main", new string[0] },
+            { "Loading", new string[] { "Scenes/Loading/SoundManager", "Scenes/Loading/BlackUIMask", "Scenes/Loading/Global" } },
+            { "Main", new string[] { "Scenes/Main/GunCamera", "Scenes/Main/SniperTutorialManager" } },
             { "Playing", new string[0] },
             { "PlayingPvp", new string[0] },
         };

@@ -295,6 +295,7 @@ namespace UnityEngine
             Time.sDeltaTime = step * Time.timeScale;
             Time.sTime += Time.sDeltaTime;
             ProcessSceneLoad();
+            ProcessDestroys();
             while (Time.sFixedTime + Time.fixedDeltaTime <= Time.sTime)
             {
                 Time.sFixedTime += Time.fixedDeltaTime;
@@ -321,6 +322,15 @@ namespace UnityEngine
                 foreach (Coroutine c in mb.mCoroutines.ToArray())
                     if (!mb.mDestroyed && c.mEndOfFrame)
                         c.Step(true);
+            ProcessDestroys();
+        }
+
+        /// <summary>
+        /// Carries out the Destroy calls that are due; also right after a scene's objects woke, so
+        /// that one removed in its Awake never starts, as in Unity.
+        /// </summary>
+        static void ProcessDestroys()
+        {
             List<KeyValuePair<float, Object>> due = sDestroyQueue.FindAll(e => e.Key <= Time.sTime);
             sDestroyQueue.RemoveAll(e => e.Key <= Time.sTime);
             foreach (KeyValuePair<float, Object> e in due)

@@ -66,8 +66,8 @@ namespace jalriNor.Net
         {
             Type type = typeof(WebRequest);
             FieldInfo field = type.GetField("prefixes",BindingFlags.NonPublic|BindingFlags.Static);
-            HybridDictionary dictionary = (HybridDictionary)field.GetValue(null);
-            if (!dictionary.Contains("http"))
+            HybridDictionary dictionary = field == null ? null : (HybridDictionary)field.GetValue(null);
+            if (dictionary != null && !dictionary.Contains("http"))
             {
                 WebRequest.RegisterPrefix("http",new HttpRequestCreator());
             }
@@ -266,7 +266,7 @@ namespace jalriNor.Net
         /// <param name="uri">URI.</param>
         public WebRequest Create (Uri uri)
         {
-            return WebRequest.Create(uri);
+            return WebRequest.CreateHttp(uri);
         }
     }
 
