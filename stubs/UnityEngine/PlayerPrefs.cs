@@ -133,7 +133,7 @@ namespace UnityEngine
                     sb.Append(type).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(value)).Append('\n');
                 }
                 Directory.CreateDirectory(Path.GetDirectoryName(sFile));
-                File.WriteAllText(sFile, sb.ToString(), Encoding.UTF8);
+                File.WriteAllText(sFile, sb.ToString(), new UTF8Encoding(false));
             }
         }
     }
