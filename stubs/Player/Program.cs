@@ -13,7 +13,7 @@ using UnityEngine;
 namespace Player
 {
     /// <summary>
-    /// dotnet run --project stubs/Player -- [--data DIR] [SCRIPT]
+    /// dotnet run --project stubs/Player -- [--data DIR] [--scene NAME] [SCRIPT]
     /// Commands, one a line: tap NAME, press NAME, release NAME, drag NAME DX DY, slide NAME VALUE,
     /// key KEYCODE, wait SECONDS, show, add TYPE, quit. Lines starting with # are skipped.
     /// </summary>
@@ -30,16 +30,18 @@ namespace Player
 
         public static int Main(string[] args)
         {
-            string script = null;
+            string script = null, scene = "Loading";
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--data" && i + 1 < args.Length)
                     Application.persistentDataPath = args[++i];
+                else if (args[i] == "--scene" && i + 1 < args.Length)
+                    scene = args[++i];
                 else
                     script = args[i];
             }
             TextReader input = script == null ? Console.In : new StreamReader(script, Encoding.UTF8);
-            Start();
+            Start(scene);
             string line;
             while (!Application.quitRequested && (line = input.ReadLine()) != null)
             {
@@ -53,15 +55,18 @@ namespace Player
             return 0;
         }
 
-        /// <summary>Loads the game's assembly and builds the first scene, then runs one frame.</summary>
-        public static void Start()
+        /// <summary>
+        /// Loads the game's assembly and builds the first scene (a name not in the table is an
+        /// empty scene, as a developer plays a test scene), then runs one frame.
+        /// </summary>
+        public static void Start(string scene = "Loading")
         {
             Assembly.Load("Game");
             Engine.SceneNames.Clear();
             Engine.SceneNames.AddRange(Scenes.Keys);
             Engine.SceneBuilder = BuildScene;
-            Engine.SetLoadedLevel("Loading");
-            BuildScene("Loading");
+            Engine.SetLoadedLevel(scene);
+            BuildScene(scene);
             Engine.Frame();
         }
 
