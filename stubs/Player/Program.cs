@@ -243,6 +243,9 @@ namespace Player
                         string sprite = Member(c, "spriteName");
                         if (sprite != null && sprite.Length > 0)
                             sb.Append(" <").Append(sprite).Append('>');
+                        PropertyInfo fill = c.GetType().GetProperty("fillAmount", BindingFlags.Instance | BindingFlags.Public);
+                        if (fill != null && sprite != null && (float)fill.GetValue(c, null) < 1f)
+                            sb.Append(" fill=").Append(((float)fill.GetValue(c, null)).ToString("0.00", CultureInfo.InvariantCulture));
                     }
                     if (sb.Length > 0)
                         Console.WriteLine(Path(go) + sb);
