@@ -87,6 +87,7 @@ namespace Tests
 
                 DoodleLegion.Instance.UINext<PlayerInfoState>();
                 Assert.True(RunUntil(() => manager.CurrentState is PlayerInfoState && !manager.IsLocked, 5));
+                Assert.Same(manager.CurrentState, DoodleLegion.Instance.UICurrent());
                 manager.CurrentState.LastState = null;
                 DoodleLegion.Instance.UILast();
                 Assert.True(RunUntil(() => manager.CurrentState is MainState, 5));
