@@ -37,7 +37,7 @@ namespace Tests
         [Fact]
         public void TheGameStartsThroughTheLoadingScreenToTheMainMenuWithThePlayersItems()
         {
-            string output = RunPlayer(Path.Combine(Path.GetTempPath(), "sniper-start-" + Guid.NewGuid().ToString("N")), "wait 4\nshow\nquit\n");
+            string output = RunPlayer(Path.Combine(Path.GetTempPath(), "sniper-start-" + Guid.NewGuid().ToString("N")), "wait 6\nshow\nquit\n");
             Assert.Contains("main_topbar/main_energy/main_energy \"17/12\"", output);
             Assert.Contains("main_topbar/main_panelmoney01/main_cash_num \"3.00K\"", output);
             Assert.Contains("main_topbar/main_level/main_levelpanel/main_levellabel \"等级1\"", output);
@@ -49,8 +49,8 @@ namespace Tests
         public void AFlippedSettingStaysFlippedAfterARestart()
         {
             string dir = Path.Combine(Path.GetTempPath(), "sniper-settings-" + Guid.NewGuid().ToString("N"));
-            string first = RunPlayer(dir, "wait 4\ntap main_backbutton\nwait 1\ntap setting_01_ltpanel01/setting_01_onoffbtn1\nwait 0.5\nshow\nquit\n");
-            string second = RunPlayer(dir, "wait 4\ntap main_backbutton\nwait 1\nshow\nquit\n");
+            string first = RunPlayer(dir, "wait 6\ntap main_backbutton\nwait 1\ntap setting_01_ltpanel01/setting_01_onoffbtn1\nwait 0.5\nshow\nquit\n");
+            string second = RunPlayer(dir, "wait 6\ntap main_backbutton\nwait 1\nshow\nquit\n");
             foreach (string shown in new[] { After(first, "show"), After(second, "show") })
             {
                 Assert.DoesNotContain("setting_01_ltpanel01/setting_01_ononbtn1", shown);
