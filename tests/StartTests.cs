@@ -63,11 +63,8 @@ namespace Tests
         {
             using (GameRun run = new GameRun())
             {
-                GameData.Clear();
-                FreshContext.Forget();
-                Player.Program.Start();
+                StartProgram();
                 NGUIManager manager = NGUIManager.Instance;
-                Assert.True(RunUntil(() => manager.CurrentState is MainState && !manager.IsLocked, 30));
                 jalriNor.UI.IUIState main = manager.CurrentState;
 
                 Player.Program.Run("tap main_backbutton");
@@ -91,9 +88,43 @@ namespace Tests
                 manager.CurrentState.LastState = null;
                 DoodleLegion.Instance.UILast();
                 Assert.True(RunUntil(() => manager.CurrentState is MainState, 5));
-                GameData.Clear();
-                FreshContext.Forget();
+                EndProgram();
             }
+        }
+
+        [Fact]
+        public void EnergySpentBeforeARestartIsRefilledByItsTimerWhenTheGameStartsAgain()
+        {
+            using (GameRun run = new GameRun())
+            {
+                StartProgram();
+                Assert.True(GameData.Instance.CostEnergy(10));
+                Assert.NotNull(TimeProvider.Instance.GetBgTimer("TIMER_ENERGY"));
+                // Stands for the ten minutes passing while the program is closed.
+                TimeProvider.Instance.AddOrUpdateBgTimer("TIMER_ENERGY", 0, 0, 1);
+                Thread.Sleep(1100);
+                StartProgram();
+                Assert.Equal(8, GameData.Instance.GetItemInfo("item03").count);
+                Assert.NotNull(TimeProvider.Instance.GetBgTimer("TIMER_ENERGY"));
+                EndProgram();
+            }
+        }
+
+        /// <summary>A new run of the program on the same data folder: no object and no singleton of the last.</summary>
+        static void StartProgram()
+        {
+            EndProgram();
+            Player.Program.Start();
+            Assert.True(RunUntil(() => NGUIManager.Instance.CurrentState is MainState && !NGUIManager.Instance.IsLocked, 30));
+        }
+
+        static void EndProgram()
+        {
+            Engine.Reset();
+            GameData.Clear();
+            Fresh<GameContext>.Forget();
+            Fresh<DoodleLegion>.Forget();
+            Fresh<jalriNor.Unity.Scenes.SceneManager>.Forget();
         }
 
         /// <summary>Runs frames, giving other threads a little real time, until the condition holds.</summary>
@@ -110,8 +141,8 @@ namespace Tests
             return true;
         }
 
-        /// <summary>A new run of the program starts without the game context of the last.</summary>
-        sealed class FreshContext : Singleton<GameContext>
+        /// <summary>Forgets a singleton, as a new run of the program starts without it.</summary>
+        sealed class Fresh<T> : Singleton<T> where T : class
         {
             public static void Forget()
             {
