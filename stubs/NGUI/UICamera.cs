@@ -89,34 +89,27 @@ public class UICamera : MonoBehaviour
     public static GameObject hoveredObject
     {
         get { return sHovered; }
-        set
-        {
-            if (sHovered == value)
-                return;
-            GameObject old = sHovered;
-            sHovered = value;
-            if (old != null)
-                Notify(old, "OnHover", false);
-            if (value != null)
-                Notify(value, "OnHover", true);
-        }
+        set { Move(ref sHovered, value, "OnHover"); }
     }
 
     /// <summary>The object that has the selection; setting it sends OnSelect false to the old one and true to the new one.</summary>
     public static GameObject selectedObject
     {
         get { return sSelected; }
-        set
-        {
-            if (sSelected == value)
-                return;
-            GameObject old = sSelected;
-            sSelected = value;
-            if (old != null)
-                Notify(old, "OnSelect", false);
-            if (value != null)
-                Notify(value, "OnSelect", true);
-        }
+        set { Move(ref sSelected, value, "OnSelect"); }
+    }
+
+    /// <summary>Moves a pointer state to another object: the old one hears false, the new one true.</summary>
+    static void Move(ref GameObject current, GameObject value, string message)
+    {
+        if (current == value)
+            return;
+        GameObject old = current;
+        current = value;
+        if (old != null)
+            Notify(old, message, false);
+        if (value != null)
+            Notify(value, message, true);
     }
 
     /// <summary>The camera on this object.</summary>
