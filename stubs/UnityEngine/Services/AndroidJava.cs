@@ -1,13 +1,13 @@
 // Stand-in for UnityEngine.AndroidJavaObject and AndroidJavaClass: plain C# replacement, not Unity's code.
 // This is an INERT stand-in of the Android bridge: there is no Java VM on this host, so no call
-// reaches a Java class. On this host nothing is paid, no ad shows, no toast appears: calls do
-// nothing and return default values.
+// reaches a Java class. On this host nothing is paid and no ad shows: calls do nothing and return
+// default values. A toast (showToast) is printed in the log, where a user of the player sees it.
 using System;
 
 namespace UnityEngine
 {
     /// <summary>
-    /// An inert Java object: Call/CallStatic do nothing; Call&lt;T&gt;/CallStatic&lt;T&gt;/Get&lt;T&gt;/
+    /// An inert Java object: Call/CallStatic do nothing but print a toast; Call&lt;T&gt;/CallStatic&lt;T&gt;/Get&lt;T&gt;/
     /// GetStatic&lt;T&gt; return default(T), except that an AndroidJavaObject result is a new inert
     /// object, so chained calls do not throw. Set/SetStatic store nothing.
     /// </summary>
@@ -23,7 +23,11 @@ namespace UnityEngine
         /// <summary>The Java class name given to the constructor.</summary>
         internal string ClassName { get { return mClassName; } }
 
-        public void Call(string methodName, params object[] args) { }
+        public void Call(string methodName, params object[] args)
+        {
+            if (methodName == "showToast" && args.Length == 1)
+                Debug.Log("Toast: " + args[0]);
+        }
 
         public T Call<T>(string methodName, params object[] args) { return Inert<T>(methodName); }
 
