@@ -265,6 +265,21 @@ namespace Tests
                 Assert.Null(Shown(panel + "weapon_01_weaponstyle04/weapon_01_panelsale01"));
                 Assert.Null(Shown(panel + "weapon_01_weaponstyle05"));
 
+                // The shop sells the sniper at its offer's gold price.
+                Tap("weapon_01_btn14");
+                Shows<WeaponSelectState>();
+                Tap("weaponshop_01_arrow01");
+                Wait(0.3);
+                string offer = "WeaponSelectState/weaponshop_01panel/weaponshop_01_panelbtn01/weaponshop_01_panelgold04/";
+                Assert.Equal("34", Text(offer + "weaponshop_01_nub1"));
+                Assert.Equal("55% OFF", Text(offer + "weaponshop_01_frame03/weaponshop_01_info01"));
+                Give("item02", 34);
+                Tap("weaponshop_01_goldbtn104");
+                Wait(0.3);
+                Assert.True(GameData.Instance.GetWeaponInfo("WeaponInfo_02").IsOwned());
+                Assert.Equal("WeaponInfo_02", PlayerPrefs.GetString("PLAYER_EQUIPED_SNIPER"));
+                Assert.Equal(0, Count("item02"));
+
                 GameRun.EndProgram();
             }
         }
