@@ -72,13 +72,16 @@ public class GameData : SqliteOrmModel, IGameData {
 
     public static GameData Instance {
         get {
-            // This lazy getter does not take sLock. Clear and CloseConnection null the field, so
-            // the next access builds a fresh instance and runs Prepare again.
-            if (sInstance == null) {
-                sInstance = new GameData();
-            }
+            // The boot builds it on a worker thread; a main-thread caller meanwhile waits for that
+            // one. Clear and CloseConnection null the field, so the next access builds a fresh
+            // instance and runs Prepare again.
+            lock (sLock) {
+                if (sInstance == null) {
+                    sInstance = new GameData();
+                }
 
-            return sInstance;
+                return sInstance;
+            }
         }
     }
 

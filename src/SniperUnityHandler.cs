@@ -11,10 +11,20 @@ public class SniperUnityHandler : MonoBehaviour {
 
     public static bool sIsShowDaily;
 
+    /// <summary>
+    /// The one that listens. It sits on the kept boot object; the copy that a later load of the
+    /// Loading scene wakes leaves with its object and must not replay the pending purchase again.
+    /// </summary>
+    private static SniperUnityHandler sInstance;
+
     static SniperUnityHandler() {
     }
 
     void Awake() {
+        if (sInstance != null) {
+            return;
+        }
+        sInstance = this;
         UnityHandler.Instance.onHandle += OnHandle;
         UnityHandler.Instance.onPurchaseSuccess += OnPurchaseSuccess;
         UnityHandler.Instance.onGetServerTime += OnGetServerTime;
