@@ -143,7 +143,8 @@ public class Global: SingletonScript<Global>
 			default:
 				if (bgTimer.key.Contains("TIMER_LTO_"))
 				{
-					LtoInfo ltoInfo = GameData.Instance.GetLtoInfoByKey(bgTimer.tag);
+					// The timer's key is TIMER_LTO_ plus the offer's key; its tag is the trigger.
+					LtoInfo ltoInfo = GameData.Instance.GetLtoInfoByKey(bgTimer.key.Substring(GameData.TIMER_LTO_.Length));
 					switch (bgTimer.tag)
 					{
 					case "48H":
