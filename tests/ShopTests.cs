@@ -40,7 +40,6 @@ namespace Tests
 
         static void Wait(float seconds)
         {
-            GameRun.RunUntil(() => false, 0);
             Engine.Run(seconds);
         }
 
