@@ -42,7 +42,7 @@ public class DownloadTest : MonoBehaviour
 
     IEnumerator LoadC()
     {
-        string url = "file://" + Application.persistentDataPath + "/" + "Terrain_Cargo_2-Cargo_1.unity3d";
+        string url = "file://" + DownloadManager.DIR + "Terrain_Cargo_2-Cargo_1.unity3d";
         WWW assetWWW = new WWW(url);
         yield return assetWWW;
         Logger.D(assetWWW.assetBundle.name);

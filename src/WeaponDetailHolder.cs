@@ -115,9 +115,11 @@ public class WeaponDetailHolder : NGUICompHolder
         if (go.active == true)
         {
             // Clearing the downloader before loading ensures the scene is loaded only once per
-            // download.
+            // download. The constructor picks a new id after its base constructor has run Init,
+            // so the id of the downloaded scene is taken back first.
             if (sceneManDownloader != null && sceneManDownloader.CurrentState == State.Completed)
             {
+                sDSceneManId = sceneManDownloader.Id;
                 sceneManDownloader = null;
                 LoadSceneMan();
 

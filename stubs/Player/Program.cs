@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Net;
+using System.Net.Http;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -13,9 +15,9 @@ using UnityEngine;
 namespace Player
 {
     /// <summary>
-    /// dotnet run --project stubs/Player -- [--data DIR] [--scene NAME] [SCRIPT]
+    /// dotnet run --project stubs/Player -- [--data DIR] [--scene NAME] [--device high|low] [--proxy URL] [SCRIPT]
     /// Commands, one a line: tap NAME, press NAME, release NAME, drag NAME DX DY, slide NAME VALUE,
-    /// key KEYCODE, wait SECONDS, show, add TYPE, quit. Lines starting with # are skipped.
+    /// key KEYCODE, wait SECONDS, show, add TYPE [FIELD=VALUE ...], quit. Lines starting with # are skipped.
     /// </summary>
     public static class Program
     {
@@ -26,21 +28,27 @@ namespace Player
             { "Main", new string[] { "Scenes/Main/GunCamera", "Scenes/Main/SniperTutorialManager" } },
             { "Playing", new string[0] },
             { "PlayingPvp", new string[0] },
+            { "GameLoading", new string[] { "Scenes/Loading/SoundManager", "Scenes/Loading/BlackUIMask", "Scenes/GameLoading/GameLoading" } },
         };
 
         public static int Main(string[] args)
         {
-            string script = null, scene = "Loading";
+            string script = null, scene = "Loading", proxy = DefaultProxy;
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--data" && i + 1 < args.Length)
                     Application.persistentDataPath = args[++i];
                 else if (args[i] == "--scene" && i + 1 < args.Length)
                     scene = args[++i];
+                else if (args[i] == "--device" && i + 1 < args.Length)
+                    UseDevice(args[++i]);
+                else if (args[i] == "--proxy" && i + 1 < args.Length)
+                    proxy = args[++i];
                 else
                     script = args[i];
             }
             TextReader input = script == null ? Console.In : new StreamReader(script, Encoding.UTF8);
+            UseProxy(proxy);
             Start(scene);
             string line;
             while (!Application.quitRequested && (line = input.ReadLine()) != null)
@@ -53,6 +61,30 @@ namespace Player
                     break;
             }
             return 0;
+        }
+
+        /// <summary>The local asset server (stubs/BundleServer, its default port).</summary>
+        public const string DefaultProxy = "http://127.0.0.1:8765";
+
+        /// <summary>
+        /// Every web request of the game goes through this proxy, so the download hosts written in
+        /// the code are reached on this machine: the local asset server serves them by path.
+        /// </summary>
+        public static void UseProxy(string url)
+        {
+            WebRequest.DefaultWebProxy = HttpClient.DefaultProxy = new WebProxy(url);
+        }
+
+        /// <summary>
+        /// The device tier that SysInfoManager reads from the screen size (the Android level stays
+        /// 0 here): high is 1280 x 720, low the stand-in's 800 x 480.
+        /// </summary>
+        public static void UseDevice(string tier)
+        {
+            if (tier == "high")
+                Screen.SetResolution(1280, 720, true);
+            else
+                Screen.SetResolution(800, 480, true);
         }
 
         /// <summary>
@@ -109,7 +141,7 @@ namespace Player
                         if (type == null)
                             Console.WriteLine("no component class " + arg);
                         else
-                            new GameObject(arg).AddComponent(type);
+                            SetFields(new GameObject(arg).AddComponent(type), words);
                         break;
                     case "key":
                         Input.SimulateKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
@@ -154,6 +186,20 @@ namespace Player
             }
             Engine.Frame();
             return true;
+        }
+
+        /// <summary>add TYPE field=value ...: sets the new component's fields, as a developer does in the inspector.</summary>
+        static void SetFields(Component c, string[] words)
+        {
+            for (int i = 2; i < words.Length; i++)
+            {
+                int eq = words[i].IndexOf('=');
+                FieldInfo f = eq > 0 ? c.GetType().GetField(words[i].Substring(0, eq)) : null;
+                if (f == null)
+                    Console.WriteLine("no field " + words[i]);
+                else
+                    f.SetValue(c, PrefabReader.Convert(words[i].Substring(eq + 1), f.FieldType, c.gameObject));
+            }
         }
 
         static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }

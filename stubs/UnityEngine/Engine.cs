@@ -279,6 +279,7 @@ namespace UnityEngine
             Time.sLevelLoadTime = Time.sTime;
             if (SceneBuilder != null)
                 SceneBuilder(name);
+            AssetBundle.BuildScene(name);
             op.Finish();
         }
 

@@ -11,7 +11,9 @@ namespace UnityEngine
     /// opened by a line "--- name" and holding one prefab in the engine's prefab text format
     /// (see PrefabReader). Text before the first section may only be blank lines or # comments.
     /// A loaded prefab is a template (an asset that never runs) named after its section;
-    /// Instantiate clones it. Unity's binary bundles are not read: loading one gives null.
+    /// Instantiate clones it. A section named "Scene.unity" is a scene: while its bundle is loaded,
+    /// Application.LoadLevel("Scene") builds its root object. Unity's binary bundles are not read:
+    /// loading one gives null.
     /// </summary>
     public sealed class AssetBundle : Object
     {
@@ -25,6 +27,9 @@ namespace UnityEngine
         }
 
         readonly List<Entry> mEntries = new List<Entry>();
+
+        /// <summary>The bundles made and not yet unloaded, whose scenes can be loaded.</summary>
+        static readonly List<AssetBundle> sLoaded = new List<AssetBundle>();
 
         AssetBundle() { }
 
@@ -116,7 +121,24 @@ namespace UnityEngine
                 return null;
             }
             current.Text = section.ToString();
+            lock (sLoaded)
+                sLoaded.Add(bundle);
             return bundle;
+        }
+
+        /// <summary>Builds the root object of the scene of that name from a loaded bundle, if one holds it.</summary>
+        internal static void BuildScene(string scene)
+        {
+            AssetBundle[] loaded;
+            lock (sLoaded)
+                loaded = sLoaded.ToArray();
+            foreach (AssetBundle bundle in loaded)
+                foreach (Entry e in bundle.mEntries)
+                    if (e.Name.EndsWith(".unity", StringComparison.OrdinalIgnoreCase) && ShortName(e.Name) == scene && bundle.Asset(e) != null)
+                    {
+                        Instantiate(e.Asset).name = e.Asset.name;
+                        return;
+                    }
         }
 
         /// <summary>The last part of a path without its extension.</summary>
@@ -263,6 +285,8 @@ namespace UnityEngine
                     if (e.Asset != null)
                         DestroyImmediate(e.Asset, true);
             mDestroyed = true;
+            lock (sLoaded)
+                sLoaded.Remove(this);
         }
     }
 
