@@ -141,7 +141,7 @@ namespace Player
                         if (type == null)
                             Console.WriteLine("no component class " + arg);
                         else
-                            SetFields(new GameObject(arg).AddComponent(type), words);
+                            Add(type, words);
                         break;
                     case "key":
                         Input.SimulateKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
@@ -188,9 +188,15 @@ namespace Player
             return true;
         }
 
-        /// <summary>add TYPE field=value ...: sets the new component's fields, as a developer does in the inspector.</summary>
-        static void SetFields(Component c, string[] words)
+        /// <summary>
+        /// add TYPE field=value ...: the new component's fields are set, as a developer does in the
+        /// inspector, before its object wakes.
+        /// </summary>
+        static void Add(Type type, string[] words)
         {
+            GameObject go = new GameObject(type.Name);
+            go.SetActive(false);
+            Component c = go.AddComponent(type);
             for (int i = 2; i < words.Length; i++)
             {
                 int eq = words[i].IndexOf('=');
@@ -198,8 +204,9 @@ namespace Player
                 if (f == null)
                     Console.WriteLine("no field " + words[i]);
                 else
-                    f.SetValue(c, PrefabReader.Convert(words[i].Substring(eq + 1), f.FieldType, c.gameObject));
+                    f.SetValue(c, PrefabReader.Convert(words[i].Substring(eq + 1), f.FieldType, go));
             }
+            go.SetActive(true);
         }
 
         static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }

@@ -56,6 +56,8 @@ namespace UnityEngine
                 if (typeof(Component).IsAssignableFrom(type))
                     return prefab.GetComponent(type);
             }
+            if (type == typeof(Object))
+                type = ArtType(path);
             if (type.IsAssignableFrom(typeof(GameObject)) || typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
                 return null;
             string key = type.FullName + ":" + path;
@@ -70,6 +72,19 @@ namespace UnityEngine
                 }
                 return blank;
             }
+        }
+
+        /// <summary>
+        /// For a load that asks no type: the type that a placeholder art file at the path names by
+        /// its extension (Resources/&lt;path&gt;.mat a Material, .png a Texture2D), else Object (nothing).
+        /// </summary>
+        static Type ArtType(string path)
+        {
+            if (!string.IsNullOrEmpty(path) && File.Exists(Path.Combine(Root, path + ".mat")))
+                return typeof(Material);
+            if (!string.IsNullOrEmpty(path) && File.Exists(Path.Combine(Root, path + ".png")))
+                return typeof(Texture2D);
+            return typeof(Object);
         }
 
         /// <summary>The template of Resources/&lt;path&gt;.prefab, read once; null when there is none.</summary>
