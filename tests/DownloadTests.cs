@@ -42,13 +42,21 @@ namespace Tests
         }
     }
 
-    public class DownloadTests : IClassFixture<AssetServer>
+    public class DownloadTests : IClassFixture<AssetServer>, IDisposable
     {
         readonly AssetServer server;
 
         public DownloadTests(AssetServer server)
         {
             this.server = server;
+        }
+
+        /// <summary>Later tests run on the default device and proxy again.</summary>
+        public void Dispose()
+        {
+            Player.Program.UseDevice("low");
+            Player.Program.UseProxy(Player.Program.DefaultProxy);
+            typeof(SysInfoManager).GetField("sInited", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         }
 
         /// <summary>
