@@ -84,6 +84,10 @@ public abstract class AbsManController : AbsSpawnController<ManState>
 		base.WakeUp();
 		
 		gameObject.SetActive(true);
+		// Looks and stats from the spawn's rows, then the state machine that runs its AI.
+		Init();
+		fsmMachine = new ControllerFSMMachine(this);
+		StartCoroutine("MainLoopC");
 		
 		SingletonScript<Handler>.Instance.StartCoroutine(WakeUpC());
 	}

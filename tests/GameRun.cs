@@ -84,6 +84,8 @@ namespace Tests
             Fresh<GameContext>.Forget();
             Fresh<DoodleLegion>.Forget();
             Fresh<jalriNor.Unity.Scenes.SceneManager>.Forget();
+            // Parsed win, lose and spawn conditions hold the GameContext they were parsed against.
+            ((System.Collections.IDictionary)typeof(GameContextBoolExpression).GetField("sExpDict", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
         }
 
         /// <summary>Runs frames, giving other threads a little real time, until the condition holds.</summary>

@@ -24,7 +24,7 @@ namespace Player
         {
             { "Loading", new string[] { "Scenes/Loading/SoundManager", "Scenes/Loading/BlackUIMask", "Scenes/Loading/Global" } },
             { "Main", new string[] { "Scenes/Main/GunCamera", "Scenes/Main/SniperTutorialManager" } },
-            { "Playing", new string[0] },
+            { "Playing", new string[] { "Scenes/Playing/_GameManager", "Scenes/Playing/Player", "Scenes/Playing/_SpawnManager", "Scenes/Playing/_SceneMapDistrict", "Scenes/Playing/_MissionBuilder", "Scenes/Playing/_TimelineManager", "Scenes/Playing/_EffectManager", "Scenes/Playing/_BulletRecycle", "Scenes/Main/SniperTutorialManager" } },
             { "PlayingPvp", new string[0] },
         };
 

@@ -52,8 +52,9 @@ namespace jalriNor.Excel
         /// Two spawns for every seeded mission, in mission order, with IDs
         /// "&lt;missionId&gt;_SpawnInfo_00n" (the tutorials look up "MissionInfo_01_SpawnInfo_002"):
         /// <list type="number">
-        /// <item>the player's aim position, 1 m up at the origin looking along +z, generated when the
-        /// mission clock starts;</item>
+        /// <item>the player's aim position, 1 m up at the origin looking along +z (in the first
+        /// training 15 degrees to the left, so that its tutorial has the player turn onto the
+        /// target), generated when the mission clock starts;</item>
         /// <item>the target (tag "Target", group 1), a man 60 m ahead facing the player, idling
         /// from the moment he wakes.</item>
         /// </list>
@@ -66,7 +67,7 @@ namespace jalriNor.Excel
             for (int i = 0; i < sMissionRows.Length; i++)
             {
                 string missionId = (string)sMissionRows[i][0];
-                rows.Add(new object[] { missionId + "_SpawnInfo_001", string.Empty, string.Empty, "items/aim/ForceAimPosition", "0.0", string.Empty, string.Empty, "0_1_0", "0_0_0", string.Empty, string.Empty });
+                rows.Add(new object[] { missionId + "_SpawnInfo_001", string.Empty, string.Empty, "items/aim/ForceAimPosition", "0.0", string.Empty, string.Empty, "0_1_0", "0_0_0", missionId == "MissionInfo_01" ? "defaultLocalEulers=0_-15_0" : string.Empty, string.Empty });
                 rows.Add(new object[] { missionId + "_SpawnInfo_002", "Target", string.Empty, "items/man/man", "1.0", string.Empty, "PropertyInfo_01", "0_0_60", "0_180_0", string.Empty, "E_Start-Idle" });
             }
             return rows;
