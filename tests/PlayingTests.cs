@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
@@ -141,7 +140,7 @@ namespace Tests
                 GameContext.Instance.og_headshot_count = 3;
 
                 List<float> bar = new List<float>();
-                Run("tap main_playbutton");
+                Run("tap tutorial_panel/main_playpanel/main_playbutton");
                 Assert.True(GameRun.RunUntil(() =>
                 {
                     float fill = NGUIManager.Instance.loadingUs.fillAmount;
@@ -263,7 +262,8 @@ namespace Tests
                 PlayFirstMission(true);
                 int headShots = 0;
                 DoodleLegion.Instance.EventRegister<jalriNor.Sniper.Messages.HeadShotEvent>(e => headShots++);
-                ScopeIn();
+                Run("key F");
+                Assert.True(GameRun.RunUntil(() => Settled(PlayerState.Aim) && PlayerZoom.Instance.scope.enabled, 10));
                 Assert.Equal("3", Text("play_01_panelbullet/play_01_currentcart"));
 
                 // Off the man: one shot, and a second press within the fire rate does nothing.
@@ -397,6 +397,11 @@ namespace Tests
                 Assert.Equal(1f, Hud("play_01_slowmotion01p").GetComponent<UISprite>().fillAmount);
                 Run("tap play_01_slowmotion01p");
                 Assert.Equal(0.1f, Time.timeScale);
+
+                // A shot while holding breath flies as a bullet and lands a moment later.
+                Fire();
+                Assert.True(GameRun.RunUntil(() => BulletRecycle.Instance.recycleItems.Exists(b => b.isUsing), 5));
+                Assert.True(GameRun.RunUntil(() => GameContext.Instance.og_kill_target_count == 1, 10));
                 GameRun.EndProgram();
             }
         }
