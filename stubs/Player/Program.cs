@@ -163,8 +163,14 @@ namespace Player
                             go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
                             go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
                         }
-                        else if (command == "press" || command == "release")
-                            go.SendMessage("OnPress", command == "press", SendMessageOptions.DontRequireReceiver);
+                        else if (command == "press")
+                            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                        else if (command == "release")
+                        {
+                            // As NGUI does for a mouse released over the object it pressed.
+                            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+                            go.SendMessage("OnHover", true, SendMessageOptions.DontRequireReceiver);
+                        }
                         else if (command == "drag")
                         {
                             Vector2 delta = new Vector2(Number(words[2]), Number(words[3]));
