@@ -114,7 +114,8 @@ namespace jalriNor.Excel
         /// The 27 column values of mission i. Only the first mission of each tab of a region starts
         /// unlocked (daily and festival missions are never locked); the weapon is the tab's, with
         /// black ops and festival missions played with a sniper rifle; the training missions cost
-        /// no energy.
+        /// no energy. The black ops missions recommend damage: one more than the first rifle's 20 in
+        /// the first, one more again in each next.
         /// </summary>
         private static object[] MissionInfoValues(int index)
         {
@@ -150,7 +151,7 @@ namespace jalriNor.Excel
                 energyCost,                           // energy_cost
                 (float)MISSION_TIME,                  // time
                 weaponType,                           // weapon_type
-                0,                                    // damage_lmt
+                type == MissionInfo.TYPE_BLACKOPS ? 20 + number : 0, // damage_lmt
                 0,                                    // reload_lmt
                 0,                                    // zoom_lmt
                 0,                                    // stability_lmt
