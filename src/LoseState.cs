@@ -74,8 +74,7 @@ public class LoseState : AbsSniperPanelState
 			{
 				Time.timeScale=1.0f;
 				Singleton<DoodleLegion>.Instance.UINext<LoadingState>(new object[0]);
-				// Group 1000 reloads into state 6 and leaves missionInfo unset, so the retry log
-				// below reads ID from a null missionInfo in that case.
+				// Group 1000 reloads into state 6 (the festival screen) and leaves missionInfo unset.
 				if(param1.missionInfo.mission_group==1000)
 				{
 					sceneParam.nextState=6;
@@ -87,7 +86,7 @@ public class LoseState : AbsSniperPanelState
 				Singleton<DoodleLegion>.Instance.SceneLoadAsync("Main","Loading",sceneParam);
 				SingletonScript<NGUIManager>.Instance.IsLocked=true;
 				//统计重课了多少次
-				Singleton<FlurryLogger>.Instance.Mission_Retry_Start(sceneParam.missionInfo.ID);
+				Singleton<FlurryLogger>.Instance.Mission_Retry_Start(param1.missionInfo.ID);
 			}
 			break;
 		case "lose_01_goldbtn01":

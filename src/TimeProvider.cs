@@ -301,10 +301,10 @@ public class TimeProvider : SingletonScript<TimeProvider>, IProvider
 		}
 
 		/// <summary>
-		/// Game seconds since Start, the limit once time is up; owners may set it (e.g. -1 for
-		/// "not started").
+		/// Game seconds since Start, the limit once time is up; -1 until the first Start, as its
+		/// owner sets it again for "not started".
 		/// </summary>
-		public float currentTime;
+		public float currentTime = -1;
 
 		public Action<TimerEvent> onTimerEvent;
 

@@ -2,9 +2,11 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using jalriNor.Cs;
+using jalriNor.Excel;
 using jalriNor.Legion;
 using UnityEngine;
 using Xunit;
@@ -100,6 +102,107 @@ namespace Tests
                 Thread.Sleep(1);
             }
             return true;
+        }
+
+        // A mission played as the player plays it.
+
+        /// <summary>The player's rig in the running mission.</summary>
+        public static InputPlayerController Rig { get { return GameManager.Instance.playerController; } }
+
+        /// <summary>Runs frames for that much unscaled time.</summary>
+        public static void Frames(float seconds)
+        {
+            for (float t = 0; t < seconds; t += Engine.FrameStep)
+                Engine.Frame();
+        }
+
+        public static GameObject Hud(string path)
+        {
+            return NGUIManager.Instance.GetState<PlayingState>().GetCompHolder("play_01panel").GetChild(path);
+        }
+
+        /// <summary>The mission has started: the player holds the gun at the aim position and may act.</summary>
+        public static bool InMission()
+        {
+            return Application.loadedLevelName == "Playing" && GameObject.Find("_GameManager") != null
+                && GameManager.Instance.fsmMachine.CurrentEnum == GameManager.GameState.GameStart
+                && !NGUIManager.Instance.IsLocked && Rig.aimPosition != null && Rig.fsmMachine.CurrentEnum == PlayerState.Idle;
+        }
+
+        /// <summary>Waits for the mission to start; a wanted briefing is put away by a tap on the view.</summary>
+        public static void WaitForMission()
+        {
+            Assert.True(RunUntil(InMission, 30));
+            Wanted wanted = GameManager.Instance.wanted;
+            if (wanted != null)
+            {
+                Assert.True(RunUntil(() => wanted.show && !NGUIManager.Instance.IsLocked, 10));
+                Player.Program.Run("tap playing_rotateview");
+                Assert.True(RunUntil(() => !wanted.show && !NGUIManager.Instance.IsLocked && Time.timeScale == 1, 10));
+            }
+        }
+
+        /// <summary>
+        /// Starts the game with the mission open and its weapon owned, opens the mission screen on
+        /// it as the game does when a mission is left, taps start and waits for the mission.
+        /// </summary>
+        public static void PlayFromMissionScreen(string id)
+        {
+            StartFromMissionScreen(id);
+            WaitForMission();
+        }
+
+        /// <summary>PlayFromMissionScreen up to the tap on start; setup, if given, first changes the mission or the player.</summary>
+        public static void StartFromMissionScreen(string id, Action<MissionInfo> setup = null)
+        {
+            StartProgram();
+            MissionInfo mission = GameData.Instance.GetMissionInfos().Find(m => m.ID == id);
+            if (setup != null)
+                setup(mission);
+            mission.is_locked = false;
+            GameData.Instance.Update(mission);
+            WeaponInfo weapon = GameData.Instance.GetEquipedWeaponInfo(mission.weapon_type);
+            if (!weapon.IsOwned())
+                GameData.Instance.UpdateItemInfo(weapon.ID, 1);
+            DoodleLegion.Instance.UINext<MissionState>(mission);
+            Assert.True(RunUntil(() => NGUIManager.Instance.CurrentState is MissionState && !NGUIManager.Instance.IsLocked, 10));
+            Player.Program.Run("tap mission_startbutton");
+        }
+
+        /// <summary>
+        /// Presses the fire button for a moment and lets go. NGUI's camera then tells the button,
+        /// released under the pointer, that the pointer is over it: that ends the sniper's Fire.
+        /// </summary>
+        public static void Fire()
+        {
+            Player.Program.Run("press play_01_firebtn01");
+            Frames(0.1f);
+            Player.Program.Run("release play_01_firebtn01");
+            UICamera.Hover(Hud("play_01_firebtn01"), true);
+            UICamera.Hover(Hud("play_01_firebtn01"), false);
+        }
+
+        /// <summary>
+        /// Drags the view (or the tutorial's copy of it) by those angles, right and up: a drag is
+        /// scaled by 20 / 240 dpi and by the view's drag scale at its field of view.
+        /// </summary>
+        public static void Turn(float right, float up, string view = "playing_rotateview")
+        {
+            float pixels = 12 / (Rig.realCamera.fieldOfView / 24 - 0.033f);
+            Player.Program.Run(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", view, right * pixels, up * pixels));
+        }
+
+        /// <summary>The player is in that state and no change is under way or waiting.</summary>
+        public static bool Settled(PlayerState state)
+        {
+            return Rig.fsmMachine.CurrentEnum == state && Rig.fsmMachine.changingState == null && Rig.fsmMachine.waitForChangeStates.Count == 0;
+        }
+
+        /// <summary>Scopes in with the sniper's first press and waits until aiming has settled.</summary>
+        public static void ScopeIn()
+        {
+            Fire();
+            Assert.True(RunUntil(() => Settled(PlayerState.Aim) && PlayerZoom.Instance.scope.enabled, 10));
         }
 
         /// <summary>Forgets a singleton, as a new run of the program starts without it.</summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
 using System.Reflection;
 using jalriNor.Cs;
 using jalriNor.Excel;
@@ -7,6 +6,7 @@ using jalriNor.Legion;
 using jalriNor.Unity;
 using UnityEngine;
 using Xunit;
+using static Tests.GameRun;
 
 namespace Tests
 {
@@ -16,51 +16,16 @@ namespace Tests
     /// </summary>
     public class PlayingTests
     {
-        static InputPlayerController Rig { get { return GameManager.Instance.playerController; } }
-
         static bool Run(string command) { return global::Player.Program.Run(command); }
-
-        /// <summary>Runs frames for that much unscaled time.</summary>
-        static void Frames(float seconds)
-        {
-            for (float t = 0; t < seconds; t += Engine.FrameStep)
-                Engine.Frame();
-        }
 
         static MissionInfo Mission(string id)
         {
             return GameData.Instance.GetMissionInfos().Find(m => m.ID == id);
         }
 
-        static GameObject Hud(string path)
-        {
-            return NGUIManager.Instance.GetState<PlayingState>().GetCompHolder("play_01panel").GetChild(path);
-        }
-
         static string Text(string path)
         {
             return Hud(path).GetComponent<UILabel>().text;
-        }
-
-        /// <summary>The mission has started: the player holds the gun at the aim position and may act.</summary>
-        static bool InMission()
-        {
-            return Application.loadedLevelName == "Playing" && GameObject.Find("_GameManager") != null
-                && GameManager.Instance.fsmMachine.CurrentEnum == GameManager.GameState.GameStart
-                && !NGUIManager.Instance.IsLocked && Rig.aimPosition != null && Rig.fsmMachine.CurrentEnum == PlayerState.Idle;
-        }
-
-        /// <summary>Waits for the mission to start; a wanted briefing is put away by a tap on the view.</summary>
-        static void WaitForMission()
-        {
-            Assert.True(GameRun.RunUntil(InMission, 30));
-            Wanted wanted = GameManager.Instance.wanted;
-            if (wanted != null)
-            {
-                Assert.True(GameRun.RunUntil(() => wanted.show && !NGUIManager.Instance.IsLocked, 10));
-                Run("tap playing_rotateview");
-                Assert.True(GameRun.RunUntil(() => !wanted.show && !NGUIManager.Instance.IsLocked && Time.timeScale == 1, 10));
-            }
         }
 
         /// <summary>Starts the game and plays the main menu's first mission, its tutorial done or not.</summary>
@@ -71,61 +36,6 @@ namespace Tests
                 PlayerPrefs.SetInt("T_1", 1);
             Run("tap tutorial_panel/main_playpanel/main_playbutton");
             WaitForMission();
-        }
-
-        /// <summary>
-        /// Starts the game with the mission open and its weapon owned, opens the mission screen on
-        /// it as the game does when a mission is left, and taps start.
-        /// </summary>
-        static void PlayFromMissionScreen(string id)
-        {
-            GameRun.StartProgram();
-            MissionInfo mission = Mission(id);
-            mission.is_locked = false;
-            GameData.Instance.Update(mission);
-            WeaponInfo weapon = GameData.Instance.GetEquipedWeaponInfo(mission.weapon_type);
-            if (!weapon.IsOwned())
-                GameData.Instance.UpdateItemInfo(weapon.ID, 1);
-            DoodleLegion.Instance.UINext<MissionState>(mission);
-            Assert.True(GameRun.RunUntil(() => NGUIManager.Instance.CurrentState is MissionState && !NGUIManager.Instance.IsLocked, 10));
-            Run("tap mission_startbutton");
-            WaitForMission();
-        }
-
-        /// <summary>
-        /// Presses the fire button for a moment and lets go. NGUI's camera then tells the button,
-        /// released under the pointer, that the pointer is over it: that ends the sniper's Fire.
-        /// </summary>
-        static void Fire()
-        {
-            Run("press play_01_firebtn01");
-            Frames(0.1f);
-            Run("release play_01_firebtn01");
-            UICamera.Hover(Hud("play_01_firebtn01"), true);
-            UICamera.Hover(Hud("play_01_firebtn01"), false);
-        }
-
-        /// <summary>
-        /// Drags the view (or the tutorial's copy of it) by those angles, right and up: a drag is
-        /// scaled by 20 / 240 dpi and by the view's drag scale at its field of view.
-        /// </summary>
-        static void Turn(float right, float up, string view = "playing_rotateview")
-        {
-            float pixels = 12 / (Rig.realCamera.fieldOfView / 24 - 0.033f);
-            Run(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", view, right * pixels, up * pixels));
-        }
-
-        /// <summary>The player is in that state and no change is under way or waiting.</summary>
-        static bool Settled(PlayerState state)
-        {
-            return Rig.fsmMachine.CurrentEnum == state && Rig.fsmMachine.changingState == null && Rig.fsmMachine.waitForChangeStates.Count == 0;
-        }
-
-        /// <summary>Scopes in with the sniper's first press and waits until aiming has settled.</summary>
-        static void ScopeIn()
-        {
-            Fire();
-            Assert.True(GameRun.RunUntil(() => Settled(PlayerState.Aim) && PlayerZoom.Instance.scope.enabled, 10));
         }
 
         [Fact]

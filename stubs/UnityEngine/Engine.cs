@@ -301,6 +301,7 @@ namespace UnityEngine
             {
                 Time.sFixedTime += Time.fixedDeltaTime;
                 ForEachRunning(mb => Call(mb, "FixedUpdate"));
+                Physics.Simulate(Time.fixedDeltaTime);
             }
             foreach (MonoBehaviour mb in sBehaviours.ToArray())
             {

@@ -4,8 +4,8 @@ using System;
 namespace UnityEngine
 {
     /// <summary>
-    /// A shape that Physics queries hit. The stand-in has no simulation: colliders are only
-    /// tested by Physics.Raycast/OverlapSphere and friends, as plain geometry.
+    /// A shape that Physics queries hit, as plain geometry (Physics.Raycast/OverlapSphere and
+    /// friends); triggers also report overlaps with bodies (Physics.Simulate). Nothing collides.
     /// </summary>
     public class Collider : Component
     {

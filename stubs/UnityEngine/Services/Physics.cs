@@ -5,9 +5,10 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     /// <summary>
-    /// Scene queries as plain geometry, with no simulation: rays, sphere casts and sphere overlaps
-    /// against every enabled collider on an active scene object whose layer is in the mask.
-    /// A ray that starts inside a collider does not hit it, as in Unity.
+    /// Scene queries as plain geometry: rays, sphere casts and sphere overlaps against every
+    /// enabled collider on an active scene object whose layer is in the mask. A ray that starts
+    /// inside a collider does not hit it, as in Unity. The only simulation is Simulate's: bodies
+    /// move by their velocity and triggers report contacts.
     /// </summary>
     public static class Physics
     {
@@ -144,7 +145,7 @@ namespace UnityEngine
             return false;
         }
 
-        // Collision settings: there is no simulation, so these only keep what was set.
+        // Collision settings: nothing collides, so these only keep what was set.
 
         static readonly bool[,] sIgnoredLayers = new bool[32, 32];
 
@@ -168,6 +169,74 @@ namespace UnityEngine
         public static void IgnoreCollision(Collider collider1, Collider collider2) { }
 
         public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore) { }
+
+        // The simulation's plain part: bodies move, triggers report their contacts.
+
+        static HashSet<KeyValuePair<Collider, Collider>> sTouching = new HashSet<KeyValuePair<Collider, Collider>>();
+
+        /// <summary>
+        /// One fixed step (the engine runs it after FixedUpdate): every non-kinematic body on an
+        /// active object moves by its velocity (gravity added to that when it uses gravity); then
+        /// each pair of colliders whose world boxes overlap, one of them a trigger and one with a
+        /// body, gets OnTriggerEnter on both objects when it starts touching and OnTriggerExit when
+        /// it stops (not when one is switched off, as in Unity). Solid colliders do not collide.
+        /// </summary>
+        internal static void Simulate(float step)
+        {
+            Rigidbody.sAll.RemoveAll(b => b.mDestroyed);
+            List<Rigidbody> bodies = Rigidbody.sAll.FindAll(b => b.gameObject.activeInHierarchy);
+            if (bodies.Count == 0)
+            {
+                sTouching.Clear();
+                return;
+            }
+            foreach (Rigidbody body in bodies)
+            {
+                if (body.isKinematic)
+                    continue;
+                if (body.useGravity)
+                    body.velocity += sGravity * step;
+                body.transform.position += body.velocity * step;
+            }
+            List<Collider> colliders = new List<Collider>();
+            foreach (GameObject root in Engine.Roots())
+                foreach (GameObject go in Engine.Subtree(root))
+                    if (go.activeInHierarchy)
+                        foreach (Component comp in go.mComponents)
+                        {
+                            Collider c = comp as Collider;
+                            if (c != null && c.IsLive)
+                                colliders.Add(c);
+                        }
+            Rigidbody[] attached = colliders.ConvertAll(c => c.attachedRigidbody).ToArray();
+            Bounds[] boxes = colliders.ConvertAll(c => c.bounds).ToArray();
+            HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
+            for (int i = 0; i < colliders.Count; i++)
+            {
+                if (attached[i] == null)
+                    continue;
+                for (int j = 0; j < colliders.Count; j++)
+                {
+                    Collider a = colliders[i], b = colliders[j];
+                    if (attached[j] == attached[i] || (attached[j] != null && j < i) || (!a.isTrigger && !b.isTrigger) || !boxes[i].Intersects(boxes[j]))
+                        continue;
+                    KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(a, b);
+                    touching.Add(pair);
+                    if (!sTouching.Contains(pair))
+                        Contact(pair, "OnTriggerEnter");
+                }
+            }
+            foreach (KeyValuePair<Collider, Collider> pair in sTouching)
+                if (!touching.Contains(pair) && pair.Key.IsLive && pair.Value.IsLive)
+                    Contact(pair, "OnTriggerExit");
+            sTouching = touching;
+        }
+
+        static void Contact(KeyValuePair<Collider, Collider> pair, string message)
+        {
+            pair.Key.gameObject.SendMessage(message, pair.Value, SendMessageOptions.DontRequireReceiver);
+            pair.Value.gameObject.SendMessage(message, pair.Key, SendMessageOptions.DontRequireReceiver);
+        }
 
         // The queries' common part.
 

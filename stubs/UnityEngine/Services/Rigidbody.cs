@@ -1,13 +1,14 @@
 // Stand-in for UnityEngine.Rigidbody, ForceMode, Collision and ContactPoint: plain C# replacement, not Unity's code.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
     /// <summary>
-    /// A physics body without a simulation: it keeps what scripts set. Forces change velocity
-    /// as one fixed step would (instant modes at once), nothing moves the transform but
-    /// MovePosition/MoveRotation, and kinematic bodies ignore forces.
+    /// A physics body with a plain simulation: it keeps what scripts set. Forces change velocity
+    /// as one fixed step would (instant modes at once), each fixed step moves a non-kinematic body
+    /// by its velocity (Physics.Simulate, no collisions), and kinematic bodies ignore forces.
     /// </summary>
     public class Rigidbody : Component
     {
@@ -23,6 +24,11 @@ namespace UnityEngine
         public float maxAngularVelocity = 7f;
         public Vector3 centerOfMass = Vector3.zero;
         bool mSleeping;
+
+        /// <summary>Every body made, for Physics.Simulate (destroyed ones are dropped there).</summary>
+        internal static readonly List<Rigidbody> sAll = new List<Rigidbody>();
+
+        public Rigidbody() { sAll.Add(this); }
 
         /// <summary>The body's world position: its transform's.</summary>
         public Vector3 position
