@@ -67,6 +67,7 @@ namespace Player
             Engine.SceneBuilder = BuildScene;
             Engine.SetLoadedLevel(scene);
             BuildScene(scene);
+            UnityEngine.Object.DontDestroyOnLoad(new GameObject("_Platform").AddComponent<ServerTime>().gameObject);
             Engine.Frame();
         }
 
@@ -267,6 +268,26 @@ namespace Player
             for (Transform t = go.transform.parent; t != null; t = t.parent)
                 path = t.name + "/" + path;
             return path;
+        }
+    }
+
+    /// <summary>
+    /// The platform's server-time message: once the game is up (it asks for its first scene
+    /// after the start scene), sends this machine's clock, in seconds from 1970-01-01 UTC, to
+    /// the game's "_UnityHandler" object as OnGetServerTime, as the Android platform does once
+    /// when the app starts.
+    /// </summary>
+    class ServerTime : MonoBehaviour
+    {
+        void LateUpdate()
+        {
+            if (!Application.isLoadingLevel)
+                return;
+            enabled = false;
+            GameObject handler = GameObject.Find("_UnityHandler");
+            long seconds = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+            if (handler != null)
+                handler.SendMessage("OnGetServerTime", seconds.ToString(CultureInfo.InvariantCulture), SendMessageOptions.DontRequireReceiver);
         }
     }
 }
