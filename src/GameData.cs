@@ -2077,8 +2077,8 @@ public class GameData : SqliteOrmModel, IGameData {
                 case 2:
                     return GameContextBoolExpression.Get(guideInfo.condition).Value();
                 case 3:
-                    // Reuse type 3 also needs the daily flag for its condition.
-                    return GameContextBoolExpression.Get(guideInfo.condition).Value() && Singleton<GameContext>.Instance.GetKvPref<bool>("daily_" + guideInfo.condition);
+                    // Reuse type 3 shows once a day: not while the daily flag of its condition is set.
+                    return GameContextBoolExpression.Get(guideInfo.condition).Value() && !Singleton<GameContext>.Instance.GetKvPref<bool>("daily_" + guideInfo.condition);
             }
         } catch (System.Exception) {
         }
