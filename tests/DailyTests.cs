@@ -67,6 +67,7 @@ namespace Tests
                 PlayerPrefs.SetInt("T_MainPlay", 1);
                 GameRun.EndProgram();
                 Player.Program.Start();
+                UnityEngine.Object.DontDestroyOnLoad(new GameObject("_Platform").AddComponent<Player.ServerTime>().gameObject);
                 Assert.True(GameRun.RunUntil(() => Shows<DailyState>(), 30));
                 Daily daily = Global.Instance.daily;
                 Assert.Equal(AbsDaily.DailyState.Available, daily.GetDailyState(0));
@@ -83,7 +84,7 @@ namespace Tests
                 Assert.Equal(3600, Count("item01"));
                 Assert.Equal(1, GameContext.Instance.st_game_day);
 
-                // The next day: a new start, the platform's clock a day on.
+                // The next day: a new start, and the platform's time a day on.
                 GameRun.StartProgram();
                 GameContext.Instance.SetKvPref<string>("DAILY_CHALLENGES", string.Empty);
                 GameContext.Instance.SetKvPref<string>("DAILY_MISSION", string.Empty);
@@ -195,6 +196,8 @@ namespace Tests
 
                 Done("MissionInfo_add05");
                 GameContext.Instance.daily_mission_complete = false;
+                // The main menu's training hint is behind the player.
+                GameData.Instance.TriggerGuideInfo(GameData.Instance.SelectAll<GuideInfo>().Find(g => g.id == "33.0"));
                 Player.Program.Run("tap main_backbutton");
                 Assert.True(GameRun.RunUntil(() => Shows<MissionState>(), 5));
                 Later();
@@ -260,7 +263,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AFestivalShowsOnTheMenusInsideItsWindowAndItsEventsCountAndReward()
+        public void AFestivalShowsOnTheMenusInsideItsWindowItsEventsCountRewardAndStartMissions()
         {
             using (GameRun run = new GameRun())
             {
@@ -274,14 +277,28 @@ namespace Tests
                 Player.Program.Run("tap main_backbutton");
                 Assert.True(GameRun.RunUntil(() => Shows<MainState>() && Visible("main_festivalbutton"), 5));
 
+                // The second event is finished (not yet open, it counts all the same): its weapon
+                // is granted and equipped as the festival shows.
+                GameContext.Instance.SetKvPref<int>("st_easter_event2_complete", 30);
                 Player.Program.Run("tap main_festivalbutton");
+                Assert.True(GameRun.RunUntil(() => Shows<RewardState>(), 5));
+                WeaponInfo reward = GameData.Instance.GetWeaponInfo("WeaponInfo_17");
+                Assert.Equal(1, Count(reward.ID));
+                Assert.Equal(reward.ID, GameData.Instance.GetEquipedWeaponInfo(reward.type).ID);
+                Player.Program.Run("tap reward_01_close");
+                Assert.True(GameRun.RunUntil(() => Shows<WeaponUpgradeState>(), 5));
+                Player.Program.Run("tap main_backbutton");
                 Assert.True(GameRun.RunUntil(() => Shows<FestivalState>(), 5));
+                Assert.Equal(1, Count(reward.ID));
                 Assert.Equal("Easter 01  [decf9d](3/25)[-]", Player.Program.FindActive("event_detail01/mission_panelmission/mission_title").GetComponent<UILabel>().text);
-                Assert.True(Visible("event_detail01/mission_startpanel/mission_startbutton"));
-                Assert.True(Visible("event_detail02/mission_getpanel/mission_getbutton"));
+                Assert.True(Visible("event_detail02/mission_completepanel"));
+
+                // With the new rifle the event mission meets its recommendation: it costs its
+                // energy and loads Playing, counting for its event.
                 Player.Program.Run("tap event_detail01/mission_startpanel/mission_startbutton");
-                Assert.True(GameRun.RunUntil(() => Shows<RecommendState>() || Application.loadedLevelName == "Playing", 5));
+                Assert.True(GameRun.RunUntil(() => Application.loadedLevelName == "Playing", 5));
                 Assert.Equal("st_easter_event1_complete", GameContext.sEventKey);
+                Assert.Equal(16, Count("item03"));
                 GameRun.EndProgram();
             }
         }

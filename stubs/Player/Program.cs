@@ -50,6 +50,8 @@ namespace Player
             TextReader input = script == null ? Console.In : new StreamReader(script, Encoding.UTF8);
             UseProxy(proxy);
             Start(scene);
+            // The platform's part (in-process tests add it where they need it).
+            UnityEngine.Object.DontDestroyOnLoad(new GameObject("_Platform").AddComponent<ServerTime>().gameObject);
             string line;
             while (!Application.quitRequested && (line = input.ReadLine()) != null)
             {
@@ -99,7 +101,6 @@ namespace Player
             Engine.SceneBuilder = BuildScene;
             Engine.SetLoadedLevel(scene);
             BuildScene(scene);
-            UnityEngine.Object.DontDestroyOnLoad(new GameObject("_Platform").AddComponent<ServerTime>().gameObject);
             Engine.Frame();
         }
 
@@ -325,16 +326,20 @@ namespace Player
     }
 
     /// <summary>
-    /// The platform's server-time message: once the game is up (it asks for its first scene
-    /// after the start scene), sends this machine's clock, in seconds from 1970-01-01 UTC, to
-    /// the game's "_UnityHandler" object as OnGetServerTime, as the Android platform does once
-    /// when the app starts.
+    /// The platform's server-time message: once the game is up (the first scene after the start
+    /// scene has loaded), sends this machine's clock, in seconds from 1970-01-01 UTC, to the
+    /// game's "_UnityHandler" object as OnGetServerTime, as the Android platform does once when
+    /// the app starts.
     /// </summary>
-    class ServerTime : MonoBehaviour
+    public class ServerTime : MonoBehaviour
     {
+        string startScene;
+
+        void Start() { startScene = Application.loadedLevelName; }
+
         void LateUpdate()
         {
-            if (!Application.isLoadingLevel)
+            if (Application.isLoadingLevel || Application.loadedLevelName == startScene)
                 return;
             enabled = false;
             GameObject handler = GameObject.Find("_UnityHandler");
