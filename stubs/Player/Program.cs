@@ -26,7 +26,7 @@ namespace Player
         {
             { "Loading", new string[] { "Scenes/Loading/SoundManager", "Scenes/Loading/BlackUIMask", "Scenes/Loading/Global" } },
             { "Main", new string[] { "Scenes/Main/GunCamera", "Scenes/Main/SniperTutorialManager" } },
-            { "Playing", new string[0] },
+            { "Playing", new string[] { "Scenes/Playing/_GameManager", "Scenes/Playing/Player", "Scenes/Playing/_SpawnManager", "Scenes/Playing/_SceneMapDistrict", "Scenes/Playing/_MissionBuilder", "Scenes/Playing/_TimelineManager", "Scenes/Playing/_EffectManager", "Scenes/Playing/_BulletRecycle", "Scenes/Main/SniperTutorialManager" } },
             { "PlayingPvp", new string[0] },
             { "GameLoading", new string[] { "Scenes/Loading/SoundManager", "Scenes/Loading/BlackUIMask", "Scenes/GameLoading/GameLoading" } },
         };
@@ -165,8 +165,14 @@ namespace Player
                             go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
                             go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
                         }
-                        else if (command == "press" || command == "release")
-                            go.SendMessage("OnPress", command == "press", SendMessageOptions.DontRequireReceiver);
+                        else if (command == "press")
+                            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                        else if (command == "release")
+                        {
+                            // As NGUI does for a mouse released over the object it pressed.
+                            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+                            go.SendMessage("OnHover", true, SendMessageOptions.DontRequireReceiver);
+                        }
                         else if (command == "drag")
                         {
                             Vector2 delta = new Vector2(Number(words[2]), Number(words[3]));
