@@ -165,7 +165,7 @@ namespace Tests
         }
 
         [Fact]
-        public void APackHintOffersItsPackAndItsActionOpensTheShop()
+        public void APackHintOffersItsPackItsTutorialLeadsToARifleAndItsActionToTheShop()
         {
             using (GameRun run = new GameRun())
             {
@@ -174,7 +174,18 @@ namespace Tests
                 Player.Program.Run("tap main_playbutton");
                 Assert.True(GameRun.RunUntil(() => Manager.CurrentState is GuideState && Visible("tutorial_panel/guide_01_action/guide_01_action01"), 5));
                 Assert.True(GameData.Instance.GetLtoInfoByKey("Newbee_01").is_offering);
-                Player.Program.Run("tap GuideState/guide_01panel/guide_01_panel01/guide_01_action/guide_01_action01");
+                Player.Program.Run("tap tutorial_panel/guide_01_action/guide_01_action01");
+                Assert.True(GameRun.RunUntil(() => Shows<WeaponSelectState>(), 5));
+                Assert.True(SniperTutorialManager.Instance.GetOrNew<GuideBuyWeapon>().IsDone);
+
+                // The next pack hint, with the tutorial behind the player: its action opens the shop.
+                Done("MissionInfo_03");
+                GameRun.StartProgram();
+                Later();
+                Player.Program.Run("tap main_playbutton");
+                Assert.True(GameRun.RunUntil(() => Shows<GuideState>(), 5));
+                Assert.True(GameData.Instance.GetLtoInfoByKey("Treasure_Luxury_01").is_offering);
+                Player.Program.Run("tap guide_01_action01");
                 Assert.True(GameRun.RunUntil(() => Shows<PaymentState>(), 5));
                 GameRun.EndProgram();
             }
