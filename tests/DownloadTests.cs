@@ -102,6 +102,8 @@ namespace Tests
             {
                 Device("high");
                 GameRun.StartProgram();
+                // The hero scene, once loaded, redraws the main menu with a weapon of its own.
+                Assert.True(GameRun.RunUntil(() => WeaponDetailHolder.sSceneManGo != null, 20));
                 WeaponInfo ak = GameData.Instance.GetWeaponInfo("WeaponInfo_14");
                 MainMenuHolder().Reset(ak, string.Empty, true);
                 Assert.Equal("assault_body_black", GunName());

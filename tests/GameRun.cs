@@ -74,7 +74,7 @@ namespace Tests
         {
             EndProgram();
             Player.Program.Start();
-            Assert.True(RunUntil(() => NGUIManager.Instance.CurrentState is MainState && !NGUIManager.Instance.IsLocked, 30));
+            Assert.True(RunUntil(() => NGUIManager.Instance.CurrentState is MainState && NGUIManager.Instance.CurrentState.IsAvailable && !NGUIManager.Instance.IsLocked, 30));
         }
 
         public static void EndProgram()
