@@ -50,6 +50,8 @@ namespace Player
             TextReader input = script == null ? Console.In : new StreamReader(script, Encoding.UTF8);
             UseProxy(proxy);
             Start(scene);
+            // The platform's part (in-process tests add it where they need it).
+            UnityEngine.Object.DontDestroyOnLoad(new GameObject("_Platform").AddComponent<ServerTime>().gameObject);
             string line;
             while (!Application.quitRequested && (line = input.ReadLine()) != null)
             {
@@ -326,6 +328,30 @@ namespace Player
             for (Transform t = go.transform.parent; t != null; t = t.parent)
                 path = t.name + "/" + path;
             return path;
+        }
+    }
+
+    /// <summary>
+    /// The platform's server-time message: once the game is up (the first scene after the start
+    /// scene has loaded), sends this machine's clock, in seconds from 1970-01-01 UTC, to the
+    /// game's "_UnityHandler" object as OnGetServerTime, as the Android platform does once when
+    /// the app starts.
+    /// </summary>
+    public class ServerTime : MonoBehaviour
+    {
+        string startScene;
+
+        void Start() { startScene = Application.loadedLevelName; }
+
+        void LateUpdate()
+        {
+            if (Application.isLoadingLevel || Application.loadedLevelName == startScene)
+                return;
+            enabled = false;
+            GameObject handler = GameObject.Find("_UnityHandler");
+            long seconds = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+            if (handler != null)
+                handler.SendMessage("OnGetServerTime", seconds.ToString(CultureInfo.InvariantCulture), SendMessageOptions.DontRequireReceiver);
         }
     }
 }
