@@ -165,8 +165,17 @@ namespace Tests
             if (!weapon.IsOwned())
                 GameData.Instance.UpdateItemInfo(weapon.ID, 1);
             DoodleLegion.Instance.UINext<MissionState>(mission);
-            Assert.True(RunUntil(() => NGUIManager.Instance.CurrentState is MissionState && !NGUIManager.Instance.IsLocked, 10));
+            OnMissionScreen();
             Player.Program.Run("tap mission_startbutton");
+        }
+
+        /// <summary>Waits for the mission screen; a guide hint that opens over it is closed, as a player does.</summary>
+        public static void OnMissionScreen()
+        {
+            Assert.True(RunUntil(() => (NGUIManager.Instance.CurrentState is MissionState || NGUIManager.Instance.CurrentState is GuideState) && !NGUIManager.Instance.IsLocked, 10));
+            if (NGUIManager.Instance.CurrentState is GuideState)
+                Player.Program.Run("tap guide_01_close");
+            Assert.True(RunUntil(() => NGUIManager.Instance.CurrentState is MissionState && !NGUIManager.Instance.IsLocked, 10));
         }
 
         /// <summary>

@@ -223,7 +223,8 @@ namespace Tests
                 Assert.True(Shown<LoseState>());
                 Assert.Equal("Time is up. The target got away.", Label("LoseState/lose_01panel/lose_01_wininfo"));
                 Run("tap lose_01_restart01");
-                Assert.True(Shown<MissionState>(20));
+                Assert.True(RunUntil(() => Application.loadedLevelName == "Main", 20));
+                OnMissionScreen();
                 Assert.Equal("SNIPER 04", Label("MissionState/missionpanel/mission_detail/mission_panelmission/mission_title"));
                 EndProgram();
             }
@@ -490,7 +491,8 @@ namespace Tests
                 Assert.IsType<WinState>(NGUIManager.Instance.CurrentState);
 
                 Run("tap win_01_next01");
-                Assert.True(Shown<MissionState>(20));
+                Assert.True(RunUntil(() => Application.loadedLevelName == "Main", 20));
+                OnMissionScreen();
                 Assert.Equal("SNIPER 05", Label("MissionState/missionpanel/mission_detail/mission_panelmission/mission_title"));
 
                 // Saved: the next run of the program finds the mission done and the next open.
