@@ -5,6 +5,7 @@ using jalriNor.Excel;
 using jalriNor.Unity;
 using UnityEngine;
 using Xunit;
+using static Tests.GameRun;
 
 namespace Tests
 {
@@ -14,19 +15,6 @@ namespace Tests
     /// </summary>
     public class DailyTests
     {
-        static NGUIManager Manager { get { return NGUIManager.Instance; } }
-
-        /// <summary>The screen of type T is up and takes input: not locked, and it and the one below not moving.</summary>
-        static bool Shows<T>()
-        {
-            jalriNor.UI.IUIState state = Manager.CurrentState;
-            return state is T && !Manager.IsLocked && state.IsAvailable && (state.LastState == null || state.LastState.IsAvailable);
-        }
-
-        static bool Visible(string path) { return Player.Program.FindActive(path) != null; }
-
-        static int Count(string itemId) { return GameData.Instance.GetItemInfo(itemId).count; }
-
         static long Seconds(DateTime utc) { return (long)(utc - TimeProvider.GetFromTime()).TotalSeconds; }
 
         /// <summary>

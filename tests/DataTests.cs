@@ -388,7 +388,7 @@ namespace Tests
             {
                 GameData.Clear();
                 Game = new GameRun(dataDir);
-                ProgramStart.ForgetGameContext();
+                GameRun.Fresh<GameContext>.Forget();
                 Context = Singleton<GameContext>.Instance;
                 Context.Prepare();
                 GameData.WorkaroundNewGenerator();
@@ -460,17 +460,6 @@ namespace Tests
             {
                 GameData.Clear();
                 Game.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// A new run of the program starts without a GameContext; it reads the saved one back.
-        /// </summary>
-        sealed class ProgramStart : Singleton<GameContext>
-        {
-            public static void ForgetGameContext()
-            {
-                sInstance = null;
             }
         }
 

@@ -69,15 +69,7 @@ namespace Tests
             Player.Program.UseProxy("http://127.0.0.1:" + (serverUp ? server.Port : AssetServer.FreePort()));
             typeof(SysInfoManager).GetField("sInited", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             DownloadManager.DIR = DoodlePlatform.GetStorageRoot() + "/SniperKiller/Downloads/";
-            Fresh<DownloadManager>.Forget();
-        }
-
-        sealed class Fresh<T> : Singleton<T> where T : class
-        {
-            public static void Forget()
-            {
-                sInstance = null;
-            }
+            GameRun.Fresh<DownloadManager>.Forget();
         }
 
         static string GunName()

@@ -104,6 +104,35 @@ namespace Tests
             return true;
         }
 
+        /// <summary>Sends a player command (tap NAME, press NAME, drag NAME DX DY, ...).</summary>
+        public static bool Run(string command) { return Player.Program.Run(command); }
+
+        // The screens as the player sees them.
+
+        public static NGUIManager Manager { get { return NGUIManager.Instance; } }
+
+        /// <summary>The current screen is in and takes input: not locked, and the one it came from has finished going out.</summary>
+        public static bool Settled()
+        {
+            jalriNor.UI.IUIState state = Manager.CurrentState;
+            return !Manager.IsLocked && state.IsAvailable && (state.LastState == null || state.LastState.IsAvailable);
+        }
+
+        /// <summary>The screen of type T is up and takes input: not locked, and it and the one below not moving.</summary>
+        public static bool Shows<T>() { return Manager.CurrentState is T && Settled(); }
+
+        /// <summary>The active object under the UI camera by its full path, or null.</summary>
+        public static GameObject Ui(string path) { return GameObject.Find("UI Root/Camera/" + path); }
+
+        /// <summary>The text of the label under the UI camera by its full path.</summary>
+        public static string Text(string path) { return Ui(path).GetComponent<UILabel>().text; }
+
+        /// <summary>An active object of that name or path ending is in the scene (as the player finds what it taps).</summary>
+        public static bool Visible(string path) { return Player.Program.FindActive(path) != null; }
+
+        /// <summary>How many of that item the player has.</summary>
+        public static int Count(string id) { return GameData.Instance.GetItemInfo(id).count; }
+
         // A mission played as the player plays it.
 
         /// <summary>The player's rig in the running mission.</summary>
@@ -215,7 +244,7 @@ namespace Tests
         }
 
         /// <summary>Forgets a singleton, as a new run of the program starts without it.</summary>
-        sealed class Fresh<T> : Singleton<T> where T : class
+        internal sealed class Fresh<T> : Singleton<T> where T : class
         {
             public static void Forget()
             {

@@ -7,6 +7,7 @@ using jalriNor.Excel;
 using jalriNor.Legion;
 using UnityEngine;
 using Xunit;
+using static Tests.GameRun;
 
 namespace Tests
 {
@@ -16,8 +17,6 @@ namespace Tests
     /// </summary>
     public class MissionTests : IDisposable
     {
-        static NGUIManager Manager { get { return NGUIManager.Instance; } }
-
         /// <summary>Where the states that failed to build failed (the game drops some such errors).</summary>
         readonly List<string> failedBuilds = new List<string>();
 
@@ -59,16 +58,9 @@ namespace Tests
             Player.Program.Run("tap " + name);
         }
 
-        /// <summary>The current state is in and the one it came from has finished going out.</summary>
-        static bool Settled()
-        {
-            return Manager.CurrentState.IsAvailable && !Manager.IsLocked
-                && (Manager.CurrentState.LastState == null || Manager.CurrentState.LastState.IsAvailable);
-        }
-
         static bool Shown<T>()
         {
-            return GameRun.RunUntil(() => Manager.CurrentState is T && Settled(), 5);
+            return GameRun.RunUntil(Shows<T>, 5);
         }
 
         /// <summary>
@@ -82,11 +74,6 @@ namespace Tests
                 lock (failedBuilds)
                     return Manager.CurrentState is T || failedBuilds.Any(t => t.Contains("at " + typeof(T).Name + ".Init()"));
             }, 5);
-        }
-
-        static string Text(string path)
-        {
-            return GameObject.Find("UI Root/Camera/" + path).GetComponent<UILabel>().text;
         }
 
         /// <summary>A run that won the training, then a new run on its data folder: Play opens the missions.</summary>

@@ -16,8 +16,6 @@ namespace Tests
     /// </summary>
     public class PlayingTests
     {
-        static bool Run(string command) { return global::Player.Program.Run(command); }
-
         static MissionInfo Mission(string id)
         {
             return GameData.Instance.GetMissionInfos().Find(m => m.ID == id);

@@ -7,31 +7,17 @@ using jalriNor.Legion;
 using jalriNor.Unity;
 using UnityEngine;
 using Xunit;
+using static Tests.GameRun;
 
 namespace Tests
 {
     /// <summary>Shops, offers, purchases, the profile and the reward pop-up.</summary>
     public class ShopTests
     {
-        static int Count(string id)
-        {
-            return GameData.Instance.GetItemInfo(id).count;
-        }
-
-        static string Text(string path)
-        {
-            return GameObject.Find("UI Root/Camera/" + path).GetComponent<UILabel>().text;
-        }
-
-        static bool Shown(string path)
-        {
-            return Player.Program.FindActive(path) != null;
-        }
-
         /// <summary>Taps as the player does and runs frames until the screen settles on the state.</summary>
         static T Tap<T>(string name) where T : class
         {
-            Assert.True(Shown(name), "no active " + name);
+            Assert.True(Visible(name), "no active " + name);
             Player.Program.Run("tap " + name);
             Assert.True(GameRun.RunUntil(() => NGUIManager.Instance.CurrentState is T && !NGUIManager.Instance.IsLocked && GameObject.Find("UI Root/Camera/" + typeof(T).Name) != null, 5), "no " + typeof(T).Name + " after " + name + " but " + NGUIManager.Instance.CurrentState + " locked " + NGUIManager.Instance.IsLocked);
             Engine.Run(0.5f);
@@ -193,7 +179,7 @@ namespace Tests
                 Assert.False(GameData.Instance.GetLtoInfoByKey("PowerUPs_Basic_01").is_offering);
                 Assert.Equal("基本包", Text("RewardState/reward_01panel/reward_01_panel01/reward_01_title"));
                 Assert.Equal("x8", Text("RewardState/reward_01panel/reward_01_panel01/reward_reward03count"));
-                Assert.False(Shown("reward_reward04"));
+                Assert.False(Visible("reward_reward04"));
                 Assert.Equal("收集", Text("RewardState/reward_01panel/reward_01_panel01/reward_01_okbtn/reward_01_oklabel"));
                 Assert.Same(shop, Tap<PaymentState>("reward_01_okbtn"));
                 Assert.Equal(2, offers.GetItemCount());
@@ -264,7 +250,7 @@ namespace Tests
 
                 Player.Program.Run("tap playerinfo_btn07");
                 Assert.Equal(1, Tab("PlayerInfoState/playerinfotabpanel"));
-                Assert.True(Shown("achievepanel/achieve_table/AchievementInfo010/achieve_goldbtn03"));
+                Assert.True(Visible("achievepanel/achieve_table/AchievementInfo010/achieve_goldbtn03"));
 
                 // The first daily challenge is played to its target.
                 DailyChallengeInfo login = GameData.Instance.GetDailyChallenges()[0];
@@ -329,8 +315,8 @@ namespace Tests
                 for (int i = 0; i < 3; i++)
                     Player.Program.Run("tap arrow_right");
                 Assert.Equal("Max", Text("PlayerInfoState/VIPpanel/VIP_next/VIP_title"));
-                Assert.False(Shown("VIP_current/VIP_title"));
-                Assert.False(Shown("arrow_left"));
+                Assert.False(Visible("VIP_current/VIP_title"));
+                Assert.False(Visible("arrow_left"));
                 GameRun.EndProgram();
             }
         }

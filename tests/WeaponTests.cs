@@ -9,6 +9,7 @@ using jalriNor.Legion.Routers.Common;
 using jalriNor.UI;
 using UnityEngine;
 using Xunit;
+using static Tests.GameRun;
 
 namespace Tests
 {
@@ -17,8 +18,6 @@ namespace Tests
     {
         /// <summary>The model each type shows on a device that downloads no bundles, by type.</summary>
         static readonly string[] FallbackModels = { null, "sniper_rifle_01_all", "assault_body_01", "pistol_body_03" };
-
-        static NGUIManager Ui { get { return NGUIManager.Instance; } }
 
         static void Tap(string name)
         {
@@ -36,23 +35,7 @@ namespace Tests
         static void Shows<T>()
         {
             Wait(0.6);
-            Assert.True(GameRun.RunUntil(() => Ui.CurrentState is T && ((jalriNor.Legion.UI.AbsNGUIState)Ui.CurrentState).go.activeInHierarchy && !Ui.IsLocked, 10), typeof(T).Name + " is not shown");
-        }
-
-        /// <summary>The active object under the UI camera, or null.</summary>
-        static GameObject Shown(string path)
-        {
-            return GameObject.Find("UI Root/Camera/" + path);
-        }
-
-        static string Text(string path)
-        {
-            return Shown(path).GetComponent<UILabel>().text;
-        }
-
-        static int Count(string id)
-        {
-            return GameData.Instance.GetItemInfo(id).count;
+            Assert.True(GameRun.RunUntil(() => Manager.CurrentState is T && ((jalriNor.Legion.UI.AbsNGUIState)Manager.CurrentState).go.activeInHierarchy && !Manager.IsLocked, 10), typeof(T).Name + " is not shown");
         }
 
         /// <summary>Sets a currency as the game grants it.</summary>
@@ -110,7 +93,7 @@ namespace Tests
         static void ShowsPaymentTab(int tab)
         {
             Shows<PaymentState>();
-            Assert.Equal(tab, Shown("PaymentState/buckgoldshoptabpanel/_UI/Switch_Tab").GetComponent<UISwitcher>().index);
+            Assert.Equal(tab, Ui("PaymentState/buckgoldshoptabpanel/_UI/Switch_Tab").GetComponent<UISwitcher>().index);
         }
 
         /// <summary>Records the screens the game asks for instead of opening them.</summary>
@@ -124,7 +107,7 @@ namespace Tests
                 DoodleLegion.Instance.Get<IRouter>().RegisterProvider("PROVIDER_UI", new UIProvider(this));
             }
 
-            public IUIState CurrentState { get { return Ui.CurrentState; } }
+            public IUIState CurrentState { get { return Manager.CurrentState; } }
 
             public void Next(string key, params object[] messages)
             {
@@ -140,7 +123,7 @@ namespace Tests
 
             public void Dispose()
             {
-                DoodleLegion.Instance.Get<IRouter>().RegisterProvider("PROVIDER_UI", new UIProvider(Ui));
+                DoodleLegion.Instance.Get<IRouter>().RegisterProvider("PROVIDER_UI", new UIProvider(Manager));
             }
         }
 
@@ -158,7 +141,7 @@ namespace Tests
                 Tap("main_framebtn");
                 Shows<WeaponSelectState>();
                 Wait(0.3);
-                Assert.Equal("WeaponInfo_01", Ui.GetState<WeaponSelectState>().weaponInfo.ID);
+                Assert.Equal("WeaponInfo_01", Manager.GetState<WeaponSelectState>().weaponInfo.ID);
                 Back<MainState>();
 
                 ShowOnMenu(WeaponInfo.TYPE_ASSUALT);
@@ -195,7 +178,7 @@ namespace Tests
                 Tap("main_leftbg");
                 Assert.Equal(WeaponInfo.TYPE_PISTOL, WeaponDetailHolder.sWeaponInfo.type);
 
-                UIPanel view = Shown("MainState/weapontexturepanel").GetComponent<UIPanel>();
+                UIPanel view = Ui("MainState/weapontexturepanel").GetComponent<UIPanel>();
                 Tap("weapontexture");
                 Wait(0.6);
                 Assert.Equal(9000, view.depth);
@@ -222,7 +205,7 @@ namespace Tests
                 {
                     OpenShop(button);
                     int type = button == "weapon_01_btn14" ? 1 : button == "weapon_01_btn13" ? 2 : 3;
-                    WeaponSelectState shop = Ui.GetState<WeaponSelectState>();
+                    WeaponSelectState shop = Manager.GetState<WeaponSelectState>();
                     Assert.Equal(GameData.Instance.GetEquipedWeaponInfo(type).ID, shop.weaponInfo.ID);
                     // Every weapon of the type is shown with its own camera rig and its type's model.
                     List<WeaponInfo> weapons = GameData.Instance.GetWeaponInfos(type);
@@ -242,7 +225,7 @@ namespace Tests
                 Shows<WeaponTypeState>();
                 string panel = "WeaponTypeState/weapon_01panel/";
                 Assert.Equal(GameData.Instance.GetLtoInfoByKey("Luxury_01").name, Text(panel + "weapon_01_weaponstyle05/weapon_01_packgetitle01"));
-                Assert.Null(Shown(panel + "weapon_01_weaponstyle01/weapon_01_panelsale01"));
+                Assert.Null(Ui(panel + "weapon_01_weaponstyle01/weapon_01_panelsale01"));
                 using (AskedScreens asked = new AskedScreens())
                 {
                     Tap("weapon_01_btn11");
@@ -260,10 +243,10 @@ namespace Tests
                 pack.Offering(false);
                 DoodleLegion.Instance.EventPost(pack);
                 Wait(0.5);
-                Assert.NotNull(Shown(panel + "weapon_01_weaponstyle01/weapon_01_panelsale01"));
-                Assert.Null(Shown(panel + "weapon_01_weaponstyle02/weapon_01_panelsale01"));
-                Assert.Null(Shown(panel + "weapon_01_weaponstyle04/weapon_01_panelsale01"));
-                Assert.Null(Shown(panel + "weapon_01_weaponstyle05"));
+                Assert.NotNull(Ui(panel + "weapon_01_weaponstyle01/weapon_01_panelsale01"));
+                Assert.Null(Ui(panel + "weapon_01_weaponstyle02/weapon_01_panelsale01"));
+                Assert.Null(Ui(panel + "weapon_01_weaponstyle04/weapon_01_panelsale01"));
+                Assert.Null(Ui(panel + "weapon_01_weaponstyle05"));
 
                 // The shop sells the sniper at its offer's gold price.
                 Tap("weapon_01_btn14");
@@ -291,7 +274,7 @@ namespace Tests
             {
                 GameRun.StartProgram();
                 OpenShop("weapon_01_btn14");
-                WeaponSelectState shop = Ui.GetState<WeaponSelectState>();
+                WeaponSelectState shop = Manager.GetState<WeaponSelectState>();
                 string buttons = "WeaponSelectState/weaponshop_01panel/weaponshop_01_panelbtn01/";
                 Assert.Equal("3000", Text(buttons + "weaponshop_01_panelgold01/weaponshop_01_nub1"));
                 Assert.Equal("20", Text(buttons + "weaponshop_01_panelgold01/weaponshop_01_nub2"));
@@ -301,7 +284,7 @@ namespace Tests
                 Wait(0.3);
                 Assert.True(GameData.Instance.GetWeaponInfo("WeaponInfo_01").IsOwned());
                 Assert.Equal("0", Text("WeaponSelectState/main_topbar/main_panelmoney01/main_cash_num"));
-                Assert.NotNull(Shown(buttons + "weaponshop_01_panelgold02/weaponshop_01_goldbtn102"));
+                Assert.NotNull(Ui(buttons + "weaponshop_01_panelgold02/weaponshop_01_goldbtn102"));
 
                 Tap("weaponshop_01_arrow01");
                 Wait(0.3);
@@ -313,7 +296,7 @@ namespace Tests
                 Assert.Equal("WeaponInfo_02", PlayerPrefs.GetString("PLAYER_EQUIPED_SNIPER"));
                 Assert.Equal(owned + 2, Singleton<GameContext>.Instance.st_weapon_owned);
                 Assert.Equal("0", Text("WeaponSelectState/main_topbar/main_panelgold01/main_gold_num"));
-                Assert.Null(Shown(buttons + "weaponshop_01_panelgold03"));
+                Assert.Null(Ui(buttons + "weaponshop_01_panelgold03"));
 
                 // The first sniper, owned and no longer equipped, is equipped again.
                 Tap("weaponshop_01_arrow02");
@@ -321,7 +304,7 @@ namespace Tests
                 Tap("weaponshop_01_goldbtn103");
                 Wait(0.3);
                 Assert.Equal("WeaponInfo_01", PlayerPrefs.GetString("PLAYER_EQUIPED_SNIPER"));
-                Assert.Null(Shown(buttons + "weaponshop_01_panelgold03"));
+                Assert.Null(Ui(buttons + "weaponshop_01_panelgold03"));
 
                 using (AskedScreens asked = new AskedScreens())
                 {
@@ -393,7 +376,7 @@ namespace Tests
             {
                 GameRun.StartProgram();
                 OpenUpgrade();
-                Assert.Null(Shown(UpgradeButton));
+                Assert.Null(Ui(UpgradeButton));
                 Tap("upgrade_01_bg_body");
                 Assert.Equal("500", Text(UpgradeButton + "upgrade_01_panelgold01/upgrade_01_nub1"));
                 Assert.Equal("安装时间:00:01:00", Text(UpgradeButton + "upgrade_01_time01"));
@@ -519,7 +502,7 @@ namespace Tests
                 OpenUpgrade();
                 Tap("tutorial_panel/upgrade_01_panelstyle02/upgrade_01_bg_body");
                 Assert.Equal(1, PlayerPrefs.GetInt("T_WeaponPartClick"));
-                Assert.NotNull(Shown(UpgradeButton + "upgrade_01_goldbtn101"));
+                Assert.NotNull(Ui(UpgradeButton + "upgrade_01_goldbtn101"));
                 Back<MainState>();
 
                 // The mission screen's recommendation opens the upgrade of the part its mission needs.
@@ -558,11 +541,11 @@ namespace Tests
                 Assert.Equal(5, Count("Paint_01"));
                 Assert.Equal(9, Count("item02"));
                 Assert.Equal("Paint_01", GameData.Instance.GetPaintInfoByWeapon("WeaponInfo_01").ID);
-                Assert.Null(Shown(panel + "paintshop_01_buy"));
-                Assert.NotNull(Shown(panel + "paintshop_01_recharge"));
+                Assert.Null(Ui(panel + "paintshop_01_buy"));
+                Assert.NotNull(Ui(panel + "paintshop_01_recharge"));
 
                 // The refill switch of the installed paint: on (0) by default, off (1) after a tap.
-                UISwitcher refill = Shown("PaintSelectState/paintshop_01panel/_UI/SwitchRecharge").GetComponent<UISwitcher>();
+                UISwitcher refill = Ui("PaintSelectState/paintshop_01panel/_UI/SwitchRecharge").GetComponent<UISwitcher>();
                 Assert.Equal(0, refill.index);
                 Tap("paintshop_01_rechargebtn01");
                 Assert.Equal(1, refill.index);
@@ -573,7 +556,7 @@ namespace Tests
                 Tap("paintshop_01_buybtn01");
                 Assert.Equal("Paint_02", GameData.Instance.GetPaintInfoByWeapon("WeaponInfo_01").ID);
                 Tap("paintshop_01_arrow02");
-                Assert.NotNull(Shown(panel + "paintshop_01_install"));
+                Assert.NotNull(Ui(panel + "paintshop_01_install"));
                 Tap("paintshop_01_installbtn01");
                 Assert.Equal("Paint_01", GameData.Instance.GetPaintInfoByWeapon("WeaponInfo_01").ID);
                 Assert.False(GameData.Instance.GetPaintInfo("Paint_01").recharge);

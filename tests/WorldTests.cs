@@ -17,8 +17,6 @@ namespace Tests
     /// </summary>
     public class WorldTests
     {
-        static bool Run(string command) { return global::Player.Program.Run(command); }
-
         static AbsSpawnItem Spawn(string id) { return SpawnManager.Instance.GetSpawnItem(id); }
 
         static AbsManController Man(string id) { return (AbsManController)Spawn(id); }
@@ -26,10 +24,6 @@ namespace Tests
         static ManState State(string id) { return Man(id).fsmMachine.CurrentEnum; }
 
         static int Kv(string key) { return GameContext.Instance.GetKv<int>(key); }
-
-        static GameObject Ui(string path) { return GameObject.Find("UI Root/Camera/" + path); }
-
-        static string Label(string path) { return Ui(path).GetComponent<UILabel>().text; }
 
         static bool Shown<T>(int seconds = 10)
         {
@@ -194,7 +188,7 @@ namespace Tests
                 // The player turns to face him (6 m right, 50 m ahead).
                 Assert.Equal(Mathf.Atan2(6, 50) * Mathf.Rad2Deg, Rig.viewLocalEuler.y, 1);
                 Assert.True(Shown<LoseState>());
-                Assert.Equal("Time is up. The target got away.", Label("LoseState/lose_01panel/lose_01_wininfo"));
+                Assert.Equal("Time is up. The target got away.", Text("LoseState/lose_01panel/lose_01_wininfo"));
                 Assert.True(PlayerZoom.Instance.deadglass.enabled);
                 Frames(0.5f);
                 Assert.Equal(0, Time.timeScale);
@@ -206,7 +200,7 @@ namespace Tests
                 if (next == typeof(WeaponUpgradeState))
                 {
                     Assert.True(RunUntil(() => Ui("WeaponUpgradeState/main_weapon_detail/main_name") != null, 5));
-                    Assert.Equal(GameData.Instance.GetEquipedWeaponInfo(WeaponInfo.TYPE_SNIPER).name.ToUpper(), Label("WeaponUpgradeState/main_weapon_detail/main_name"));
+                    Assert.Equal(GameData.Instance.GetEquipedWeaponInfo(WeaponInfo.TYPE_SNIPER).name.ToUpper(), Text("WeaponUpgradeState/main_weapon_detail/main_name"));
                 }
                 EndProgram();
             }
@@ -221,11 +215,11 @@ namespace Tests
                 Assert.True(RunUntil(() => NGUIManager.Instance.CurrentState is LoseState, 60));
                 Assert.InRange(GameContext.Instance.og_time_used, 180, 181);
                 Assert.True(Shown<LoseState>());
-                Assert.Equal("Time is up. The target got away.", Label("LoseState/lose_01panel/lose_01_wininfo"));
+                Assert.Equal("Time is up. The target got away.", Text("LoseState/lose_01panel/lose_01_wininfo"));
                 Run("tap lose_01_restart01");
                 Assert.True(RunUntil(() => Application.loadedLevelName == "Main", 20));
                 OnMissionScreen();
-                Assert.Equal("SNIPER 04", Label("MissionState/missionpanel/mission_detail/mission_panelmission/mission_title"));
+                Assert.Equal("SNIPER 04", Text("MissionState/missionpanel/mission_detail/mission_panelmission/mission_title"));
                 EndProgram();
             }
         }
@@ -476,12 +470,12 @@ namespace Tests
 
                 // reward_num 350 and exp 80, the first win: nothing off, no head shot, no VIP.
                 string panel = "WinState/win_01panel/win_01_panelwin01/";
-                Assert.Equal("80", Label(panel + "win_01_panelnub01/win_01_nub201"));
-                Assert.Equal("350", Label(panel + "win_01_panelnub02/win_01_nub201"));
-                Assert.Equal("0", Label(panel + "win_01_panelnub03/win_01_nub201"));
-                Assert.Equal("0", Label(panel + "win_01_panelnub04/win_01_nub201"));
-                Assert.Equal("350", Label(panel + "win_01_panelnub05/win_01_nub201"));
-                Assert.Equal("Eliminate the target.", Label("WinState/win_01panel/win_01_wininfo"));
+                Assert.Equal("80", Text(panel + "win_01_panelnub01/win_01_nub201"));
+                Assert.Equal("350", Text(panel + "win_01_panelnub02/win_01_nub201"));
+                Assert.Equal("0", Text(panel + "win_01_panelnub03/win_01_nub201"));
+                Assert.Equal("0", Text(panel + "win_01_panelnub04/win_01_nub201"));
+                Assert.Equal("350", Text(panel + "win_01_panelnub05/win_01_nub201"));
+                Assert.Equal("Eliminate the target.", Text("WinState/win_01panel/win_01_wininfo"));
                 Assert.Equal(bucks + 350, GameData.Instance.GetItemInfo("item01").count);
                 Assert.Equal(exp + 80, GameData.Instance.GetItemInfo("itemexp").count);
                 Assert.Equal(completed + 1, GameContext.Instance.st_mission_complete);
@@ -493,7 +487,7 @@ namespace Tests
                 Run("tap win_01_next01");
                 Assert.True(RunUntil(() => Application.loadedLevelName == "Main", 20));
                 OnMissionScreen();
-                Assert.Equal("SNIPER 05", Label("MissionState/missionpanel/mission_detail/mission_panelmission/mission_title"));
+                Assert.Equal("SNIPER 05", Text("MissionState/missionpanel/mission_detail/mission_panelmission/mission_title"));
 
                 // Saved: the next run of the program finds the mission done and the next open.
                 StartProgram();
@@ -531,11 +525,11 @@ namespace Tests
                 Assert.Equal(115, cash);
                 Assert.True(bonus > 0);
                 string panel = "WinState/win_01panel/win_01_panelwin01/";
-                Assert.Equal(((int)(80 * 0.33f)).ToString(), Label(panel + "win_01_panelnub01/win_01_nub201"));
-                Assert.Equal(cash.ToString(), Label(panel + "win_01_panelnub02/win_01_nub201"));
-                Assert.Equal(head.ToString(), Label(panel + "win_01_panelnub03/win_01_nub201"));
-                Assert.Equal(bonus.ToString(), Label(panel + "win_01_panelnub04/win_01_nub201"));
-                Assert.Equal((cash + head + bonus).ToString(), Label(panel + "win_01_panelnub05/win_01_nub201"));
+                Assert.Equal(((int)(80 * 0.33f)).ToString(), Text(panel + "win_01_panelnub01/win_01_nub201"));
+                Assert.Equal(cash.ToString(), Text(panel + "win_01_panelnub02/win_01_nub201"));
+                Assert.Equal(head.ToString(), Text(panel + "win_01_panelnub03/win_01_nub201"));
+                Assert.Equal(bonus.ToString(), Text(panel + "win_01_panelnub04/win_01_nub201"));
+                Assert.Equal((cash + head + bonus).ToString(), Text(panel + "win_01_panelnub05/win_01_nub201"));
                 Assert.Equal(bucks + cash + head + bonus, GameData.Instance.GetItemInfo("item01").count);
                 Assert.Equal(40 + 26, GameData.Instance.GetItemInfo("itemexp").count);
                 // The VIP player has no join button.
@@ -545,7 +539,7 @@ namespace Tests
                 Assert.Equal(2, GameContext.Instance.st_current_level);
                 Assert.Equal(stars + 2, GameData.Instance.GetItemInfo("item02").count);
                 Assert.True(Shown<RewardState>(5));
-                Assert.Equal("关卡 2!", Label("RewardState/reward_01panel/reward_01_panel01/reward_01_title"));
+                Assert.Equal("关卡 2!", Text("RewardState/reward_01panel/reward_01_panel01/reward_01_title"));
                 EndProgram();
             }
         }
