@@ -115,6 +115,23 @@ namespace Tests
         }
 
         [Fact]
+        public void OnAHighEndDeviceEverySeededWeaponShowsAGunWithItsAimAndMuzzle()
+        {
+            using (GameRun run = new GameRun())
+            {
+                Device("high", false);
+                GameRun.StartProgram();
+                foreach (WeaponInfo weapon in GameData.Instance.GetWeaponInfos())
+                {
+                    MainMenuHolder().Reset(weapon, string.Empty, true);
+                    AbsGunPlayer gun = WeaponDetailHolder.sWeaponGo.GetComponent<AbsGunPlayer>();
+                    Assert.Same(weapon, gun.weaponInfo);
+                    Assert.True(gun.aimTrans != null && gun.fireTrans != null, weapon.model_id);
+                }
+            }
+        }
+
+        [Fact]
         public void WithTheServerDownTheDownloadFailsAndTheFallbackModelStays()
         {
             using (GameRun run = new GameRun())
@@ -344,7 +361,8 @@ namespace Tests
                 LightmapItem first = Block("block1", 2, 1), second = Block("block2", 1, 0);
                 SceneMapDistrict.Instance.missionInfo = new MissionInfo { mission_blocks = string.Empty };
                 SceneMapDistrict.Instance.Init();
-                Assert.True(GameRun.RunUntil(() => LightmapSettings.lightmaps.Length == 3, 10));
+                // Theirs first, then one blank lightmap of each of the eight default map blocks.
+                Assert.True(GameRun.RunUntil(() => LightmapSettings.lightmaps.Length == 3 + 8, 10));
                 Assert.Equal(1, first.rootTransform.Find("wall").GetComponent<Renderer>().lightmapIndex);
                 Assert.Equal(2, second.lightmapOffset);
                 Assert.Equal(2, second.rootTransform.Find("wall").GetComponent<Renderer>().lightmapIndex);

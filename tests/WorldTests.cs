@@ -238,8 +238,8 @@ namespace Tests
                 Assert.Equal(CarState.Dead, car.fsmMachine.CurrentEnum);
                 Assert.False(car.gameObject.activeSelf);
 
-                AbsManController rider = Man("MissionInfo_10_SpawnInfo_007");
-                AbsSpawnItem scooter = Spawn("MissionInfo_10_SpawnInfo_006");
+                AbsManController rider = Man("MissionInfo_10_SpawnInfo_006");
+                AbsSpawnItem scooter = Spawn("MissionInfo_10_SpawnInfo_007");
                 Assert.Same(scooter.transform, rider.transform.parent);
                 ShootAt(rider.spin1Trans.position);
                 Assert.True(rider.IsDead());
@@ -285,6 +285,8 @@ namespace Tests
                         inited.SetValue(null, false);
                     });
                     WaitForMission();
+                    // The rider woke on his scooter.
+                    Assert.DoesNotContain(run.Lines(), l => l.Contains("is inactive"));
                     CarSpawner spawner = SpawnManager.Instance.GetSpawnItem<CarSpawner>();
                     GameObjectRecycle pool = spawner.gameObjectRecycles[0];
                     Assert.Equal(4, pool.recycleItems.Count);

@@ -99,12 +99,13 @@ namespace jalriNor.Excel
             // SNIPER 09: a man with a rocket launcher fires at the player 20 s after he appears.
             new object[] { "MissionInfo_06", 3, "", "RPG_01", "items/man/man", "2.0", "CharacterInfo_57_R", "PropertyInfo_01", "6_0_50", "0_180_0", "", "E_Start+20-Rpg:A_M_rpg_fire_01" },
             // SNIPER 14: a car drives across, traffic comes from the left (mid and high devices),
-            // a road block, a scooter with its rider, and the target patrols from 10 s on.
+            // a road block, a rider on his scooter (spawns that wait for no trigger wake last
+            // first, so the scooter is up when he wakes), and the target patrols from 10 s on.
             new object[] { "MissionInfo_10", 3, "", "", "items/car/car", "0.0", "", "PropertyInfo_01", "-30_0_50", "0_90_0", "", "E_Start-WalkTo:b03.b03_02" },
             new object[] { "MissionInfo_10", 4, "", "", "items/car/CarSpawner", "0.0", "", "", "-90_0_30", "0_90_0", "duration=3;range=0.5;releaseTime=10", "" },
             new object[] { "MissionInfo_10", 5, "", "", "items/RoadBlockItem", "0.0", "", "", "-8_0_40", "0_0_0", "", "" },
-            new object[] { "MissionInfo_10", 6, "", "", "items/Item", "0.0", "", "", "8_0_45", "0_180_0", "", "" },
-            new object[] { "MissionInfo_10", 7, "", "", "items/man/man", "2.0", "", "PropertyInfo_01", "8_0_45", "0_180_0", "parentPath=MissionInfo_10_SpawnInfo_006", "E_Start-Idle" },
+            new object[] { "MissionInfo_10", 6, "", "", "items/man/man", "2.0", "", "PropertyInfo_01", "8_0_45", "0_180_0", "parentPath=MissionInfo_10_SpawnInfo_007", "E_Start-Idle" },
+            new object[] { "MissionInfo_10", 7, "", "", "items/Item", "0.0", "", "", "8_0_45", "0_180_0", "", "" },
             new object[] { "MissionInfo_10", 8, "", "", "items/path/PathOperator", "0.0", "", "", "0_0_0", "0_0_0", "targetId=MissionInfo_10_SpawnInfo_002;delay=10;duration=10", "" },
             // SNIPER 10: at 2 s the player moves back 10 m, at 8 s he walks a path from there.
             new object[] { "MissionInfo_add03", 3, "", "", "items/aim/PlayerAimPosition", "0.0", "", "", "0_1_-10", "0_0_0", "", "" },
