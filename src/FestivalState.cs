@@ -284,7 +284,7 @@ public class FestivalState : AbsSniperPanelState
     {
         List<MissionInfo.RecommendInfo> recommendInfos =
             missionInfo.GetRecommendInfos();
-        WeaponInfo weaponInfo = GameData.Instance.GetEquipedWeaponInfo(missionInfo.weapon_type);
+        WeaponInfo weaponInfo = GameData.Instance.WeaponInfoCalc(GameData.Instance.GetEquipedWeaponInfo(missionInfo.weapon_type));
 
         // Holds the last non-KEY_ item recommendation, which is always drawn in slot 3 after the
         // loop, overwriting whatever slot 3 showed.

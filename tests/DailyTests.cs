@@ -303,6 +303,32 @@ namespace Tests
         }
 
         [Fact]
+        public void TheFestivalScreenOpensMidwayThroughAnEventWithARifleTheMenuNeverShowed()
+        {
+            using (GameRun run = new GameRun())
+            {
+                StartWithTodaysRewardTaken();
+                Done("MissionInfo_01", "MissionInfo_02", "MissionInfo_add01", "MissionInfo_05");
+                Singleton<FestivalManager>.Instance.FromSever(Seconds(new DateTime(2018, 3, 28, 12, 0, 0, DateTimeKind.Utc)));
+                GameContext.Instance.SetKvPref<int>("st_easter_event1_complete", 12);
+                // The menu shows its festival button once it is drawn again.
+                Player.Program.Run("tap main_playbutton");
+                Assert.True(GameRun.RunUntil(() => Shows<MissionState>(), 5));
+                Player.Program.Run("tap main_backbutton");
+                Assert.True(GameRun.RunUntil(() => Shows<MainState>(), 5));
+                // The event's recommendations are checked against the equipped rifle's upgrades,
+                // here a rifle that no screen has drawn yet.
+                GameData.Instance.UpdateItemInfo("WeaponInfo_27", 1);
+                GameData.Instance.SetEquipedWeaponInfo(GameData.Instance.GetWeaponInfo("WeaponInfo_27"));
+                Player.Program.Run("tap main_festivalbutton");
+                Assert.True(GameRun.RunUntil(() => Shows<FestivalState>(), 5));
+                Assert.Equal("Easter 01  [decf9d](12/25)[-]", Player.Program.FindActive("event_detail01/mission_panelmission/mission_title").GetComponent<UILabel>().text);
+                Assert.True(Visible("event_detail01/mission_startpanel/mission_startbutton"));
+                GameRun.EndProgram();
+            }
+        }
+
+        [Fact]
         public void AFestivalRunsWhileOneOfItsEventsIsStrictlyInsideItsWindow()
         {
             using (GameRun run = new GameRun())

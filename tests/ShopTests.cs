@@ -227,6 +227,23 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AnOfferThatStartsWhileTheShopIsClosedIsListedInTheShopAlone()
+        {
+            using (GameRun run = new GameRun())
+            {
+                GameRun.StartProgram();
+                // As an offer's timer starts it: the shop redraws its packages list.
+                DoodleLegion.Instance.EventPost(GameData.Instance.GetLtoInfoByKey("Energy_01"));
+                Wait(0.5f);
+                Assert.False(Visible("sale_01panel"));
+                Tap<PaymentState>("main_framegold01");
+                Tap<PaymentState>("buckgoldshop_btn06");
+                Assert.True(Visible("sale_01panel/sale_01_table/LtoInfo000"));
+                GameRun.EndProgram();
+            }
+        }
+
         /// <summary>Exactly one of the two 48-hour offers runs, with a fresh 48-hour timer.</summary>
         static LtoInfo OnlyOffered48H()
         {

@@ -17,6 +17,15 @@ namespace jalriNor.Legion.UI
 		{
 			
 		}
+
+		/// <summary>
+		/// Shows or hides the panel: its own object with its holders, so a holder that Reset turns
+		/// on while the panel is hidden stays unseen until the panel shows.
+		/// </summary>
+		public override void Active(bool active) {
+			go.SetActive(active);
+			base.Active(active);
+		}
 		
 		/// <summary>
 		/// Starts the coroutine on the Handler (a state is no MonoBehaviour). Custom waits such as
