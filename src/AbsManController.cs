@@ -290,9 +290,9 @@ public abstract class AbsManController : AbsSpawnController<ManState>
 		if(fsmMachine!=null)
 		{
 			if(fsmMachine.CurrentEnum==ManState.Dead) return true;
-			for(int i=0,max=fsmMachine.waitForChangeStates.Count;i<max;++i)
+			foreach(var waitState in fsmMachine.waitForChangeStates)
 			{
-				if(fsmMachine.waitForChangeStates.Peek().enumValue==ManState.Dead) return true;
+				if(waitState.enumValue==ManState.Dead) return true;
 			}
 		}
 		return false;
@@ -394,10 +394,10 @@ public abstract class AbsManController : AbsSpawnController<ManState>
 			{
 				// A single parameter names the idle animation. "Idle" or empty means pick one of
 				// the idle activities at random.
-				string animStr = state.messageParams.Length==1?(String)state.messageParams[0]:idleAnims[UnityEngine.Random.Range(0, idleAnims.Length-1)];
+				string animStr = state.messageParams.Length==1?(String)state.messageParams[0]:idleAnims[UnityEngine.Random.Range(0, idleAnims.Length)];
 				if(String.IsNullOrEmpty(animStr) || "Idle".Equals(animStr)) 
 				{
-					animStr = idleAnims[UnityEngine.Random.Range(0, idleAnims.Length-1)];
+					animStr = idleAnims[UnityEngine.Random.Range(0, idleAnims.Length)];
 				}
 				if(spawnInfo.prop.Contains("easter"))
 				{
@@ -538,7 +538,7 @@ public abstract class AbsManController : AbsSpawnController<ManState>
 			normalAgent.enabled = true;
 			
 			string posStr = (string)state.messageParams[0];
-			string animStr = shockRunAnims[UnityEngine.Random.Range(0, shockRunAnims.Length-1)];
+			string animStr = shockRunAnims[UnityEngine.Random.Range(0, shockRunAnims.Length)];
 			if(posStr.Contains("/"))
 			{
 				string[] posArray = posStr.Split('/');
@@ -866,10 +866,10 @@ public abstract class AbsManController : AbsSpawnController<ManState>
 				Debug.Log("!! 不显示血迹SingletonScript<EffectManager>.Instance.Play(FX_Bloodshot_01, this.headTrans.position, Vector3.zero, null, 1f);");
 
 			// As with Idle, "Dead" or empty picks a random death animation.
-			String anim = state.messageParams.Length==1?(String)state.messageParams[0]:deadAnims[UnityEngine.Random.Range(0, deadAnims.Length-1)];
+			String anim = state.messageParams.Length==1?(String)state.messageParams[0]:deadAnims[UnityEngine.Random.Range(0, deadAnims.Length)];
 			if(String.IsNullOrEmpty(anim) || sDeadAnim.Equals(anim)) 
 			{
-				anim = deadAnims[UnityEngine.Random.Range(0, deadAnims.Length-1)];
+				anim = deadAnims[UnityEngine.Random.Range(0, deadAnims.Length)];
 			}
 			anim = GetAnimName(anim);
 			CrossFade(anim, 0.3f);
@@ -961,6 +961,7 @@ public abstract class AbsManController : AbsSpawnController<ManState>
 		}
 		else
 		{
+			if(item!=null) item.Release();
 			yield break;
 		}
 	}
@@ -999,7 +1000,7 @@ public abstract class AbsManController : AbsSpawnController<ManState>
 					if(Singleton<GameContext>.Instance.setting_blood)
 						Debug.Log("!! SingletonScript<EffectManager>.Instance.Play(FX_Bloodshot_01, position, Vector3.zero, null, 1f);");
 					SingletonScript<SoundManager>.Instance.PlayEffect("hit_man");
-					Play(hitAnims[UnityEngine.Random.Range(0, hitAnims.Length-1)]);
+					Play(hitAnims[UnityEngine.Random.Range(0, hitAnims.Length)]);
 				}
 				catch(Exception)
 				{
