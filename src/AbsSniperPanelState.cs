@@ -189,8 +189,8 @@ public abstract class AbsSniperPanelState : AbsNGUIPanelState
                                     redPointGO.GetComponent<UISprite>().depth = uiComponent.GetComponent<UISprite>().depth + 1;
                                     UIAnchor anchor = redPointGO.GetComponent<UIAnchor>();
                                     anchor.container = uiComponent;
-                                    anchor.relativeOffset.x = float.Parse(uiInfo[2]);
-                                    anchor.relativeOffset.y = float.Parse(uiInfo[3]);
+                                    anchor.relativeOffset.x = float.Parse(uiInfo[2], System.Globalization.CultureInfo.InvariantCulture);
+                                    anchor.relativeOffset.y = float.Parse(uiInfo[3], System.Globalization.CultureInfo.InvariantCulture);
                                     redPointGO.transform.parent = uiComponent.transform;
                                     UIEventListener.Get(uiComponent).onClick += OnRedClick;
                                 }

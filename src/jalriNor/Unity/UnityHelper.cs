@@ -31,9 +31,9 @@ public class UnityHelper
         if (!string.IsNullOrEmpty(str))
         {
             string[] strs = str.Split('_');
-            v.x =float.Parse(strs[0]);
-            v.y = float.Parse(strs[1]);
-            v.z = float.Parse(strs[2]);
+            v.x =float.Parse(strs[0], System.Globalization.CultureInfo.InvariantCulture);
+            v.y = float.Parse(strs[1], System.Globalization.CultureInfo.InvariantCulture);
+            v.z = float.Parse(strs[2], System.Globalization.CultureInfo.InvariantCulture);
         }
         return v;
     }
@@ -51,8 +51,8 @@ public class UnityHelper
     {
         Vector2 v = default(Vector3);
         string[] strs = str.Split('_');
-        v.x = float.Parse(strs[0]);
-        v.y = float.Parse(strs[1]);
+        v.x = float.Parse(strs[0], System.Globalization.CultureInfo.InvariantCulture);
+        v.y = float.Parse(strs[1], System.Globalization.CultureInfo.InvariantCulture);
         return v;
     }
 
