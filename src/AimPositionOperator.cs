@@ -50,7 +50,7 @@ public class AimPositionOperator : AbsSpawnStaticItem {
         Vector3 fromPos = curPosition.transform.position;
         Vector3 toPos = nextPosition.transform.position;
         Vector3 fromEuler = playerController._transform.eulerAngles;
-        Vector3 toEuler = nextPosition.transform.rotation * nextPosition.defaultLocalEulers;
+        Vector3 toEuler = (nextPosition.transform.rotation * Quaternion.Euler(nextPosition.defaultLocalEulers)).eulerAngles;
 
         // Shifts each target angle by 360 when it is more than half a turn away, so the move takes
         // the short way; from 350 to 10 the target becomes 370, a 20 degree turn.
