@@ -80,7 +80,10 @@ public class AssetBundleLoader : MonoBehaviour {
         for (int i = 0; i < assetBundles.Count; i++)
         {
             AssetBundle e = assetBundles[i];
-            e.Unload(true);
+            if (e != null)
+            {
+                e.Unload(true);
+            }
         }
     }
 
@@ -299,9 +302,18 @@ public class AssetBundleLoader : MonoBehaviour {
                     wwwDict[assetBundleData.localUrl] = www;
                 }
                 yield return www;
+                WWW cached;
+                if (wwwDict.TryGetValue(assetBundleData.localUrl, out cached) && cached == www)
+                {
+                    wwwDict.Remove(assetBundleData.localUrl);
+                }
                 // A failed download, or one that is not a bundle, leaves assetBundle null, and the
                 // check below reports that as Error.
                 assetBundleData.assetBundle = www.assetBundle;
+                if (assetBundleData.assetBundle != null)
+                {
+                    assetBundleDict[assetBundleData.localUrl] = assetBundleData.assetBundle;
+                }
             }
             if (asetBundleCallback != null)
             {
@@ -328,13 +340,14 @@ public class AssetBundleLoader : MonoBehaviour {
     public void InstantiateByName<T>(string name, AssetBundleCallback assetBundleCallback)
     {
         LoadByName<T>(name,(assetBundleEvent, assetBundleData) => {
-            // The branch depends only on the record's type. Asset records instantiate the object
-            // named after the record from its bundle, Scene records pass the record name to
+            // The branch depends on the record's type. Asset records instantiate the object
+            // named after the record from its bundle once it has loaded, Scene records pass the record name to
             // DoodleLegion.Instance.SceneLoadAsync, and the caller's callback runs afterwards.
             switch(assetBundleData.assetBundleType)
             {
                 case AssetBundleType.Asset:
-                    GameObject.Instantiate(assetBundleData.assetBundle.Load(assetBundleData.name));
+                    if (assetBundleEvent == AssetBundleEvent.Loaded)
+                        GameObject.Instantiate(assetBundleData.assetBundle.Load(assetBundleData.name));
                     break;
                 case AssetBundleType.Scene:
                     DoodleLegion.Instance.SceneLoadAsync(assetBundleData.name, string.Empty);
@@ -354,7 +367,8 @@ public class AssetBundleLoader : MonoBehaviour {
             switch (assetBundleData.assetBundleType)
             {
                 case AssetBundleType.Asset:
-                    GameObject.Instantiate(assetBundleData.assetBundle.Load(assetBundleData.name));
+                    if (assetBundleEvent == AssetBundleEvent.Loaded)
+                        GameObject.Instantiate(assetBundleData.assetBundle.Load(assetBundleData.name));
                     break;
                 case AssetBundleType.Scene:
                     DoodleLegion.Instance.SceneLoadAsync(assetBundleData.name, string.Empty);
