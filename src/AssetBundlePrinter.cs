@@ -22,5 +22,7 @@ public class AssetBundlePrinter : MonoBehaviour {
         {
             Debug.Log(objects[i].name + ":" + objects[i].GetType());
         }
+        www.assetBundle.Unload(false);
+        www.Dispose();
     }
 }
