@@ -40,7 +40,7 @@ public class AudioSourceRecycle : AbsRecycle<AudioSourceRecycle.AudioRecycleItem
 	public override void WarmUp()
 	{
 		// Fills the pool up to max with copies of originObj parented under the pool.
-		while (recycleItems.Count < max)
+		while (originObj != null && recycleItems.Count < max)
 		{
 			if (originObj != null)
 			{
