@@ -38,14 +38,14 @@ public class CombineMeshesAndTextures : MonoBehaviour {
 			Texture2D tex = new Texture2D(characterCoordSize, characterCoordSize, textureFormat, useMipMaps);
 			for (int i = 0; i < objectsToCombine.Length; i++) {
 				Texture2D copyTexture = (Texture2D) objectsToCombine[i].renderer.material.mainTexture;
-				// The first object at index i that uses a texture decides its cell: column i %
-				// textureSize and row i / textureSize. In a 2x2 grid of 64 px cells, index 3 is
-				// written at pixel (64,64) and stored as (1,1).
+				// The first object that uses a texture decides its cell: with n distinct textures
+				// already placed, column n % textureSize and row n / textureSize. In a 2x2 grid of
+				// 64 px cells, the fourth distinct texture is written at pixel (64,64) and stored as (1,1).
 				if (!textureCoordMap.ContainsKey(copyTexture)) {
 					// copy texture data into atlas in the right place
-					tex.SetPixels(i % textureSize * spriteSize, i / textureSize * spriteSize, spriteSize, spriteSize, copyTexture.GetPixels());
+					tex.SetPixels(textureCoordMap.Count % textureSize * spriteSize, textureCoordMap.Count / textureSize * spriteSize, spriteSize, spriteSize, copyTexture.GetPixels());
 					// store the texture coodinates in a lookup table to use later
-					textureCoordMap.Add (copyTexture, new Vector2(i % textureSize, i / textureSize));
+					textureCoordMap.Add (copyTexture, new Vector2(textureCoordMap.Count % textureSize, textureCoordMap.Count / textureSize));
 				}
 			}
 			// apply texture changes
@@ -86,11 +86,12 @@ public class CombineMeshesAndTextures : MonoBehaviour {
 			CombineInstance[] combine=new CombineInstance[objectsToCombine.Length];
 			for(int i=0;i<objectsToCombine.Length;i++){
 				if(objectsToCombine[i].isStatic){
+					combine[combineMeshes].mesh = objectsToCombine[i].GetComponent<MeshFilter>().mesh;
+					combine[combineMeshes].transform = objectsToCombine[i].transform.localToWorldMatrix;
 					combineMeshes++;
-					combine[i].mesh = objectsToCombine[i].GetComponent<MeshFilter>().mesh;
-					combine[i].transform = objectsToCombine[i].transform.localToWorldMatrix;
 				}
 			}
+			System.Array.Resize(ref combine, combineMeshes);
 			// Merging needs at least two static objects. The merged mesh goes into a MeshFilter
 			// and MeshRenderer added to this object and uses the atlas material.
 			if(combineMeshes>1){
