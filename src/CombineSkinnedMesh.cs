@@ -39,6 +39,7 @@ public class CombineSkinnedMesh : MonoBehaviour
 
 		List<Texture2D> textures = new List<Texture2D>();
 		List<Vector2[]> uvs = new List<Vector2[]>();
+		List<int> uvRects = new List<int>();
 		int uvLength = 0;
 
 		SkinnedMeshRenderer[] renders = src.GetComponentsInChildren<SkinnedMeshRenderer>();
@@ -59,15 +60,18 @@ public class CombineSkinnedMesh : MonoBehaviour
 				instance.mesh = render.sharedMesh;
 				instance.subMeshIndex = j;
 				combines.Add(instance);
+
+				uvs.Add(render.sharedMesh.uv);
+				uvRects.Add(textures.Count);
+				uvLength += render.sharedMesh.uv.Length;
 			}
 
-			uvs.Add(render.sharedMesh.uv);
-			uvLength += render.sharedMesh.uv.Length;
-
-			// Renderers without a main texture add no atlas entry, so rects[i] would then no
-			// longer line up with uvs[i].
+			// Renderers without a main texture add a white placeholder, so each renderer keeps
+			// its own atlas entry.
 			if (render.material.mainTexture != null)
 				textures.Add(render.renderer.material.mainTexture as Texture2D);
+			else
+				textures.Add(Texture2D.whiteTexture);
 
 			for (int j = 0; j < render.bones.Length; j++)
 			{
@@ -114,8 +118,8 @@ public class CombineSkinnedMesh : MonoBehaviour
 				Vector2 uv = uvs[i][j];
 				// Each UV is remapped into its mesh's atlas rect, so u = 0.5 in a rect spanning x
 				// 0.5..1.0 becomes 0.75.
-				newUVs[uvIndex].x = Mathf.Lerp(rects[i].xMin, rects[i].xMax, uv.x);
-				newUVs[uvIndex].y = Mathf.Lerp(rects[i].yMin, rects[i].yMax, uv.y);
+				newUVs[uvIndex].x = Mathf.Lerp(rects[uvRects[i]].xMin, rects[uvRects[i]].xMax, uv.x);
+				newUVs[uvIndex].y = Mathf.Lerp(rects[uvRects[i]].yMin, rects[uvRects[i]].yMax, uv.y);
 				uvIndex++;
 			}
 		}

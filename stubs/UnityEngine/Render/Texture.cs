@@ -77,6 +77,14 @@ namespace UnityEngine
             mFill = Color.white;
         }
 
+        static Texture2D sWhiteTexture;
+
+        /// <summary>A shared blank white texture.</summary>
+        public static Texture2D whiteTexture
+        {
+            get { return sWhiteTexture ?? (sWhiteTexture = new Texture2D()); }
+        }
+
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 
         /// <summary>A texture of that size, all clear.</summary>
