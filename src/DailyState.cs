@@ -429,6 +429,7 @@ public class RecommendWeaponState : AbsSniperDialogState
     private LtoInfo ltoInfo;
     private GameObject weaponGo;
     private GameObject weaponCameraGo;
+    private int loadVersion;
     public UILabel timeLabel;
     public override void Init()
     {
@@ -486,10 +487,16 @@ public class RecommendWeaponState : AbsSniperDialogState
         componentInChildren.enabled = false;
         child.transform.position = componentInChildren.transform.position;
         child.transform.rotation = componentInChildren.transform.rotation;
-        // Loading is asynchronous; if the dialog closes before the callback, weaponGo is set after
-        // the cleanup in PopOut and PushOut has run.
+        // Loading is asynchronous; a gun that arrives after the dialog has closed or been reset
+        // again is destroyed instead of kept.
+        int version = ++this.loadVersion;
         this.weaponInfo.LoadWeapon(delegate(AbsGun gun)
         {
+            if (version != this.loadVersion)
+            {
+                UnityEngine.Object.Destroy(gun.gameObject);
+                return;
+            }
             this.weaponInfo = GameData.Instance.WeaponInfoCalc(this.weaponInfo);
             gun.weaponInfo = this.weaponInfo;
             this.weaponGo = gun.gameObject;
@@ -500,6 +507,10 @@ public class RecommendWeaponState : AbsSniperDialogState
             // with its default look.
             SingletonScript<Handler>.Instance.HandleDelay(delegate
             {
+                if (this.weaponGo == null)
+                {
+                    return;
+                }
                 UnityHelper.SetLayer(this.weaponGo.transform, "Item1");
                 MeshRenderer[] componentsInChildren = this.weaponGo.GetComponentsInChildren<MeshRenderer>();
                 for (int i = 0; i < componentsInChildren.Length; i++)
@@ -517,6 +528,7 @@ public class RecommendWeaponState : AbsSniperDialogState
         // The base transition is run to completion before the models are destroyed, so they stay
         // visible while the dialog animates out.
         IEnumerator baseRoutine = base.PushOut(state, messages);
+        this.loadVersion++;
         while (baseRoutine.MoveNext())
         {
             yield return baseRoutine.Current;
@@ -536,6 +548,7 @@ public class RecommendWeaponState : AbsSniperDialogState
     public override IEnumerator PopOut(IUIState state, params object[] messages)
     {
         IEnumerator baseRoutine = base.PopOut(state, messages);
+        this.loadVersion++;
         while (baseRoutine.MoveNext())
         {
             yield return baseRoutine.Current;
