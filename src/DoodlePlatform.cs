@@ -29,9 +29,11 @@ public class DoodlePlatform {
         // fallback value is returned.
         try
         {
-            var bridge = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            var activityInstance = bridge.GetStatic<AndroidJavaObject>("currentActivity");
-            return activityInstance.Call<bool>("isFullScreenSmallIsReady");
+            using (var bridge = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (var activityInstance = bridge.GetStatic<AndroidJavaObject>("currentActivity"))
+            {
+                return activityInstance.Call<bool>("isFullScreenSmallIsReady");
+            }
         }
         catch (Exception ex)
         {
