@@ -15,6 +15,11 @@ public class DownloadTest : MonoBehaviour
         Singleton<DownloadManager>.Instance.Download("1","http://203.0.113.10:8000/job/shooter/ws/cloned-projects/shooter/ShooterUnity/Assets/ScenesBundles/Terrain_Cargo_2-Cargo_1.unity3d,http://203.0.113.10:8000/job/shooter/ws/cloned-projects/shooter/ShooterUnity/Assets/ResourcesBundles/City.assetbundle");
     }
 
+    void OnDestroy ()
+    {
+        Singleton<DownloadManager>.Instance.onFinish -= OnFinish;
+    }
+
     void OnResponse(IAsyncResult result,object state)
     {
 
