@@ -77,11 +77,12 @@ public class GameContextBoolExpression : AbsBoolExpression
                 //获取参数列表
                 string paramStr = str.Substring(str.IndexOf("[") + 1, str.IndexOf("]") - str.IndexOf("[") - 1);
 
-                // Text after the first '.' is read as a field on the call result: Foo[3,"x"].bar
+                // Text after the first '.' following ']' is read as a field on the call result: Foo[3,"x"].bar
                 // calls Foo(3, "x") and then reads its field bar.
                 string fieldStr = string.Empty;
-                if (str.Contains(".")) {
-                    fieldStr = str.Substring(str.IndexOf(".") + 1);
+                int fieldDot = str.IndexOf(".", str.IndexOf("]"));
+                if (fieldDot >= 0) {
+                    fieldStr = str.Substring(fieldDot + 1);
                 }
                 var paramStrs = paramStr.Split(',');
 
