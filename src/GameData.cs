@@ -863,7 +863,7 @@ public class GameData : SqliteOrmModel, IGameData {
             CharacterInfo cInfo = null;
             if (!cachedRandomCharacterInfo.TryGetValue(spawnId, out cInfo)) {
                 while (true) {
-                    int index = UnityEngine.Random.Range(0, cInfos.Count - 1);
+                    int index = UnityEngine.Random.Range(0, cInfos.Count);
                     cInfo = cInfos[index];
                     if (cInfo.ID.Contains("_R")) {
                         cachedRandomCharacterInfo[spawnId] = cInfo;
@@ -1397,7 +1397,7 @@ public class GameData : SqliteOrmModel, IGameData {
             }
         }
 
-        // At max level this wraps to the first level, so progress works out against its exp.
+        // At max level this wraps to the first level, and progress then reports full.
         return levelups[0];
     }
 
@@ -1408,6 +1408,9 @@ public class GameData : SqliteOrmModel, IGameData {
     public float GetLevelupProgress() {
         Levelup curLu = GetCurrentLevelup();
         Levelup nextLu = GetNextLevelup();
+        if (nextLu.exp <= curLu.exp) {
+            return 1.0f;
+        }
         // The divisor is at least 1, so equal thresholds do not divide by zero. For example, exp
         // 150 between thresholds 100 and 200 gives 0.5.
         return (GetItemInfo(ID_EXP).count - curLu.exp) * 1.0f / Mathf.Max(nextLu.exp - curLu.exp, 1.0f) * 1.0f;
@@ -1502,7 +1505,7 @@ public class GameData : SqliteOrmModel, IGameData {
         while (j < 10 * count && dcs.Count < count) {
             j++;
 
-            DailyChallengeInfo dcInfo = tmpDcs[UnityEngine.Random.Range(0, tmpDcs.Count - 1)];
+            DailyChallengeInfo dcInfo = tmpDcs[UnityEngine.Random.Range(0, tmpDcs.Count)];
             if (dcInfo.group_id == group && !dcs.Contains(dcInfo)) {
                 dcInfo.Reset();
                 Update<DailyChallengeInfo>(dcInfo);
@@ -1636,7 +1639,7 @@ public class GameData : SqliteOrmModel, IGameData {
         while (j < 10) {
             j++;
 
-            MissionInfo mInfo = tmpInfos[UnityEngine.Random.Range(0, tmpInfos.Count - 1)];
+            MissionInfo mInfo = tmpInfos[UnityEngine.Random.Range(0, tmpInfos.Count)];
             if (mInfo.mission_group == 999) {
                 // The picked daily mission is marked not done and saved, so it can be played
                 // again.
@@ -1931,24 +1934,23 @@ public class GameData : SqliteOrmModel, IGameData {
             AchievementInfo aiInfo = aiInfos[i];
             // add the current info if achievement dose haven't been completed.
             if ((!aiInfo.IsDone()) || (aiInfo.IsDone() && (!aiInfo.is_rewarded))) {
-                // The flags string is a concatenation of group ids and is checked with Contains,
-                // so a group id that is a substring of an earlier one counts as already seen. For
-                // example, after "12" is recorded, group "1" is skipped.
-                if (!flags.Contains(aiInfo.group_id)) {
-                    flags += aiInfo.group_id;
+                // The flags string holds each group id wrapped in commas and is checked with
+                // Contains, so a group counts as seen only once its own id is recorded.
+                if (!flags.Contains("," + aiInfo.group_id + ",")) {
+                    flags += "," + aiInfo.group_id + ",";
                     aInfos.Add(aiInfo);
                     continue;
                 }
             }
 
             // if current achievement have done, add latest achievement info in the same group.
-            if ((i == aiInfos.Count - 1) || (i < aiInfos.Count - 2 && aiInfo.group_id != aiInfos[i + 1].group_id)) {
+            if ((i == aiInfos.Count - 1) || (i < aiInfos.Count - 1 && aiInfo.group_id != aiInfos[i + 1].group_id)) {
                 // This only adds the row when the last added entry belongs to a different group
                 // and the group has not been recorded yet. So each group shows at most one entry:
                 // the first one still open, or its closing row when every row in the group is done
                 // and rewarded.
-                if ((aInfos.Count > 0) && aInfos[aInfos.Count - 1].group_id != aiInfo.group_id && !flags.Contains(aiInfo.group_id)) {
-                    flags += aiInfo.group_id;
+                if ((aInfos.Count > 0) && aInfos[aInfos.Count - 1].group_id != aiInfo.group_id && !flags.Contains("," + aiInfo.group_id + ",")) {
+                    flags += "," + aiInfo.group_id + ",";
                     aInfos.Add(aiInfo);
                 }
             }
