@@ -113,9 +113,12 @@ public class GameManager : AbsFSMController<GameManager.GameState>
             DoodleLegion.Instance.StopListening(playingSceneParam.missionInfo.win_trigger, OnWin);
             DoodleLegion.Instance.StopListening(playingSceneParam.missionInfo.lose_trigger, OnLose);
         }
-        timer.Stop();
-        timer.currentTime = -1;
-        timer.onTimerEvent -= OnTimerEvent;
+        if (timer != null)
+        {
+            timer.Stop();
+            timer.currentTime = -1;
+            timer.onTimerEvent -= OnTimerEvent;
+        }
     }
 
     #endregion
@@ -182,8 +185,8 @@ public class GameManager : AbsFSMController<GameManager.GameState>
             // Triggers are only listened to once spawns exist and the state is GameStart, so no
             // trigger reaches OnWin or OnLose while loading.
             ChangeState(GameState.GameStart);
-            DoodleLegion.Instance.StartListening(playingSceneParam.missionInfo.win_trigger, OnWin);
-            DoodleLegion.Instance.StartListening(playingSceneParam.missionInfo.lose_trigger, OnLose);
+            DoodleLegion.Instance.StartListening(SceneMapDistrict.Instance.missionInfo.win_trigger, OnWin);
+            DoodleLegion.Instance.StartListening(SceneMapDistrict.Instance.missionInfo.lose_trigger, OnLose);
         };
 
         SceneMapDistrict.Instance.onLoaded = delegate()
@@ -223,9 +226,9 @@ public class GameManager : AbsFSMController<GameManager.GameState>
         SpawnInfo wantedInfo = GameData.Instance.GetWantedInfo(SpawnManager.Instance.spawnInfos);
         // The wanted introduction only runs for mission types 1, 5 and 6, when a wanted spawn
         // exists and its ID does not contain MissionInfo_01.
-        if (playingSceneParam.missionInfo.type == 1
-            || playingSceneParam.missionInfo.type == 5
-            || playingSceneParam.missionInfo.type == 6)
+        if (SceneMapDistrict.Instance.missionInfo.type == 1
+            || SceneMapDistrict.Instance.missionInfo.type == 5
+            || SceneMapDistrict.Instance.missionInfo.type == 6)
         {
             if (wantedInfo != null)
             {
