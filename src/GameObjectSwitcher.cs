@@ -15,9 +15,8 @@ public class GameObjectSwitcher : MonoBehaviour
 
     void OnEnable()
     {
-        // The coroutine is started from a method call, and stopping by name only halts coroutines
-        // started by name, so the loop relies on the enabled check.
-        StartCoroutine(SwitchC());
+        // The coroutine is started by name, so stopping it by name in OnDisable halts it.
+        StartCoroutine("SwitchC");
     }
 
     void OnDisable()
