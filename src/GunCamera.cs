@@ -44,7 +44,7 @@ public class GunCamera : SingletonScript<GunCamera> {
 		int width = Mathf.RoundToInt(Screen.width * percentage);
 		int height = Mathf.RoundToInt(Screen.height * percentage);
 		
-		renderTexture = new RenderTexture(width, height, 8, RenderTextureFormat.ARGB32);
+		renderTexture = new RenderTexture(width, height, 24, RenderTextureFormat.ARGB32);
 		renderCamera.targetTexture = renderTexture;
 	}
 	
