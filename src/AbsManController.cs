@@ -171,7 +171,8 @@ public abstract class AbsManController : AbsSpawnController<ManState>
 			// This runs after a delay, so it sees whether the eagle eye skill has been used by
 			// then. Only people tagged "Target" get the red rim shader.
 			SingletonScript<Handler>.Instance.HandleDelay(delegate(){
-				if(spawnInfo.tag.Equals("Target") && GameManager.Instance.playerController.GetSkill<EagleEyeSkill>().IsUsed())
+				EagleEyeSkill eagleEyeSkill = GameManager.Instance.playerController.GetSkill<EagleEyeSkill>();
+				if(spawnInfo.tag.Equals("Target") && eagleEyeSkill!=null && eagleEyeSkill.IsUsed())
 				{
 					SkinnedMeshRenderer renderer = GetComponent<SkinnedMeshRenderer>();
 					renderer.material.shader = Shader.Find("jalriNor/Scan");

@@ -112,7 +112,7 @@ public class Handler : SingletonScript<Handler> {
                 action.Invoke();
             }
             catch(Exception e) {
-                e.ToString();
+                Debug.LogException(e);
             }
         }
     }
