@@ -437,7 +437,7 @@ public class InputPlayerController : AbsPlayerController
 			// The view is rebuilt each frame from viewLocalEuler plus recoil, so recoil never
 			// builds up in the stored view angles.
 			_transform.localEulerAngles = viewLocalEuler + recoil;
-			_transform.localPosition += shakeOffset;
+			_transform.localPosition = shakeOffset;
 		}
 
 		if (shake)
