@@ -20,9 +20,9 @@ public class Item : AbsSpawnItem {
 		switchMessage
 		.Case<Vector3, Vector3>(MessageType.OnHit, (position, normal) => {
 			SoundManager.Instance.PlayEffect(hitSound,false);
-			// The normal is passed straight as euler angles, not turned into a rotation as in
+			// The normal is turned into a rotation, as in
 			// BackgroundItem.
-			EffectManager.Instance.Play(hitEffect,position,normal,null,2f);
+			EffectManager.Instance.Play(hitEffect,position,Quaternion.LookRotation(normal).eulerAngles,null,2f);
 		})
 		.Case(MessageType.OnChildDead, ()=>{
 		    EffectManager.Instance.Play("FX_Explosion_01", _transform.position, _transform.eulerAngles, null, 1f);
