@@ -59,12 +59,17 @@ public class LightmapManager : SingletonScript<LightmapManager>
 	public void Reload()
 	{
 		LightmapSettings.lightmaps = LightmapDataWrapper.Unwrap(lightmaps.ToArray());
-        // Offsets are assigned in registration order, each item's count added to the running
-        // total, e.g. items with 2 and 3 lightmaps get offsets 0 and 2.
+        // Each item's offset is the position of its first lightmap in the global list; an item
+        // without lightmaps follows the previous item's entries.
         int index = 0;
 		for (int i = 0; i < lightmapItems.Count; i++)
 		{
 			LightmapItem lightmapItem = lightmapItems[i];
+            if (lightmapItem.lightmaps.Length > 0)
+            {
+                int found = lightmaps.IndexOf(lightmapItem.lightmaps[0]);
+                if (found >= 0) { index = found; }
+            }
             lightmapItem.lightmapOffset = index;
 			lightmapItem.Load();
             index += lightmapItem.lightmaps.Length;
