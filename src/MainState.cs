@@ -229,6 +229,10 @@ public class MainState : AbsSniperPanelState
             this.offeringLtoInfo = offeringLtoInfosWithoutWeapon[0];
             this.offeringLtoInfo.Init();
         }
+        else
+        {
+            this.offeringLtoInfo = null;
+        }
         this.weaponTimeLabel = this.GetCompHolder("mainpanel").GetComponent<UILabel>("main_recommend/main_recommendlabel");
         this.weaponTimeLabelBg = this.GetCompHolder("mainpanel").GetComponent<UISprite>("main_recommend/main_recommendlabelbg");
         this.weaponTimeGo = this.GetCompHolder("mainpanel").GetChild("main_recommend");
