@@ -12,6 +12,7 @@ public class MaterialOffset : MonoBehaviour
     public List<string> propertyNames;
     public Vector2 offset;
     public TweenVector2 tweenVector2;
+    private bool ownsMaterial;
 
     void Start()
     {
@@ -19,6 +20,7 @@ public class MaterialOffset : MonoBehaviour
             // Accessing .material creates a per-renderer instance, so the scroll does not affect
             // other objects sharing the material.
             material = GetComponent<MeshRenderer>().material;
+            ownsMaterial = true;
         }
         if (tweenVector2 == null) {
             tweenVector2 = GetComponent<TweenVector2>();
@@ -31,6 +33,13 @@ public class MaterialOffset : MonoBehaviour
         for (int i = 0; i < propertyNames.Count; i++) {
             string propertyName = propertyNames[i];
             material.SetTextureOffset(propertyName, offset);
+        }
+    }
+
+    void OnDestroy()
+    {
+        if (ownsMaterial && material != null) {
+            Destroy(material);
         }
     }
 }
