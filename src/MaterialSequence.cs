@@ -40,13 +40,12 @@ public class MaterialSequence : MonoBehaviour
     public void StartSequence()
     {
         Init();
-        StartCoroutine(StartSequenceC());
+        StopSequence();
+        StartCoroutine("StartSequenceC");
     }
     
     public void StopSequence()
     {
-        // Stopping by name only stops coroutines started by name, so this call may not halt the
-        // loop started in StartSequence.
         StopCoroutine("StartSequenceC");
     }
 
