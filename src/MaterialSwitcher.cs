@@ -40,7 +40,7 @@ public class MaterialSwitcher : MonoBehaviour
     void OnEnable()
     {
         Init();
-        StartCoroutine(SwitchC());
+        StartCoroutine("SwitchC");
     }
 
     void OnDisable()
