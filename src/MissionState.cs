@@ -119,10 +119,10 @@ public class MissionState : AbsSniperPanelState
             }
             // Picks the daily panel label: an active limited-time offer for the recommended weapon
             // shows its remaining time, an unfinished daily mission shows "DAILY", anything else
-            // shows "SALE". The sale object is hidden in all three branches.
+            // shows "SALE". The sale object shows in the offer and "SALE" branches only.
             if (recommendWeaponInfo != null && weaponLtoInfo != null && weaponLtoInfo.is_offering)
             {
-                dailyWeaponGo.SetActiveRecursively(false);
+                dailyWeaponGo.SetActiveRecursively(true);
                 dailyWeaponLabel.text = weaponLtoInfo.GetTimeStr();
             }
             else if (dailyMission != null && !dailyMission.is_done)
@@ -132,7 +132,7 @@ public class MissionState : AbsSniperPanelState
             }
             else
             {
-                dailyWeaponGo.SetActiveRecursively(false);
+                dailyWeaponGo.SetActiveRecursively(true);
                 dailyWeaponLabel.text = "SALE"; 
             }
         }
@@ -670,8 +670,8 @@ public class MissionState : AbsSniperPanelState
         }
         else
         {
-            startLabel.enabled = true;
-            downloadLabel.enabled = false;
+            startLabel.enabled = false;
+            downloadLabel.enabled = true;
             downloadLabel.text = "DOWNLOAD";
             downloadProgress.enabled = false;
             downloadProgressBg.enabled = false;

@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using jalriNor.Cs;
 using jalriNor.Excel;
+using jalriNor.Legion;
 using jalriNor.Net;
 using jalriNor.Unity;
 using Microsoft.AspNetCore.Builder;
@@ -108,6 +109,14 @@ namespace Tests
 
                 MissionInfo mission = GameData.Instance.GetMissionInfos().First(m => m.asNames.Contains("scene02"));
                 Assert.False(mission.IsDownloaded());
+                // Once its region is open, the mission screen offers the download in place of the start label.
+                GameData.Instance.GetMissionInfo("MissionInfo_34").is_done = true;
+                DoodleLegion.Instance.UINext<MissionState>(mission);
+                GameRun.OnMissionScreen();
+                string start = "MissionState/missionpanel/mission_detail/mission_startpanel/";
+                Assert.True(GameRun.Ui(start + "mission_downloadlabel").GetComponent<UILabel>().enabled);
+                Assert.Equal("DOWNLOAD", GameRun.Text(start + "mission_downloadlabel"));
+                Assert.False(GameRun.Ui(start + "mission_startlabel").GetComponent<UILabel>().enabled);
                 mission.Download();
                 Assert.True(GameRun.RunUntil(() => mission.IsDownloaded(), 15));
                 Assert.True(File.Exists(DownloadManager.DIR + "scene02.assetbundle"));
