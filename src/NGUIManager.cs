@@ -414,7 +414,7 @@ public class NGUIManager : AbsUIManager<NGUIManager>
 		
 		nguiState.go.transform.parent = nguiRootHolder.GetRootTransform();
 		nguiState.go.transform.localScale = Vector3.one;
-		nguiState.go.transform.localPosition = Vector3.one;
+		nguiState.go.transform.localPosition = Vector3.zero;
 		
 		// New states start hidden until a transition shows them.
 		nguiState.Active(false);

@@ -130,7 +130,9 @@ namespace Tests
                 Run("slide playing_zoom 0.5");
                 Assert.True(GameRun.RunUntil(() => Settled(PlayerState.Aim) && PlayerZoom.Instance.scope.enabled, 10));
                 Assert.Matches("^x[0-9]+$", Text("playing_scope/playing_multiple"));
-                Assert.Equal("1000m", Text("playing_scope/playing_distance"));
+                // The scope keeps the distance of the last hit: the target, straight ahead of the
+                // view before it moved to its aim position.
+                Assert.Equal("60m", Text("playing_scope/playing_distance"));
 
                 // The training starts 15 degrees left of the target.
                 Assert.Equal(-15, Rig.viewLocalEuler.y);
