@@ -21,8 +21,7 @@ public class PaintSelectState : AbsSniperPanelState
     private PaintInfo paintInfo;
 	private List<PaintInfo> paintInfos;
     /// <summary>
-    /// Index driven by the arrow buttons; it is separate from the adapter's selectedIndex, so after
-    /// Reset it still holds its old value rather than the installed paint's index.
+    /// Index driven by the arrow buttons; each press steps from the adapter's selectedIndex.
     /// </summary>
     private int paintIndex = 0;
 
@@ -65,7 +64,11 @@ public class PaintSelectState : AbsSniperPanelState
 
         PaintInfoAdapter pia = GetCompHolder("paintshop_01panel").go.GetComponent<PaintInfoAdapter>();
         // If several paints are flagged as installed, the last one wins. If none is, selectedIndex
-        // keeps whatever value the adapter already held.
+        // keeps whatever value the adapter already held, or 0 when that value is past the list.
+        if (pia.selectedIndex >= paintInfos.Count)
+        {
+            pia.selectedIndex = 0;
+        }
         for(int i=0;i<paintInfos.Count;i++)
         {
             PaintInfo pi = paintInfos[i];
@@ -206,14 +209,14 @@ public class PaintSelectState : AbsSniperPanelState
         switch (go.name)
         {
         case "paintshop_01_arrow01":
-            paintIndex ++;
+            paintIndex = pia.selectedIndex + 1;
             // Clamped to the range 0 to Count-1, so pressing past either end stays on the first or
             // last paint.
             paintIndex = Mathf.Max(0, Mathf.Min(paintInfos.Count-1, paintIndex));
             ResetView(paintIndex);
             break;
 		case "paintshop_01_arrow02":
-            paintIndex --;
+            paintIndex = pia.selectedIndex - 1;
             paintIndex = Mathf.Max(0, Mathf.Min(paintInfos.Count-1, paintIndex));
             ResetView(paintIndex);
             break;

@@ -560,6 +560,11 @@ namespace Tests
                 Tap("paintshop_01_installbtn01");
                 Assert.Equal("Paint_01", GameData.Instance.GetPaintInfoByWeapon("WeaponInfo_01").ID);
                 Assert.False(GameData.Instance.GetPaintInfo("Paint_01").recharge);
+
+                // The arrows step from the paint tapped in the list.
+                Tap("PaintInfo002/weaponshop_01_weapon01");
+                Tap("paintshop_01_arrow01");
+                Assert.Equal(GameData.Instance.GetItemInfo("Paint_04").name, Text(panel + "paintshop_01_info/main_title0"));
                 Back<MainState>();
                 GameRun.EndProgram();
             }
