@@ -32,5 +32,9 @@ public class ParticleUpdater : MonoBehaviour
             }
             lastTime = Time.realtimeSinceStartup;
         }
+        else if (Time.timeScale >= 0.1f)
+        {
+            lastTime = Time.realtimeSinceStartup;
+        }
     }
 }
