@@ -143,8 +143,9 @@ public class PlayerZoom : SingletonScript<PlayerZoom>
                 maxCart.text = "/" + max.ToString();
 			}
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            Debug.LogException(e);
         }
     }
 
