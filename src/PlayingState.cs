@@ -89,6 +89,10 @@ public class PlayingState : AbsSniperPanelState
 		Time.timeScale = 1;
 		base.Reset (messages);
 
+		if (targetKey != null) {
+			Singleton<GameContext>.Instance.UnregisterKvListener<int> (targetKey, OnTargetKey);
+		}
+
 		PlayingSceneParam playingSceneParam = SingletonScript<Global>.Instance.GetSceneParam<PlayingSceneParam> ("Playing");
 		//目标文字...
 		if (playingSceneParam != null && playingSceneParam.missionInfo != null) {
@@ -205,8 +209,8 @@ public class PlayingState : AbsSniperPanelState
 		Singleton<DoodleLegion>.Instance.EventUnregister<SoccerGoalEvent> (OnSoccerGoalEvent);
 		Singleton<DoodleLegion>.Instance.EventUnregister<SoccerOutEvent> (OnSoccerOutEvent);
 		
-		// Only the key from the last Reset is unregistered; a Reset that registers a different key
-		// leaves the earlier listener in place.
+		// Only the key from the last Reset is still registered here; each Reset drops the earlier
+		// listener before registering a new one.
 		Singleton<GameContext>.Instance.UnregisterKvListener<int> (targetKey, OnTargetKey);
 	}
 
