@@ -24,6 +24,7 @@ public class RenderCamera : MonoBehaviour {
 	void OnDestroy() {
 		if (renderTexture != null) {
 			renderTexture.Release();
+			Destroy(renderTexture);
 			renderTexture = null;
 		}
 	}
