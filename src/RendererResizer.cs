@@ -11,7 +11,7 @@ public class RendererResizer : MonoBehaviour {
 		float distance = Vector3.Distance(viewCamera.transform.position, transform.position);
 		// Field of view is converted from degrees to radians before the tangent; the result sets
 		// the plane size at this distance.
-		float height = Mathf.Tan(viewCamera.viewCamera.fieldOfView / 180 * 3.1415926f) * distance;
+		float height = 2f * Mathf.Tan(viewCamera.viewCamera.fieldOfView / 360 * 3.1415926f) * distance;
 		
 		Vector3 scale = transform.localScale;
 		// Width follows the screen aspect so the plane fills the view; e.g. 16:9 makes x 1.78
