@@ -24,6 +24,7 @@ public class SceneData : ScriptableObject
 	public List<ValueData> valueDatas;
 	public List<ReferenceData> refDatas;
 	
+	[Serializable]
 	public abstract class AbsData{
 		public string gameObjectFullPath;
 		public string componentType;
