@@ -43,6 +43,8 @@ public class TextureCombiner : MonoBehaviour {
 
 	Rect[] PackAndSetTextures(GameObject[] gos, Texture2D[] textures)
 	{
+		if (combined2Texture != null)
+			Destroy(combined2Texture);
 		combined2Texture = new Texture2D(textureSize, textureSize);
 		// PackTextures returns one rectangle per input, in the same order and in 0..1 atlas units,
 		// with no padding. If the inputs do not fit within textureSize, it scales them down, and
@@ -84,7 +86,7 @@ public class TextureCombiner : MonoBehaviour {
 			// of a 1024 atlas gets 256 and counts as needing a resize.
 			float newWidth = cbTexture.width * rect.width;
 			float newHeight = cbTexture.height * rect.height;
-			if (texture.width > newWidth || texture.height > newHeight)
+			if (texture != null && (texture.width > newWidth || texture.height > newHeight))
 			{
 				float newTextureWidth = newWidth / texture.width;
 				float newTextureHeight = newHeight / texture.height;
