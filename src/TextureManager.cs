@@ -55,11 +55,12 @@ public class TextureManager
 	}
 
 	public void Set(GameObject target,Texture2DHelper.TextureInfo textureInfo){
+		Texture2D srcTexture2D = null;
 		try{
 			Material material = target.GetComponent<SkinnedMeshRenderer>().material;
 			Texture2D dstTexture2D = material.mainTexture as Texture2D;
 			
-			Texture2D srcTexture2D = ResManager.Instantiate<Texture2D>(textureInfo.path);
+			srcTexture2D = ResManager.Instantiate<Texture2D>(textureInfo.path);
 			// Writes the whole source at (x, y) of the target's main texture. The source size
 			// decides the block, and blockWidth and blockHeight are not read.
 			dstTexture2D.SetPixels(textureInfo.x,textureInfo.y,srcTexture2D.width,srcTexture2D.height,srcTexture2D.GetPixels());
@@ -69,6 +70,9 @@ public class TextureManager
 			// a missing renderer or texture, is logged instead of thrown.
 			MonoBehaviour.Destroy(srcTexture2D);
 		}catch(Exception e){
+			if(srcTexture2D!=null){
+				MonoBehaviour.Destroy(srcTexture2D);
+			}
 			Logger.E (e);
 		}
 		
