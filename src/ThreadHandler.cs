@@ -91,12 +91,18 @@ public class ThreadHandler : SingletonScript<ThreadHandler> {
 		    StartCoroutine(RunCallbacks());
         if(sActions != null && sActions.Count > 0) {
             // At most one queued action and one coroutine are taken per frame; the dequeue here is
-            // not locked against the producer's lock.
-            Action action = sActions.Dequeue();
+            // locked against the producer's lock.
+            Action action;
+            lock(sActions) {
+                action = sActions.Dequeue();
+            }
             action();
         }
         if(sUnityCoroutines != null && sUnityCoroutines.Count > 0) {
-            IEnumerator coroutine = sUnityCoroutines.Dequeue();
+            IEnumerator coroutine;
+            lock(sUnityCoroutines) {
+                coroutine = sUnityCoroutines.Dequeue();
+            }
             StartCoroutine(coroutine);
         }
 	}
@@ -224,7 +230,9 @@ public class ThreadHandler : SingletonScript<ThreadHandler> {
 		else if (yieldObject is YieldInstruction || yieldObject == null) {
             // Unity yields are run by a coroutine on the main thread; afterwards the rest
             // continues on the main thread.
-            sUnityCoroutines.Enqueue(ReturnUnityCoroutine(coroutine, onFinish));
+            lock(sUnityCoroutines) {
+                sUnityCoroutines.Enqueue(ReturnUnityCoroutine(coroutine, onFinish));
+            }
         }
 	}
 
