@@ -74,19 +74,20 @@ public class UIStretcher : MonoBehaviour
 		float x = 0, y =0;
 		float scaleWidth = (Screen.width * 1.0f) / origScreenWidth;
 		float scaleHeight = (Screen.height * 1.0f) / origScreenHeight;
-		if(scaleType == ScaleType.Min)
+		ScaleType type = scaleType;
+		if(type == ScaleType.Min)
 		{
-			// This overwrites scaleType. After the first call the choice stays fixed and later
-			// calls never pick the smaller ratio again.
+			// This picks the axis for this call only. scaleType keeps Min, so later calls pick
+			// the smaller ratio again.
 			if (scaleWidth < scaleHeight) {
-				scaleType = ScaleType.Width;
+				type = ScaleType.Width;
 			} else {
-				scaleType = ScaleType.Height;
+				type = ScaleType.Height;
 			}
 		}
 		// Min has been turned into Width or Height by now, so Min never reaches this switch.
 		// Example: on 1600x480, scaleWidth is 2.0 and scaleHeight is 1.0, so Height is used.
-		switch (scaleType) {
+		switch (type) {
 		case ScaleType.Width:
 			x = (width *1.0f) / origScreenWidth;
 			// The height is kept in the same proportion as the width. Example: with height 480 on
