@@ -44,11 +44,12 @@ public class Wanted : MonoBehaviour {
 
   /// <summary>
   /// Time.timeScale is 0 while the phone is shown, so the animation is advanced by real elapsed
-  /// time instead. Frames with deltaTime of 1 s or more are skipped to avoid a jump after a stall.
+  /// time instead. Frames with real elapsed time of 1 s or more are skipped to avoid a jump after a stall.
   /// </summary>
   void Update() {
-    if (state != null && Time.deltaTime < 1) {
-      state.time += Time.realtimeSinceStartup - lastRealTime;
+    float realDelta = Time.realtimeSinceStartup - lastRealTime;
+    if (state != null && realDelta < 1) {
+      state.time += realDelta;
     }
     lastRealTime = Time.realtimeSinceStartup;
   }
