@@ -118,7 +118,10 @@ public class WeaponTextureHolder : NGUICompHolder
 			// top while it shrinks.
 			SingletonScript<Handler>.Instance.HandleDelay(delegate
 			{
-				go.transform.GetComponent<UIPanel>().depth = 90;
+				if (!fullScreen)
+				{
+					go.transform.GetComponent<UIPanel>().depth = 90;
+				}
 			}, 0.3f, true);
 		}
 	}
