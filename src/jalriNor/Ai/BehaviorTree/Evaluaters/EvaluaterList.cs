@@ -44,6 +44,7 @@ namespace jalriNor.Ai.BehaviorTree.Evaluaters
             set
             {
                 node = value;
+                if (evaluaters != null)
                 foreach (AbsEvaluater<TInput> evaluater in evaluaters)
                 {
                     evaluater.Node = Node;
