@@ -55,6 +55,7 @@ namespace jalriNor.Ai.BehaviorTree.Nodes
                     throw new BehaviorTreeException("the list count: " + value.Count + " is large than MaxChildCount:" + MaxChildCount);
                 }
                 children = value;
+                SetChildren();
             }
         }
         /** 孩子节点个数 */
@@ -91,13 +92,17 @@ namespace jalriNor.Ai.BehaviorTree.Nodes
         }
 
         public void InsertChild(int index, AbsNode<TInput> child) {
-            if (MaxChildCount < children.Count + 1)
+            if (children != null && MaxChildCount < children.Count + 1)
             {
                 throw new BehaviorTreeException("the list count: " + children.Count + " is large than MaxChildCount:" + MaxChildCount);
             }
             if (child != null)
             {
                 SetChild(child);
+                if (children == null)
+                {
+                    children = new List<AbsNode<TInput>>();
+                }
                 // List.Insert throws ArgumentOutOfRangeException when index is outside 0 to Count.
                 children.Insert(index, child);
             }
@@ -140,7 +145,7 @@ namespace jalriNor.Ai.BehaviorTree.Nodes
 			// Children are tried depth first in list order, and the first one that yields a node
 			// wins, so earlier children have priority. For example, children [A false, B true]
 			// select B without asking this node's own condition.
-			for(int i = 0 ; i < Children.Count;i++){
+			for(int i = 0 ; i < ChildrenCount;i++){
 				Children[i].EvaluateNode(input, out node);
 				if (node != null)
 				{
