@@ -94,9 +94,8 @@ namespace jalriNor.Ai.BehaviorTree.Nodes
         public override IEnumerator Tick( TInput input )
         {
             LoopNode<TInput> loopNode = Node as LoopNode<TInput>;
-            // This compares counts directly and does not consult IsInfinite, so a LOOP_INFINITE
-            // count of -1 ends the tick at once without running the child.
-            while( loopNode.CurrentLoopCount < loopNode.LoopCount )
+            // NeedLoop consults IsInfinite, so a LOOP_INFINITE count of -1 keeps running the child.
+            while( loopNode.NeedLoop() )
             {
                 for( int i = 0 ; i < loopNode.Children.Count ; i++ )
                 {
@@ -118,10 +117,13 @@ namespace jalriNor.Ai.BehaviorTree.Nodes
         public override IEnumerator Transition( TInput input )
         {
             LoopNode<TInput> loopNode = Node as LoopNode<TInput>;
-            IEnumerator subEnumerator = loopNode.Transition( input );
-            while( subEnumerator.MoveNext() )
+            for( int i = 0 ; i < loopNode.Children.Count ; i++ )
             {
-                yield return subEnumerator.Current;
+                IEnumerator subEnumerator = loopNode.GetChild( i ).Transition( input );
+                while( subEnumerator.MoveNext() )
+                {
+                    yield return subEnumerator.Current;
+                }
             }
             // The count is cleared after the transition so an interrupted loop starts from zero
             // next time.
