@@ -51,7 +51,19 @@ namespace jalriNor.Ai.BehaviorTree.Nodes
             // Random.Range with float bounds may return allWeight itself, in which case no entry
             // is strictly greater and MapWeight gives -1.
             float randomWeight = Random.Range( 0f, allWeight );
-            return MapWeight( randomWeight, weightMap );
+            int index = MapWeight( randomWeight, weightMap );
+            if( index < 0 && allWeight > 0f )
+            {
+                // The draw landed on the total; take the last child that carries weight.
+                for( int i = ChildrenCount - 1 ; i >= 0 ; i-- )
+                {
+                    if( GetChild( i ).Weight > 0f )
+                    {
+                        return i;
+                    }
+                }
+            }
+            return index;
         }
 
         /// <summary>
@@ -82,9 +94,13 @@ namespace jalriNor.Ai.BehaviorTree.Nodes
         public override bool Evaluate( TInput input )
         {
             RandomSelectorNode<TInput> selectorNode = Node as RandomSelectorNode<TInput>;
-            // The chosen index is stored so the selector ticker can find it; a -1 here makes the
-            // following index lookup fail.
+            // The chosen index is stored so the selector ticker can find it; a -1 here means no
+            // child can be chosen.
             selectorNode.CurrentSelectNode = selectorNode.RandomNode();
+            if( selectorNode.CurrentSelectNode < 0 )
+            {
+                return false;
+            }
             return selectorNode.Children[ selectorNode.CurrentSelectNode ].Evaluate( input );
         }
     }
