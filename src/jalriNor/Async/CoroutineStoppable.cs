@@ -74,13 +74,13 @@ namespace jalriNor.Async {
             // already-advanced enumerator.
             if(!isRunning) {
                 isRunning = true;
+                isStopped = false;
                 Handler.Instance.StartCoroutine(CoroutineWrapper(coroutine));
             }
         }
 
         /// <summary>
-        /// Only sets flags; the wrapper does not check isStopped, so the inner coroutine keeps
-        /// advancing.
+        /// Only sets flags; the wrapper checks isStopped between steps and then finishes.
         /// </summary>
         public void Stop() {
             isStopped = true;
@@ -89,20 +89,19 @@ namespace jalriNor.Async {
 
         private IEnumerator CoroutineWrapper(IEnumerator wrapper) {
             if(wrapper != null)
-                while(wrapper.MoveNext()) {
+                while(!isStopped && wrapper.MoveNext()) {
                     // Pause takes effect only between steps, after MoveNext has already run the
                     // next segment.
-                    while(isPaused) {
+                    while(isPaused && !isStopped) {
                         yield return 1;
                     }
                     object current = wrapper.Current;
                     if(current is AbsCustomCoroutine) {
                         AbsCustomCoroutine customCoroutine = (AbsCustomCoroutine) current;
                         IEnumerator subC = customCoroutine.CoroutineMethod();
-                        // Nested custom waits are run inline through the same wrapper, so they
-                        // also honour pause; each nested wrapper also resets isRunning and fires
-                        // onFinish when it ends.
-                        IEnumerator enumerator = CoroutineWrapper(subC);
+                        // Nested custom waits are run inline through NestedWrapper, so they
+                        // also honour pause and stop without firing onFinish.
+                        IEnumerator enumerator = NestedWrapper(subC);
                         while(enumerator.MoveNext()) {
                             yield return enumerator.Current;
                         }
@@ -114,6 +113,25 @@ namespace jalriNor.Async {
             if(onFinishHandlers != null)
                 onFinishHandlers(isStopped);
             yield break;
+        }
+
+        private IEnumerator NestedWrapper(IEnumerator inner) {
+            if(inner == null)
+                yield break;
+            while(!isStopped && inner.MoveNext()) {
+                while(isPaused && !isStopped) {
+                    yield return 1;
+                }
+                object current = inner.Current;
+                if(current is AbsCustomCoroutine) {
+                    IEnumerator sub = NestedWrapper(((AbsCustomCoroutine) current).CoroutineMethod());
+                    while(sub.MoveNext()) {
+                        yield return sub.Current;
+                    }
+                } else {
+                    yield return current;
+                }
+            }
         }
 
         public override IEnumerator CoroutineMethod() {
