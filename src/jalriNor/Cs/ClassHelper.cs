@@ -113,6 +113,14 @@ namespace jalriNor.Cs {
             try {
                 string fullTypeName = typeName.LastIndexOf(".") <= 0 ? typeName : typeName + ", " + typeName.Substring(0, typeName.LastIndexOf("."));
                 Type t = Type.GetType(fullTypeName);
+                if (t == null) {
+                    foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies()) {
+                        t = assembly.GetType(typeName);
+                        if (t != null) {
+                            break;
+                        }
+                    }
+                }
                 Logger.D("name:" + fullTypeName);
                 if (propertyName.Contains(".")) {   /// 存在多层结构, 递归设置对象属性值
                     int index = propertyName.IndexOf(".");
