@@ -14,8 +14,10 @@ namespace jalriNor.Cs.Delegates {
             if (invocationList == null) {
                 return;
             }
+            EventHandlerList eventList = (EventHandlerList)t.GetType().GetProperty("Events", (BindingFlags.NonPublic | BindingFlags.Instance)).GetValue(t, null);
+            object key = typeof(T).GetField(eventName, BindingFlags.NonPublic | BindingFlags.Static).GetValue(t);
             foreach (Delegate dele in invocationList) {
-                typeof(T).GetEvent(eventName).RemoveEventHandler(t, dele);
+                eventList.RemoveHandler(key, dele);
             }
         }
 
