@@ -61,17 +61,19 @@ namespace jalriNor.Cs.Expressions
             {
                 using (var reader = new StringReader(str))
                 {
+                    var afterOperand = false;
                     while (reader.Peek() > -1)
                     {
                         var next = (char)reader.Peek();
 
                         //操作数=> a or 100.12
-                        if (this.IsOperand(next))
+                        if (this.IsOperand(next) && !(next == '-' && afterOperand))
                         {
                             // '-' and '"' count as operand starts and are checked before
                             // operators, so "-5" or quoted text is read whole as one operand
-                            // token.
+                            // token; a '-' right after an operand is read as subtraction.
                             this.expressionStack.Push(this.ReadOperand(reader));
+                            afterOperand = true;
                         }
                         else
                         {
@@ -94,12 +96,14 @@ namespace jalriNor.Cs.Expressions
                                     currentOperation.Precedence <= ((Operation)this.operatorStack.Peek()).Precedence);
 
                                 this.operatorStack.Push(nextOperation);
+                                afterOperand = false;
                             }
                             else if (next == '(')
                             {
                                 reader.Read();
 
                                 this.operatorStack.Push("(");
+                                afterOperand = false;
                             }
                             else if (next == ')')
                             {
@@ -111,6 +115,7 @@ namespace jalriNor.Cs.Expressions
                                 this.EvaluateWhile(() => this.operatorStack.Count > 0 && this.operatorStack.Peek() != "(");
 
                                 this.operatorStack.Pop();
+                                afterOperand = true;
                             }
                             else if (next == ' ')
                             {
