@@ -41,8 +41,8 @@ namespace jalriNor.Cs.Expressions
     {
         public override bool Result()
         {
-            // Returns the left child's value, or false when there is none.
-            return this.left != null && this.left.Result();
+            // Returns the negation of the left child's value, or false when there is none.
+            return this.left != null && !this.left.Result();
         }
     }
 }
