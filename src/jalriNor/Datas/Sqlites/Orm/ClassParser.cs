@@ -23,7 +23,7 @@ namespace jalriNor.Datas.Sqlites.Orm
         /// <summary>
         /// column attr 缓存
         /// </summary>
-        private static Dictionary<int, Attribute> sMemberAttrDict = new Dictionary<int, Attribute>();
+        private static Dictionary<MemberInfo, Attribute> sMemberAttrDict = new Dictionary<MemberInfo, Attribute>();
 
         
         public ClassParser() { }
@@ -62,12 +62,11 @@ namespace jalriNor.Datas.Sqlites.Orm
             Attribute attr = null;
             lock (sMemberAttrDict)
             {
-                // Keyed by the member's hash code, not the member itself; two members with equal
-                // hash codes would share one cached entry.
-                if (!sMemberAttrDict.TryGetValue(memberInfo.GetHashCode(), out attr))
+                // Keyed by the member itself, so each member has its own cached entry.
+                if (!sMemberAttrDict.TryGetValue(memberInfo, out attr))
                 {
                     attr = Attribute.GetCustomAttribute(memberInfo, typeof(ColumnAttribute));
-                    sMemberAttrDict.Add(memberInfo.GetHashCode(), attr);
+                    sMemberAttrDict.Add(memberInfo, attr);
                 }
             }
             return attr as ColumnAttribute;
@@ -119,8 +118,13 @@ namespace jalriNor.Datas.Sqlites.Orm
         public static string GetTableName(Type type)
         {
             object t = Activator.CreateInstance(type);
-            // Called with T = object, so the table marker is looked up on object, never on the
-            // given type; the name is always the runtime class name.
+            // The table marker is looked up on the given type; without a named marker the name is
+            // the runtime class name.
+            TableAttribute attr = Attribute.GetCustomAttribute(type, typeof(TableAttribute)) as TableAttribute;
+            if (attr != null && !string.IsNullOrEmpty(attr.Name))
+            {
+                return attr.Name;
+            }
             return GetTableName<object>(t);
         }
 
@@ -320,8 +324,8 @@ namespace jalriNor.Datas.Sqlites.Orm
         /// <returns></returns>
         public static bool IsAutoIncreament<T>(T t)
         {
-            // Ignores the instance and builds a fresh T through the parameterless constructor.
-            string condition = GetPrimaryKeyCondition<T>();
+            // Reads the condition from the given instance.
+            string condition = GetPrimaryKeyCondition<T>(t);
             return IsAutoIncreament(condition);
         }
         
