@@ -71,8 +71,8 @@ namespace jalriNor.Datas.Sqlites.Orm
     public class ColumnInfoFactory
     {
         /// <summary>
-        /// Field infos are cached; property infos are rebuilt on every call. The cache has no lock,
-        /// unlike ClassParser's.
+        /// Field infos are cached; property infos are rebuilt on every call. The cache is guarded
+        /// by a lock, like ClassParser's.
         /// </summary>
         private static Dictionary<FieldInfo, ColumnInfo> fieldCache = new Dictionary<FieldInfo, ColumnInfo>();
 
@@ -87,9 +87,12 @@ namespace jalriNor.Datas.Sqlites.Orm
         {
             ColumnInfo column = null;
             Type type = fieldInfo.FieldType;
-            if (fieldCache.TryGetValue(fieldInfo, out column))
+            lock (fieldCache)
             {
-                return column;
+                if (fieldCache.TryGetValue(fieldInfo, out column))
+                {
+                    return column;
+                }
             }
             if (type == typeof(String))
             {
@@ -141,7 +144,10 @@ namespace jalriNor.Datas.Sqlites.Orm
                 column = new StrColumnInfo(fieldInfo);
             }
 
-            fieldCache[fieldInfo] = column;
+            lock (fieldCache)
+            {
+                fieldCache[fieldInfo] = column;
+            }
             return column;
         }
         /// <summary>
@@ -504,7 +510,7 @@ namespace jalriNor.Datas.Sqlites.Orm
         {
             object v = fieldInfo.GetValue(obj);
             //需要 把 ' 替换为 ''
-            return "'" + ((v == null) ? string.Empty : v.ToString().Replace("''", "'").Replace("'", "''")) + "'";
+            return "'" + ((v == null) ? string.Empty : v.ToString().Replace("'", "''")) + "'";
         }
 
         public override void SetValue(object obj, ValueHolder valueHolder)

@@ -232,7 +232,7 @@ namespace jalriNor.Datas.Sqlites.Orm
         public override string GetStr(object obj)
         {
             object v = GetValue(obj);
-            return "'" + ((v == null) ? string.Empty : v.ToString().Replace("''", "'").Replace("'", "''")) + "'";
+            return "'" + ((v == null) ? string.Empty : v.ToString().Replace("'", "''")) + "'";
         }
 
         public override void SetValue(object obj, ValueHolder valueHolder)
