@@ -92,7 +92,7 @@ namespace jalriNor.Excel
                 // The condition column, not the description text, is what holds the threshold.
                 helper.ExecuteQuery("REPLACE INTO AchievementInfo(id, group_id, name, description, condition, reward_id, reward_count, isComplete) VALUES ('AchievementInfo_32', 'Head Shot', '爆头', '十次爆头。', 'st_headshot_total>=10', 'item02', 5, 'False')");
                 helper.ExecuteQuery("REPLACE INTO AchievementInfo(id, group_id, name, description, condition, reward_id, reward_count, isComplete) VALUES ('AchievementInfo_33', 'Head Shot', '爆头', '五十次爆头。', 'st_headshot_total>=50', 'item02', 5, 'False')");
-                helper.ExecuteQuery("REPLACE INTO AchievementInfo(id, group_id, name, description, condition, reward_id, reward_count, isComplete) VALUES ('AchievementInfo_34', 'Head Shot', '爆头', '二十次爆头', 'st_headshot_total>=200', 'item02', 5, 'False')");
+                helper.ExecuteQuery("REPLACE INTO AchievementInfo(id, group_id, name, description, condition, reward_id, reward_count, isComplete) VALUES ('AchievementInfo_34', 'Head Shot', '爆头', '二百次爆头', 'st_headshot_total>=200', 'item02', 5, 'False')");
                 helper.ExecuteQuery("REPLACE INTO AchievementInfo(id, group_id, name, description, condition, reward_id, reward_count, isComplete) VALUES ('AchievementInfo_35', 'Head Shot', '爆头', '五百次爆头', 'st_headshot_total>=500', 'item02', 10, 'False')");
                 helper.ExecuteQuery("REPLACE INTO AchievementInfo(id, group_id, name, description, condition, reward_id, reward_count, isComplete) VALUES ('AchievementInfo_36', 'Head Shot', '爆头', '一千次爆头', 'st_headshot_total>=1000', 'item02', 15, 'False')");
                 // The VIP rows start at AchievementInfo_38. Each one uses st_vippoint thresholds
