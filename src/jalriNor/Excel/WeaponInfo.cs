@@ -951,7 +951,7 @@ namespace jalriNor.Excel
 
                 case "KEY_RELOAD":
                     num = this.GetReloadCurrent();
-                    num2 = 2;
+                    num2 = 3;
                     f = new Func<string, int>(this.GetReloadNext);
                     break;
 
