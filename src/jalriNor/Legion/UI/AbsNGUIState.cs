@@ -155,12 +155,12 @@ namespace jalriNor.Legion.UI
 				nguiCompHolders.Remove(compHolder);
 				compHolder.go.transform.parent = null;
 
-				// Unsubscribes through UIEventListener on collider objects, not from the NGUIClick
-				// handlers subscribed in AddCompHolder.
-				foreach(BoxCollider comp in compHolder.go.GetComponentsInChildren<BoxCollider>()) {
-					UIEventListener.Get(comp.gameObject).onClick -= OnClick;
-					UIEventListener.Get(comp.gameObject).onDrag -= OnDrag;
-					UIEventListener.Get(comp.gameObject).onPress -= OnPress;
+				// Unsubscribes the NGUIClick handlers subscribed in AddCompHolder.
+				foreach(NGUIClick comp in compHolder.go.GetComponentsInChildren<NGUIClick>()) {
+					comp.onOriginClick -= OnClick;
+					comp.onDrag -= OnDrag;
+					comp.onPress -= OnPress;
+					comp.onHover -= OnHover;
 				}
 			}
 		}
