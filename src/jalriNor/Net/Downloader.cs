@@ -14,7 +14,7 @@ namespace jalriNor.Net
     {
         //临时文件后缀
         private const string TMP = ".tmp";
-        private const int sDefaultTimeout = 10 * 1000;
+        private const int sDefaultTimeout = 10;
         private BackgroundWorker downloadWorker;
         private int timeout = sDefaultTimeout;
         private WebResponse webResponse;
@@ -273,13 +273,23 @@ namespace jalriNor.Net
                 webRequest.Timeout = timeout * 1000;
                 webResponse = webRequest.GetResponse();
                 Stream responseStream = webResponse.GetResponseStream();
-                FileStream fileStream = new FileStream(Dst + TMP,FileMode.Create);
+                FileStream fileStream;
+                try
+                {
+                    fileStream = new FileStream(Dst + TMP,FileMode.Create);
+                }
+                catch(Exception)
+                {
+                    responseStream.Close();
+                    webResponse.Close();
+                    throw;
+                }
                 try
                 {
                     TotalSize = webResponse.ContentLength;
                     CurrentSize = 0;
                     int progress = 0;
-                    while(CurrentSize < TotalSize)
+                    while(TotalSize < 0 || CurrentSize < TotalSize)
                     {
                         //cancel
                         if (bw.CancellationPending)
@@ -294,13 +304,18 @@ namespace jalriNor.Net
                                 int n = responseStream.Read(bytes,0,bytes.Length);
                                 if(n <= 0)
                                 {
+                                    if(TotalSize < 0)
+                                    {
+                                        TotalSize = CurrentSize;
+                                        break;
+                                    }
                                     Error = "Connection closed before the download completed";
                                     CurrentState = State.Error;
                                     break;
                                 }
                                 fileStream.Write(bytes,0,n);
                                 CurrentSize += n;
-                                if(CurrentSize > 0)
+                                if(TotalSize > 0)
                                 {
                                     progress = (int)(CurrentSize * 100 / TotalSize);
                                 }
@@ -323,7 +338,11 @@ namespace jalriNor.Net
                         responseStream.Close();
                         webResponse.Close();
 
-                        if (!IsMatchMd5(Dst + TMP))
+                        if (bw.CancellationPending || CurrentState == State.Error)
+                        {
+                            File.Delete(Dst + TMP);
+                        }
+                        else if (!IsMatchMd5(Dst + TMP))
                         {
                             CurrentState = State.ErrorMd5;
                             File.Delete(Dst + TMP);
@@ -333,8 +352,11 @@ namespace jalriNor.Net
                             File.Move(Dst + TMP, Dst);
                         }
                     }
-                    catch(Exception)
+                    catch(Exception ex)
                     {
+                        Logger.E(ex.ToString());
+                        Error = ex.ToString();
+                        CurrentState = State.Error;
                     }
                 }
             }
@@ -361,7 +383,7 @@ namespace jalriNor.Net
             {
                 CurrentState = State.ErrorMd5;
             }
-            else if(CurrentState != State.Error)
+            else if(CurrentState == State.Downloading)
             {
                 CurrentState = State.Completed;
             }
@@ -577,6 +599,7 @@ namespace jalriNor.Net
                 {
                     downloaders[i].Stop();
                 }
+                CurrentState = State.Idle;
             }
         }
 
@@ -588,6 +611,7 @@ namespace jalriNor.Net
                 {
                     downloaders[i].Pause();
                 }
+                CurrentState = State.Paused;
             }
         }
 
@@ -599,6 +623,7 @@ namespace jalriNor.Net
                 {
                     downloaders[i].Continue();
                 }
+                CurrentState = State.Downloading;
             }
         }
 
@@ -608,6 +633,10 @@ namespace jalriNor.Net
             for(int i = 0; i < downloaders.Count; i++)
             {
                 flag &= downloaders[i].CurrentState == State.Completed || downloaders[i].CurrentState == State.Error || downloaders[i].CurrentState == State.ErrorMd5;
+            }
+            if(flag)
+            {
+                CurrentState = downloaders.All(d => d.CurrentState == State.Completed) ? State.Completed : State.Error;
             }
             if(flag && null != onFinish)
             {
