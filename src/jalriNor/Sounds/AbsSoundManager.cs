@@ -26,6 +26,14 @@ namespace jalriNor.Sounds
         /// </summary>
         protected int maxMusicCount = 3;
         protected int maxEffectCount = 100;
+        private Dictionary<AudioSource, int> playTokens = new Dictionary<AudioSource, int>();
+
+        private int PlayToken(AudioSource audioSource)
+        {
+            int token;
+            playTokens.TryGetValue(audioSource, out token);
+            return token;
+        }
 
         public virtual bool IsPlaying(string name)
         {
@@ -285,6 +293,7 @@ namespace jalriNor.Sounds
             // listed is not added twice.
             Enqueue(audioSource, currentMusics, maxMusicCount);
             audioSource.Play();
+            playTokens[audioSource] = PlayToken(audioSource) + 1;
 
             if (!audioSource.loop)
             {
@@ -325,8 +334,12 @@ namespace jalriNor.Sounds
 
         protected IEnumerator StopMusicDelayC(AudioSource audioSource, float delay)
         {
+            int token = audioSource != null ? PlayToken(audioSource) : 0;
             yield return new WaitForRealSeconds(delay);
-            StopMusic(audioSource);
+            if (audioSource == null || PlayToken(audioSource) == token)
+            {
+                StopMusic(audioSource);
+            }
         }
 
         protected void PauseMusic(AudioSource audioSource)
@@ -390,6 +403,7 @@ namespace jalriNor.Sounds
 
             Enqueue(audioSource, currentEffects, maxEffectCount);
             audioSource.Play();
+            playTokens[audioSource] = PlayToken(audioSource) + 1;
 
             // Non-looping effects are dropped from currentEffects after one clip length; looping
             // ones stay until StopEffect or eviction.
@@ -418,8 +432,12 @@ namespace jalriNor.Sounds
 
         protected IEnumerator StopEffectDelayC(AudioSource audioSource, float delay)
         {
+            int token = audioSource != null ? PlayToken(audioSource) : 0;
             yield return new WaitForRealSeconds(delay);
-            StopEffect(audioSource);
+            if (audioSource == null || PlayToken(audioSource) == token)
+            {
+                StopEffect(audioSource);
+            }
         }
 
         public virtual void PauseEffect(AudioSource audioSource)
