@@ -78,7 +78,7 @@ namespace jalriNor.Tasks
                 return Parent.Get<T>(key);
             }
 
-            return (T)value;
+            return default(T);
         }
 
         public void Set<T>(string key, T value)
