@@ -270,11 +270,11 @@ namespace jalriNor.UI
                 yield return null;
             }
 
-            // RemoveView only hides, so the count never drops; with more views than items this
-            // loop does not end.
-            while (GetViewCount() > GetItemCount())
+            // RemoveView only hides, so the count never drops; each extra view is hidden once,
+            // from the last one down.
+            for (int i = GetViewCount() - 1; i >= GetItemCount(); i--)
             {
-                RemoveView(GetViewCount() - 1);
+                RemoveView(i);
                 yield return null;
             }
         }
