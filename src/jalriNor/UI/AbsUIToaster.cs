@@ -66,7 +66,7 @@ namespace jalriNor.UI {
         private void CheckAndProcess() {
             if (uiToastEvents.Count > 0 && uiToastEvent == null) {
                 UIToastEvent ute = uiToastEvents[0];
-                StartCoroutine(ProcessC(ute));
+                StartCoroutine("ProcessC", ute);
             }
         }
 
