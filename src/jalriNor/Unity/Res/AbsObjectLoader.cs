@@ -51,8 +51,8 @@ namespace jalriNor.Unity.Res
 					}
 					
 				}
-			}catch(System.Exception){
-				Logger.E(pathHigh);
+			}catch(System.Exception e){
+				Logger.E("high:"+pathHigh+" mid:"+pathMid+" low:"+pathLow+" "+e);
 			}
 			
 		}
