@@ -55,10 +55,10 @@ namespace jalriNor.Unity.Screens
             int height = Screen.height;
             int partWidth = width / xCount;
             int partHeight = height / yCount;
-            // Integer part sizes drop the remainder, so the last pixels of a side can give an
-            // index equal to the count.
-            int posX = (int)(x / partWidth);
-            int posY = (int)(y / partHeight);
+            // Integer part sizes drop the remainder, so the last pixels of a side are kept in
+            // the last cell.
+            int posX = Mathf.Min((int)(x / partWidth), xCount - 1);
+            int posY = Mathf.Min((int)(y / partHeight), yCount - 1);
             Vector2 pos = new Vector2(posX, posY);
             return pos;
         }
