@@ -33,10 +33,13 @@ namespace jalriNor.Utils
 
         public static bool IsInteger(string str)
         {
-            foreach (char c in str)
+            if (string.IsNullOrEmpty(str) || str == "-")
+                return false;
+            for (int i = 0; i < str.Length; i++)
             {
+                char c = str[i];
                 if (c < '0' || c > '9')
-                    if(c != '-')
+                    if(c != '-' || i != 0)
                         return false;
             }
             return true;
@@ -113,7 +116,8 @@ namespace jalriNor.Utils
 		public static string ToMinutes(int time)
 		{
 			TimeSpan ts = new TimeSpan(0, 0, time);
-			string Minutes = ts.Minutes >= 10 ? ts.Minutes.ToString() : "0" + ts.Minutes;
+			int totalMinutes = (int)ts.TotalMinutes;
+			string Minutes = totalMinutes >= 10 ? totalMinutes.ToString() : "0" + totalMinutes;
 			string Seconds = ts.Seconds >= 10 ? ts.Seconds.ToString() : "0" + ts.Seconds;
 			return Minutes + ":" + Seconds;
 		}
@@ -174,7 +178,7 @@ namespace jalriNor.Utils
         public static string ToHours(double minutes)
         {
 
-              return (int)(minutes / 60) + ":" + ((int)minutes % 60);
+              return (int)(minutes / 60) + ":" + ((int)minutes % 60).ToString("00");
         }
 		
 		public static string ToKB(long byteCount)
