@@ -464,7 +464,7 @@ public class GameData : SqliteOrmModel, IGameData {
             MissionInfo mInfo = missionInfos[i];
             // Skips types 4 and 6, so the main path never points at a daily or type-6 mission.
             // When all are done it falls back to the first by order.
-            if (!mInfo.is_done && mInfo.type != 4 && mInfo.type != 6) {
+            if (!mInfo.is_done && mInfo.type != MissionInfo.TYPE_DAILY && mInfo.type != MissionInfo.TYPE_EVENT) {
                 return mInfo;
             }
         }
@@ -479,7 +479,7 @@ public class GameData : SqliteOrmModel, IGameData {
     public MissionInfo GetNextMissionInfo(MissionInfo missionInfo) {
         MissionInfo nextInfo = missionInfo;
 
-        if (missionInfo.type == 4 || missionInfo.type == 6) {
+        if (missionInfo.type == MissionInfo.TYPE_DAILY || missionInfo.type == MissionInfo.TYPE_EVENT) {
             nextInfo = GetNextMissionInfo();
             return nextInfo;
         }
@@ -1628,7 +1628,7 @@ public class GameData : SqliteOrmModel, IGameData {
         List<MissionInfo> tmpInfos = new List<MissionInfo>();
         for (int i = 0; i < mInfos.Count; ++i) {
             MissionInfo mInfo = mInfos[i];
-            if (mInfo.mission_group == 999) {
+            if (mInfo.mission_group == MissionInfo.GROUP_DAILY) {
                 tmpInfos.Add(mInfo);
             }
         }
@@ -1640,7 +1640,7 @@ public class GameData : SqliteOrmModel, IGameData {
             j++;
 
             MissionInfo mInfo = tmpInfos[UnityEngine.Random.Range(0, tmpInfos.Count)];
-            if (mInfo.mission_group == 999) {
+            if (mInfo.mission_group == MissionInfo.GROUP_DAILY) {
                 // The picked daily mission is marked not done and saved, so it can be played
                 // again.
                 mInfo.is_done = false;

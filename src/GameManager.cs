@@ -15,6 +15,7 @@ using jalriNor.Unity;
 using jalriNor.Legion;
 using jalriNor.Legion.Routers.Common;
 using jalriNor.Sniper.Messages;
+using jalriNor.Excel;
 
 public class GameManager : AbsFSMController<GameManager.GameState>
 {
@@ -226,9 +227,9 @@ public class GameManager : AbsFSMController<GameManager.GameState>
         SpawnInfo wantedInfo = GameData.Instance.GetWantedInfo(SpawnManager.Instance.spawnInfos);
         // The wanted introduction only runs for mission types 1, 5 and 6, when a wanted spawn
         // exists and its ID does not contain MissionInfo_01.
-        if (SceneMapDistrict.Instance.missionInfo.type == 1
-            || SceneMapDistrict.Instance.missionInfo.type == 5
-            || SceneMapDistrict.Instance.missionInfo.type == 6)
+        if (SceneMapDistrict.Instance.missionInfo.type == MissionInfo.TYPE_SNIPER
+            || SceneMapDistrict.Instance.missionInfo.type == MissionInfo.TYPE_BLACKOPS
+            || SceneMapDistrict.Instance.missionInfo.type == MissionInfo.TYPE_EVENT)
         {
             if (wantedInfo != null)
             {

@@ -105,7 +105,7 @@ public class InputPlayerController : AbsPlayerController
 			weaponType = playingSceneParam.missionInfo.weapon_type;
 			// Type 4 missions use the weapon saved under DAILY_WEAPON, or the equipped one if that
 			// is missing.
-			if (playingSceneParam.missionInfo.type == 4)
+			if (playingSceneParam.missionInfo.type == MissionInfo.TYPE_DAILY)
 			{
 				selectedWeaponInfo = GameData.Instance.GetWeaponInfo(GameContext.Instance.GetKvPref<string>("DAILY_WEAPON"));
 				

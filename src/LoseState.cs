@@ -4,6 +4,7 @@ using jalriNor.Unity;
 using jalriNor.Legion.UI;
 using jalriNor.Cs;
 using jalriNor.Legion;
+using jalriNor.Excel;
 /// <summary>
 /// Mission failure panel shown over the playing scene; every button leaves for the Main scene
 /// through the loading screen.
@@ -75,7 +76,7 @@ public class LoseState : AbsSniperPanelState
 				Time.timeScale=1.0f;
 				Singleton<DoodleLegion>.Instance.UINext<LoadingState>(new object[0]);
 				// Group 1000 reloads into state 6 (the festival screen) and leaves missionInfo unset.
-				if(param1.missionInfo.mission_group==1000)
+				if(param1.missionInfo.mission_group==MissionInfo.GROUP_EASTER)
 				{
 					sceneParam.nextState=6;
 				}else

@@ -77,7 +77,7 @@ public class PauseState : AbsSniperPanelState
 
                     // Group 1000 missions return the main scene to state 6, without a mission.
                     // Other missions return to state 2 with the same mission passed back.
-                    if(param.missionInfo.mission_group==1000)
+                    if(param.missionInfo.mission_group==MissionInfo.GROUP_EASTER)
                     {
                 m_param.nextState = 6;
                     }
@@ -193,7 +193,7 @@ public class WinState : AbsSniperPanelState
         // A replay of a mission already marked done pays a third of the cash and experience,
         // except for type 6, which always pays the full amount. is_done is only set true further
         // down in this method, so this still reads the state from before this win.
-        rewardRate = GameManager.Instance.playingSceneParam.missionInfo.is_done && GameManager.Instance.playingSceneParam.missionInfo.type != 6 ? 0.33f : 1.0f;
+        rewardRate = GameManager.Instance.playingSceneParam.missionInfo.is_done && GameManager.Instance.playingSceneParam.missionInfo.type != MissionInfo.TYPE_EVENT ? 0.33f : 1.0f;
         // Mission cash is scaled by rewardRate and truncated toward zero. For example, reward_num
         // 300 on a replay gives (int)(300 * 0.33) = 98.
         int rewardCount = (int)(GameManager.Instance.playingSceneParam.missionInfo.reward_num * rewardRate);
@@ -353,11 +353,11 @@ public class WinState : AbsSniperPanelState
                 param.missionInfo.is_done = true;
 
                 //每日任务累加完成
-                if (param.missionInfo.type == 4)
+                if (param.missionInfo.type == MissionInfo.TYPE_DAILY)
                 {
                     Singleton<GameContext>.Instance.daily_mission_complete = true;
                 }
-                else if (param.missionInfo.mission_group == 1000)
+                else if (param.missionInfo.mission_group == MissionInfo.GROUP_EASTER)
                 {
                     // Missions in group 1000 increment a persisted counter under
                     // GameContext.sEventKey by one per win. Daily missions (type 4) set their flag
@@ -493,7 +493,7 @@ public class WinState : AbsSniperPanelState
 
                     MainSceneParam m_param = new MainSceneParam();
 
-                    if(param.missionInfo.mission_group==1000)
+                    if(param.missionInfo.mission_group==MissionInfo.GROUP_EASTER)
                     {
                     m_param.nextState = 6;
                     }

@@ -131,7 +131,7 @@ public class PlayingState : AbsSniperPanelState
 
 			// Type 4 sets no label text here; the label is filled only by OnTargetKey, so it shows
 			// the count even before the first change.
-			if (playingSceneParam.missionInfo.type == 4) {
+			if (playingSceneParam.missionInfo.type == MissionInfo.TYPE_DAILY) {
 				GameContextBoolExpression gcbe = GameContextBoolExpression.Get (playingSceneParam.missionInfo.win_trigger);
 				targetKey = gcbe.gameContextKeys [0];
 				// The win trigger's second value is the goal count; here a non-number throws and
@@ -142,7 +142,7 @@ public class PlayingState : AbsSniperPanelState
 				// Draws the label once with the current value, since the listener only fires on
 				// later changes.
 				OnTargetKey (targetKey, 0, Singleton<GameContext>.Instance.GetKv<int> (targetKey));
-			} else if (playingSceneParam.missionInfo.type == 6) {
+			} else if (playingSceneParam.missionInfo.type == MissionInfo.TYPE_EVENT) {
 				targetLabel.text = targetDes;
 				
 				GameContextBoolExpression gcbe = GameContextBoolExpression.Get (playingSceneParam.missionInfo.win_trigger);

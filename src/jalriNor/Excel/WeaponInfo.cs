@@ -868,7 +868,7 @@ namespace jalriNor.Excel
         /// </summary>
         public string CheckRed(MissionInfo.RecommendInfo recommendInfo)
         {
-            bool flag = this.type == 1;
+            bool flag = this.type == TYPE_SNIPER;
             int num = 0;
             int num2 = 0;
             Func<string, int> f = null;
@@ -937,7 +937,7 @@ namespace jalriNor.Excel
         /// </summary>
         public string CheckYellow(MissionInfo.RecommendInfo recommendInfo)
         {
-            bool flag = this.type == 1;
+            bool flag = this.type == TYPE_SNIPER;
             int num = 0;
             int num2 = 0;
             Func<string, int> f = null;
