@@ -381,7 +381,8 @@ public class InputPlayerController : AbsPlayerController
 	void Update()
 	{
 		ShotInfo shotInfo = this.Handle<ShotInfo>(this, MessageType.GetShotInfo);
-		// Aim and unaim messages are sent only when the hit changes; a null result keeps the
+		// Each hit is a new ShotInfo, so every frame with a hit sends unaim to the previous target
+		// and aim to the new one; the eagle eye's rim colour relies on it. A null result keeps the
 		// previous target aimed.
 		if (shotInfo != null && shotInfo != this.shotInfo)
 		{

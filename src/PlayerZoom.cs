@@ -121,7 +121,8 @@ public class PlayerZoom : SingletonScript<PlayerZoom>
         // The shot time is expressed as a share of the tween's length; example: 0.1 s over a 0.5 s
         // tween gives 0.2.
         float v = time / fireTween.duration;
-        // If stepping back would pass 0.9, the tween restarts from the beginning first.
+        // A tween within one step of its end restarts from the beginning. Each shot steps it back
+        // by its share, as far as the tween runs on between shots, so steady fire holds it open.
         if (fireTween.tweenFactor + v > 0.9f)
         {
             fireTween.ResetToBeginning();
