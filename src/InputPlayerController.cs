@@ -105,7 +105,7 @@ public class InputPlayerController : AbsPlayerController
 			weaponType = playingSceneParam.missionInfo.weapon_type;
 			// Type 4 missions use the weapon saved under DAILY_WEAPON, or the equipped one if that
 			// is missing.
-			if (playingSceneParam.missionInfo.type == 4)
+			if (playingSceneParam.missionInfo.type == MissionInfo.TYPE_DAILY)
 			{
 				selectedWeaponInfo = GameData.Instance.GetWeaponInfo(GameContext.Instance.GetKvPref<string>("DAILY_WEAPON"));
 				
@@ -381,7 +381,8 @@ public class InputPlayerController : AbsPlayerController
 	void Update()
 	{
 		ShotInfo shotInfo = this.Handle<ShotInfo>(this, MessageType.GetShotInfo);
-		// Aim and unaim messages are sent only when the hit changes; a null result keeps the
+		// Each hit is a new ShotInfo, so every frame with a hit sends unaim to the previous target
+		// and aim to the new one; the eagle eye's rim colour relies on it. A null result keeps the
 		// previous target aimed.
 		if (shotInfo != null && shotInfo != this.shotInfo)
 		{
@@ -437,7 +438,7 @@ public class InputPlayerController : AbsPlayerController
 			// The view is rebuilt each frame from viewLocalEuler plus recoil, so recoil never
 			// builds up in the stored view angles.
 			_transform.localEulerAngles = viewLocalEuler + recoil;
-			_transform.localPosition += shakeOffset;
+			_transform.localPosition = shakeOffset;
 		}
 
 		if (shake)

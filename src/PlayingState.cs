@@ -89,6 +89,10 @@ public class PlayingState : AbsSniperPanelState
 		Time.timeScale = 1;
 		base.Reset (messages);
 
+		if (targetKey != null) {
+			Singleton<GameContext>.Instance.UnregisterKvListener<int> (targetKey, OnTargetKey);
+		}
+
 		PlayingSceneParam playingSceneParam = SingletonScript<Global>.Instance.GetSceneParam<PlayingSceneParam> ("Playing");
 		//目标文字...
 		if (playingSceneParam != null && playingSceneParam.missionInfo != null) {
@@ -127,7 +131,7 @@ public class PlayingState : AbsSniperPanelState
 
 			// Type 4 sets no label text here; the label is filled only by OnTargetKey, so it shows
 			// the count even before the first change.
-			if (playingSceneParam.missionInfo.type == 4) {
+			if (playingSceneParam.missionInfo.type == MissionInfo.TYPE_DAILY) {
 				GameContextBoolExpression gcbe = GameContextBoolExpression.Get (playingSceneParam.missionInfo.win_trigger);
 				targetKey = gcbe.gameContextKeys [0];
 				// The win trigger's second value is the goal count; here a non-number throws and
@@ -138,7 +142,7 @@ public class PlayingState : AbsSniperPanelState
 				// Draws the label once with the current value, since the listener only fires on
 				// later changes.
 				OnTargetKey (targetKey, 0, Singleton<GameContext>.Instance.GetKv<int> (targetKey));
-			} else if (playingSceneParam.missionInfo.type == 6) {
+			} else if (playingSceneParam.missionInfo.type == MissionInfo.TYPE_EVENT) {
 				targetLabel.text = targetDes;
 				
 				GameContextBoolExpression gcbe = GameContextBoolExpression.Get (playingSceneParam.missionInfo.win_trigger);
@@ -205,8 +209,8 @@ public class PlayingState : AbsSniperPanelState
 		Singleton<DoodleLegion>.Instance.EventUnregister<SoccerGoalEvent> (OnSoccerGoalEvent);
 		Singleton<DoodleLegion>.Instance.EventUnregister<SoccerOutEvent> (OnSoccerOutEvent);
 		
-		// Only the key from the last Reset is unregistered; a Reset that registers a different key
-		// leaves the earlier listener in place.
+		// Only the key from the last Reset is still registered here; each Reset drops the earlier
+		// listener before registering a new one.
 		Singleton<GameContext>.Instance.UnregisterKvListener<int> (targetKey, OnTargetKey);
 	}
 
