@@ -87,7 +87,7 @@ namespace jalriNor.Async {
             isRunning = false;
         }
 
-        private IEnumerator CoroutineWrapper(IEnumerator wrapper) {
+        private IEnumerator CoroutineWrapper(IEnumerator wrapper, bool nested = false) {
             if(wrapper != null)
                 while(!isStopped && wrapper.MoveNext()) {
                     // Pause takes effect only between steps, after MoveNext has already run the
@@ -99,9 +99,9 @@ namespace jalriNor.Async {
                     if(current is AbsCustomCoroutine) {
                         AbsCustomCoroutine customCoroutine = (AbsCustomCoroutine) current;
                         IEnumerator subC = customCoroutine.CoroutineMethod();
-                        // Nested custom waits are run inline through NestedWrapper, so they
-                        // also honour pause and stop without firing onFinish.
-                        IEnumerator enumerator = NestedWrapper(subC);
+                        // Nested custom waits are run inline through the same wrapper, so they
+                        // also honour pause and stop; only the outer one ends the run.
+                        IEnumerator enumerator = CoroutineWrapper(subC, true);
                         while(enumerator.MoveNext()) {
                             yield return enumerator.Current;
                         }
@@ -109,29 +109,12 @@ namespace jalriNor.Async {
                         yield return current;
                     }
                 }
+            if(nested)
+                yield break;
             isRunning = false;
             if(onFinishHandlers != null)
                 onFinishHandlers(isStopped);
             yield break;
-        }
-
-        private IEnumerator NestedWrapper(IEnumerator inner) {
-            if(inner == null)
-                yield break;
-            while(!isStopped && inner.MoveNext()) {
-                while(isPaused && !isStopped) {
-                    yield return 1;
-                }
-                object current = inner.Current;
-                if(current is AbsCustomCoroutine) {
-                    IEnumerator sub = NestedWrapper(((AbsCustomCoroutine) current).CoroutineMethod());
-                    while(sub.MoveNext()) {
-                        yield return sub.Current;
-                    }
-                } else {
-                    yield return current;
-                }
-            }
         }
 
         public override IEnumerator CoroutineMethod() {
