@@ -11,10 +11,10 @@ public class KeepRotationItem:AbsSpawnItem {
         base.Awake();
     }
 
-    public void FixedUpdate()
+    public override void Update()
     {
-        // Calls the base Update from the fixed step and then clears any roll, keeping the object
-        // level around its z axis.
+        // Runs the base Update once a frame and then clears any roll, keeping the object level
+        // around its z axis.
         base.Update();
         Vector3 euler = _transform.eulerAngles;
         euler.z = 0;

@@ -227,9 +227,9 @@ public class ThreadHandler : SingletonScript<ThreadHandler> {
 			gotoThread.GotoThread(coroutine, onFinish);
 		}
 		// Unity协程结束返回
-		else if (yieldObject is YieldInstruction || yieldObject == null) {
-            // Unity yields are run by a coroutine on the main thread; afterwards the rest
-            // continues on the main thread.
+		else {
+            // Any other yield (a YieldInstruction, null, a number, an enumerator) is run by a
+            // coroutine on the main thread; afterwards the rest continues on the main thread.
             lock(sUnityCoroutines) {
                 sUnityCoroutines.Enqueue(ReturnUnityCoroutine(coroutine, onFinish));
             }

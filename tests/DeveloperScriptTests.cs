@@ -69,5 +69,32 @@ namespace Tests
                 Assert.Equal(3, run.Lines().Count(l => l == Application.dataPath));
             }
         }
+
+        static System.Collections.IEnumerator Steps(List<string> log)
+        {
+            yield return new ThreadHandler.GotoBackgroundThread();
+            yield return 0;
+            log.Add("after a number");
+            yield return Nested(log);
+            log.Add("after an enumerator");
+        }
+
+        static System.Collections.IEnumerator Nested(List<string> log)
+        {
+            log.Add("nested");
+            yield return null;
+        }
+
+        [Fact]
+        public void AThreadCoroutineGoesOnAfterYieldingANumberOrAnEnumerator()
+        {
+            using (new GameRun())
+            {
+                var log = new List<string>();
+                jalriNor.Unity.SingletonScript<ThreadHandler>.Instance.StartThreadCoroutine(Steps(log));
+                Assert.True(GameRun.RunUntil(() => log.Count == 3, 5));
+                Assert.Equal(new[] { "after a number", "nested", "after an enumerator" }, log);
+            }
+        }
     }
 }

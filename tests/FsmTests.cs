@@ -181,5 +181,28 @@ namespace Tests
                 Assert.False(m.CanInterrupt());
             }
         }
+
+        [Fact]
+        public void AnInterruptDuringAChangesExitRunsAndTheChangeFinishesAfterIt()
+        {
+            using (new GameRun())
+            {
+                var log = new List<string>();
+                var m = CrMachine(log);
+                Engine.Frame();
+
+                log.Clear();
+                m.ChangeState(S.B);
+                Engine.Frame();
+                Assert.Equal("exit A", log.Last());
+                m.InterruptState(S.X);
+                Engine.Run(1f);
+
+                Assert.Equal(new[] { "exit A", "exit A done", "pause B", "pause B done", "enter X", "enter X done", "exit X", "exit X done",
+                    "continue B", "continue B done", "enter B", "enter B done" }, WithoutUpdates(log));
+                Assert.Equal(S.B, m.CurrentEnum);
+                Assert.Equal(S.A, m.LastEnum);
+            }
+        }
     }
 }

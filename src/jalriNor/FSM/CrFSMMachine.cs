@@ -385,8 +385,8 @@ namespace jalriNor.FSM
                         // 退出当前状态
                         if (Current!=null){
                             Current.next = changingState;
-                            // The exit is abandoned as soon as an interrupt arrives, because
-                            // CanChange turns false.
+                            // The exit stops as soon as an interrupt arrives, because CanChange
+                            // turns false; it goes on after the interrupt, as the change is kept.
                             while (Current.ExitCr.MoveNext() && CanChange()) {
                                 var cur=Current.ExitCr.Current;
                                 if (!CrFSMUtils.CR_SKIP.Equals(cur))
@@ -395,11 +395,12 @@ namespace jalriNor.FSM
                                     skip=true;
                                 
                             }
-                            Current.ExitCr = null;
                         }
 
                         // 在进入新状态中 可能changeState中的中断到强制退出
                         if (CanChange()) {
+                            if (Current!=null)
+                                Current.ExitCr = null;
                             // 重定所有状态
                             Last = Current;
                             changingState.previous = Current;
@@ -412,8 +413,8 @@ namespace jalriNor.FSM
                                     skip=true;
                             }
                             Current.EnterCr = null;
+                            changingState = null;
                         }
-                        changingState = null;
                     }
                 }
                 #endregion
